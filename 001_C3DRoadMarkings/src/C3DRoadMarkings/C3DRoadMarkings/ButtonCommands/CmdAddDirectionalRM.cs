@@ -1,0 +1,29 @@
+using C3DRoadMarkings.UI.Forms;
+using System;
+using System.Windows.Input;
+
+namespace C3DRoadMarkings.ButtonCommands
+{
+    public class CmdAddDirectionalRM : ICommand
+    {
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter)
+        {
+            return true;
+        }
+
+        public void Execute(object parameter)
+        {
+            try
+            {
+                SelectDM selectLM = new SelectDM();
+                selectLM.ShowDialog();
+            }
+            catch (Exception ex) { }
+        }
+
+     
+
+    }
+}
