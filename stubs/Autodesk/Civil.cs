@@ -1,0 +1,306 @@
+// Stand-in for Civil 3D's managed API (Autodesk.Civil.*): alignments, feature lines, turnouts, cant and
+// styles as Program calls them. Results the host would compute (lengths, points at a station and offset)
+// are computed from the drawing's geometry: straight lines and circular arcs; a spiral is taken as the
+// straight line through its end points.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.Runtime;
+using Autodesk.Civil.DatabaseServices;
+using Autodesk.Civil.DatabaseServices.Styles;
+using Autodesk.Civil.ApplicationServices;
+
+namespace Autodesk.Civil
+{
+    public class CivilException : System.Exception
+    {
+        public CivilException(string message) : base(message) { }
+    }
+
+    public enum TurnoutSideType { Left, Right }
+    public enum AlignmentEntityType { Line, Arc, Spiral, SpiralCurveSpiral, SpiralLineSpiral, SpiralLine, LineSpiral, SpiralCurve, CurveSpiral, SpiralSpiralCurveSpiralSpiral, MultipleSegments, SpiralSpiral, SpiralSpiralCurve, CurveSpiralSpiral, CurveLineCurve, CurveReverseCurve, CurveCurveReverseCurve, LineCurveReverseCurve, CurveLineSpiral }
+    public enum SpiralType { Clothoid, SineHalfWavelengthDiminishTangentCurve, JapaneseCubic, Bloss, CubicParabola, Sinusoidal, BiQuadratic, OffsetClothoid, OffsetHalfWaveLenDimTanCurve, OffsetBloss, OffsetCubicParabola, OffsetSinusoidal }
+    public enum CANTCriticalStationType { BeginAlignment, EndAlignment, BeginCurve, EndCurve, BeginLevelRail, EndLevelRail, BeginFullCant, EndFullCant, Manual }
+}
+
+namespace Autodesk.Civil.ApplicationServices
+{
+    public class CivilDocument
+    {
+        internal CivilDocument(Database db) { Database = db; Styles = new StylesRoot(db); }
+        internal Database Database { get; }
+        public StylesRoot Styles { get; }
+        public ObjectIdCollection GetAlignmentIds()
+            => new ObjectIdCollection(Database.Objects.OfType<Alignment>().Where(a => !a.IsErased).Select(a => a.ObjectId));
+    }
+
+    public static class CivilApplication
+    {
+        public static CivilDocument ActiveDocument => new CivilDocument(Application.DocumentManager.MdiActiveDocument.Database);
+    }
+}
+
+namespace Autodesk.Civil.DatabaseServices.Styles
+{
+    /// <summary>A named style of the drawing, kept in the collection the drawing names.</summary>
+    public class StyleBase : DBObject
+    {
+        public string Name { get; set; }
+        internal string Collection { get; set; }
+    }
+
+    /// <summary>A style collection: the drawing's styles under that collection's name, by index or by name.</summary>
+    public class StyleCollection : IEnumerable<ObjectId>
+    {
+        readonly Database db; readonly string name;
+        internal StyleCollection(Database db, string name) { this.db = db; this.name = name; }
+        IEnumerable<StyleBase> Styles => db.Objects.OfType<StyleBase>().Where(s => s.Collection == name && !s.IsErased);
+        public int Count => Styles.Count();
+        public ObjectId this[int index] => Styles.ElementAtOrDefault(index)?.ObjectId
+            ?? throw new ArgumentException($"No style {index} in {name}.");
+        public ObjectId this[string styleName] => Styles.FirstOrDefault(s => s.Name == styleName)?.ObjectId
+            ?? throw new ArgumentException($"No style \"{styleName}\" in {name}.");
+        public bool Contains(string styleName) => Styles.Any(s => s.Name == styleName);
+        public IEnumerator<ObjectId> GetEnumerator() => Styles.Select(s => s.ObjectId).GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class LabelSetStylesRoot
+    {
+        internal LabelSetStylesRoot(Database db) { AlignmentLabelSetStyles = new StyleCollection(db, nameof(AlignmentLabelSetStyles)); }
+        public StyleCollection AlignmentLabelSetStyles { get; }
+    }
+
+    public class StylesRoot
+    {
+        internal StylesRoot(Database db)
+        {
+            AlignmentStyles = new StyleCollection(db, nameof(AlignmentStyles));
+            LabelSetStyles = new LabelSetStylesRoot(db);
+        }
+        public StyleCollection AlignmentStyles { get; }
+        public LabelSetStylesRoot LabelSetStyles { get; }
+    }
+}
+
+namespace Autodesk.Civil.DatabaseServices
+{
+    public abstract class AlignmentEntity
+    {
+        public int EntityId { get; internal set; }
+        public abstract AlignmentEntityType EntityType { get; }
+        public Point2d StartPoint { get; internal set; }
+        public Point2d EndPoint { get; internal set; }
+        public double StartStation { get; internal set; }
+        public double EndStation => StartStation + Length;
+        public abstract double Length { get; }
+        /// <summary>The point and the unit direction at a distance from the entity's start.</summary>
+        internal abstract (Point2d point, Vector3d direction) At(double distance);
+        internal virtual string Describe() => $"{EntityType} {StartPoint}-{EndPoint}";
+    }
+
+    public class AlignmentLine : AlignmentEntity
+    {
+        public override AlignmentEntityType EntityType => AlignmentEntityType.Line;
+        public override double Length => StartPoint.GetDistanceTo(EndPoint);
+        internal override (Point2d, Vector3d) At(double s)
+        {
+            var d = new Vector3d(EndPoint.X - StartPoint.X, EndPoint.Y - StartPoint.Y, 0).GetNormal();
+            return (new Point2d(StartPoint.X + d.X * s, StartPoint.Y + d.Y * s), d);
+        }
+    }
+
+    /// <summary>A spiral, taken as the straight line through its end points.</summary>
+    public class AlignmentSpiral : AlignmentLine
+    {
+        public override AlignmentEntityType EntityType => AlignmentEntityType.Spiral;
+        public SpiralType SpiralDefinition { get; internal set; }
+    }
+
+    public class AlignmentArc : AlignmentEntity
+    {
+        public override AlignmentEntityType EntityType => AlignmentEntityType.Arc;
+        public Point2d CenterPoint { get; internal set; }
+        public double Radius { get; internal set; }
+        public bool Clockwise { get; internal set; }
+        double StartAngle => Math.Atan2(StartPoint.Y - CenterPoint.Y, StartPoint.X - CenterPoint.X);
+        public override double Length
+        {
+            get
+            {
+                double sweep = Math.Atan2(EndPoint.Y - CenterPoint.Y, EndPoint.X - CenterPoint.X) - StartAngle;
+                if (Clockwise) sweep = -sweep;
+                while (sweep < 0) sweep += 2 * Math.PI;
+                return sweep * Radius;
+            }
+        }
+        internal override (Point2d, Vector3d) At(double s)
+        {
+            double a = StartAngle + (Clockwise ? -s : s) / Radius;
+            var p = new Point2d(CenterPoint.X + Radius * Math.Cos(a), CenterPoint.Y + Radius * Math.Sin(a));
+            var t = Clockwise ? new Vector3d(Math.Sin(a), -Math.Cos(a), 0) : new Vector3d(-Math.Sin(a), Math.Cos(a), 0);
+            return (p, t);
+        }
+        /// <summary>The arc of a radius from one point to another, the shorter way round in the given direction.</summary>
+        internal static AlignmentArc Through(Point2d start, Point2d end, double radius, bool clockwise)
+        {
+            double dx = end.X - start.X, dy = end.Y - start.Y, chord = Math.Sqrt(dx * dx + dy * dy);
+            double h = Math.Sqrt(Math.Max(0, radius * radius - chord * chord / 4)) * (clockwise ? -1 : 1);
+            var center = new Point2d((start.X + end.X) / 2 - dy / chord * h, (start.Y + end.Y) / 2 + dx / chord * h);
+            return new AlignmentArc { StartPoint = start, EndPoint = end, Radius = radius, Clockwise = clockwise, CenterPoint = center };
+        }
+        internal override string Describe() => base.Describe() + $" R={Radius:0.###}" + (Clockwise ? " cw" : " ccw");
+    }
+
+    public class AlignmentEntityCollection : IEnumerable<AlignmentEntity>
+    {
+        readonly Alignment alignment;
+        internal readonly List<AlignmentEntity> list = new List<AlignmentEntity>();
+        internal AlignmentEntityCollection(Alignment alignment) { this.alignment = alignment; }
+        public int Count => list.Count;
+        public AlignmentEntity this[int index] => list[index];
+        /// <summary>The id of the entity added last.</summary>
+        public int LastEntity => list.Count == 0 ? 0 : list[list.Count - 1].EntityId;
+        public AlignmentEntity EntityAtId(int id) => list.First(e => e.EntityId == id);
+
+        internal T Add<T>(T entity) where T : AlignmentEntity
+        {
+            entity.EntityId = list.Count == 0 ? 1 : list.Max(e => e.EntityId) + 1;
+            entity.StartStation = list.Count == 0 ? alignment.StartingStation : list[list.Count - 1].EndStation;
+            list.Add(entity);
+            return entity;
+        }
+        static Point2d P(Point3d p) => new Point2d(p.X, p.Y);
+
+        public AlignmentLine AddFixedLine(Point3d start, Point3d end) => Add(new AlignmentLine { StartPoint = P(start), EndPoint = P(end) });
+        public AlignmentLine AddFixedLine(int previousEntityId, Point3d start, Point3d end) => AddFixedLine(start, end);
+        public AlignmentSpiral AddFixedSpiral(int previousEntityId, Point3d start, Point3d spiralPI, Point3d end, SpiralType type)
+            => Add(new AlignmentSpiral { StartPoint = P(start), EndPoint = P(end), SpiralDefinition = type });
+        public AlignmentArc AddFixedCurve(Point3d start, Point3d end, double radius, bool clockwise)
+            => Add(AlignmentArc.Through(P(start), P(end), radius, clockwise));
+
+        public IEnumerator<AlignmentEntity> GetEnumerator() => list.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    [DxfName("AECC_ALIGNMENT")]
+    public class Alignment : Entity
+    {
+        public Alignment() { Entities = new AlignmentEntityCollection(this); }
+        public string Name { get; set; }
+        public AlignmentEntityCollection Entities { get; }
+        public ObjectId StyleId { get; set; }
+        public double StartingStation { get; internal set; }
+        public double EndingStation => StartingStation + Length;
+        public double ReferencePointStation => StartingStation;
+        public double Length => Entities.Sum(e => e.Length);
+        internal readonly List<CANTCriticalStation> cant = new List<CANTCriticalStation>();
+        public CANTCriticalStationCollection CANTCriticalStaitons => new CANTCriticalStationCollection(cant);
+
+        public static ObjectId Create(CivilDocument document, string name, ObjectId siteId, ObjectId layerId, ObjectId styleId, ObjectId labelSetId)
+            => document.Database.AddDBObject(new Alignment { Name = name, StyleId = styleId, LayerId = layerId });
+
+        /// <summary>The point of a station and a signed offset (positive to the right).</summary>
+        public void PointLocation(double station, double offset, ref double easting, ref double northing)
+        {
+            if (Entities.Count == 0 || station < StartingStation - 1e-6 || station > EndingStation + 1e-6)
+                throw new CivilException("Station is out of range.");
+            var e = Entities.FirstOrDefault(x => station <= x.EndStation + 1e-9) ?? Entities.Last();
+            var (p, t) = e.At(Math.Max(0, Math.Min(e.Length, station - e.StartStation)));
+            easting = p.X + offset * t.Y;
+            northing = p.Y - offset * t.X;
+        }
+
+        public override string Describe()
+            => $"\"{Name}\" length={Length:0.###} " + string.Join("; ", Entities.Select(e => e.Describe()));
+    }
+
+    [DxfName("AECC_FEATURE_LINE")]
+    public class FeatureLine : Entity
+    {
+        internal readonly List<Point3d> points = new List<Point3d>();
+        public string Name { get; set; }
+        public double Length3D => Segments().Sum(s => s.a.DistanceTo(s.b));
+        public double Length2D => Segments().Sum(s => new Point3d(s.a.X, s.a.Y, 0).DistanceTo(new Point3d(s.b.X, s.b.Y, 0)));
+        public Point3dCollection GetPoints() => new Point3dCollection(points);
+        IEnumerable<(Point3d a, Point3d b)> Segments() => points.Zip(points.Skip(1), (a, b) => (a, b));
+
+        public Point3d GetPointAtDist(double dist)
+        {
+            foreach (var (a, b) in Segments())
+            {
+                double len = a.DistanceTo(b);
+                if (dist <= len) return a + (b - a).GetNormal() * dist;
+                dist -= len;
+            }
+            throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.InvalidInput, "Distance is beyond the feature line.");
+        }
+
+        /// <summary>The direction of the segment that the point lies on.</summary>
+        public Vector3d GetFirstDerivative(Point3d point)
+            => Segments().OrderBy(s => DistanceToSegment(point, s.a, s.b)).Select(s => s.b - s.a).First();
+
+        static double DistanceToSegment(Point3d p, Point3d a, Point3d b)
+        {
+            var ab = b - a; double t = ab.Length == 0 ? 0 : Math.Max(0, Math.Min(1, (p - a).DotProduct(ab) / ab.DotProduct(ab)));
+            return p.DistanceTo(a + ab * t);
+        }
+
+        public override string Describe() => $"\"{Name}\" " + string.Join(" ", points);
+    }
+
+    [DxfName("AECC_FEATURE_LINE")]
+    public class AutoFeatureLine : FeatureLine { }
+
+    public class CANTCriticalStation
+    {
+        public CANTCriticalStationType StationType { get; set; }
+        public double Station { get; set; }
+        public double DesignSpeed { get; set; }
+        public double CurveRadius { get; set; }
+        public double AppliedCANT { get; set; }
+        public double EquilibriumCant { get; set; }
+        public double CantDeficiency { get; set; }
+        public double CantGradient { get; set; }
+        public double CantRatio { get; set; }
+        public double EquilibriumCantGradient { get; set; }
+        public double CantDeficiencyGradient { get; set; }
+        public double VerticalSpeed { get; set; }
+        public double EquilibriumCantVerticalSpeed { get; set; }
+        public double CantDeficiencyVerticalSpeed { get; set; }
+        public double LateralAcceleration { get; set; }
+        public double CantJerk { get; set; }
+    }
+
+    public class CANTCriticalStationCollection : IEnumerable<CANTCriticalStation>
+    {
+        readonly List<CANTCriticalStation> list;
+        internal CANTCriticalStationCollection(List<CANTCriticalStation> list) { this.list = list.OrderBy(s => s.Station).ToList(); }
+        public int Count => list.Count;
+        public IEnumerator<CANTCriticalStation> GetEnumerator() => list.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>A rail turnout: its model, side, alignments, custom parameters and critical points, as the drawing gives them.</summary>
+    [DxfName("AECC_TURNOUT")]
+    public class Turnout : Entity
+    {
+        internal readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        internal readonly Dictionary<string, (double station, Point2d location)> criticalPoints = new Dictionary<string, (double, Point2d)>();
+        public string TurnoutModelName { get; set; }
+        public TurnoutSideType TurnoutSide { get; set; }
+        public ObjectId MainAlignmentId { get; internal set; }
+        internal ObjectId DivertedAlignmentId { get; set; }
+        public ObjectId GetDivertedAlignmentId(string pathName) => DivertedAlignmentId;
+        public IEnumerable<string> GetCustomParameters() => parameters.Keys.ToList();
+        public object GetCustomParameterValue(string name) => parameters[name];
+        public IEnumerable<string> GetCriticalPoints(string pathName) => criticalPoints.Keys.ToList();
+        public double GetCriticalPointStation(string pathName, string pointName) => criticalPoints[pointName].station;
+        public Point2d GetCriticalPointLocation(string pathName, string pointName) => criticalPoints[pointName].location;
+        public override string Describe() => $"\"{TurnoutModelName}\" {TurnoutSide}";
+    }
+}
