@@ -22,6 +22,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
             => SentStrings.Enqueue(command);
         public DocumentLock LockDocument() => new DocumentLock();
+        public TransactionManager TransactionManager => Database.TransactionManager;
     }
 
     public class DocumentLock : IDisposable
@@ -41,11 +42,23 @@ namespace Autodesk.AutoCAD.ApplicationServices
     }
 }
 
+namespace Autodesk.AutoCAD.Windows
+{
+    /// <summary>AutoCAD's main window; the host has none on screen.</summary>
+    public class Window
+    {
+        public IntPtr Handle => IntPtr.Zero;
+    }
+}
+
 namespace Autodesk.AutoCAD.ApplicationServices.Core
 {
+    using Autodesk.AutoCAD.Windows;
+
     public static class Application
     {
         public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
+        public static Window MainWindow { get; } = new Window();
         /// <summary>The alert box: printed to standard output.</summary>
         public static void ShowAlertDialog(string message) => Console.WriteLine("[Alert] " + message);
     }

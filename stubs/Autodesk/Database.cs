@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
@@ -52,7 +53,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Erase() => IsErased = true;
         public void UpgradeOpen() { }
         public void DowngradeOpen() { }
-        public void Dispose() { }
+        public bool IsDisposed { get; private set; }
+        public void Dispose() => IsDisposed = true;
         /// <summary>What the host lists of the object after a command: the values that show the result.</summary>
         public virtual string Describe() => "";
     }
@@ -61,26 +63,79 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public string Layer { get; set; } = "0";
         public ObjectId LayerId { get; set; }
+        public int ColorIndex { get; set; } = 256;
+        public void SetDatabaseDefaults() { }
+        public virtual Extents3d? Bounds => null;
+        public Extents3d GeometricExtents => Bounds ?? throw new Runtime.Exception(ErrorStatus.InvalidExtents);
+        public virtual void TransformBy(Matrix3d transform) => throw new Runtime.Exception(ErrorStatus.NotApplicable);
+
+        /// <summary>Adds to the collection the points where this curve meets the other.</summary>
+        public void IntersectWith(Entity entity, Intersect intersectType, Point3dCollection points, IntPtr thisGsMarker, IntPtr otherGsMarker)
+        {
+            if (!(this is Curve mine) || !(entity is Curve theirs)) return;
+            bool extendThis = intersectType == Intersect.ExtendThis || intersectType == Intersect.ExtendBoth;
+            bool extendOther = intersectType == Intersect.ExtendArgument || intersectType == Intersect.ExtendBoth;
+            foreach (var p in mine.Pieces())
+                foreach (var q in theirs.Pieces())
+                    foreach (var x in Piece.Meet(p, extendThis, q, extendOther))
+                        if (!points.Any(y => y.DistanceTo(x) < 1e-7)) points.Add(x);
+        }
+        public void IntersectWith(Entity entity, Intersect intersectType, Point3dCollection points, long thisGsMarker, long otherGsMarker)
+            => IntersectWith(entity, intersectType, points, IntPtr.Zero, IntPtr.Zero);
     }
+
+    public struct Extents3d
+    {
+        public Extents3d(Point3d min, Point3d max) { MinPoint = min; MaxPoint = max; }
+        public Point3d MinPoint { get; }
+        public Point3d MaxPoint { get; }
+        internal static Extents3d Of(IEnumerable<Point3d> points)
+        {
+            var list = points.ToList();
+            return new Extents3d(new Point3d(list.Min(p => p.X), list.Min(p => p.Y), list.Min(p => p.Z)),
+                                 new Point3d(list.Max(p => p.X), list.Max(p => p.Y), list.Max(p => p.Z)));
+        }
+    }
+
+    public enum UnitsValue { Undefined = 0, Inches = 1, Feet = 2, Millimeters = 4, Centimeters = 5, Meters = 6 }
+    public enum DuplicateRecordCloning { NotApplicable = 0, Ignore = 1, Replace = 2, MangleName = 3 }
+    public class IdMapping : IDisposable { public void Dispose() { } }
 
     public class Database : IDisposable
     {
         long nextHandle = 1;
         internal readonly List<DBObject> objects = new List<DBObject>();
 
-        public Database() { }
-        public Database(bool buildDefaultDrawing, bool noDocument) { }
+        public Database() : this(true, false) { }
+        public Database(bool buildDefaultDrawing, bool noDocument)
+        {
+            var table = new BlockTable { Database = this };
+            var modelSpace = new BlockTableRecord { Name = BlockTableRecord.ModelSpace, Database = this };
+            table.Add(modelSpace);
+            BlockTableId = table.ObjectId;
+        }
 
         /// <summary>Every object the drawing holds, in the order it was added (the host lists from it).</summary>
         public IReadOnlyList<DBObject> Objects => objects;
         public TransactionManager TransactionManager => new TransactionManager(this);
         public ObjectId Clayer { get; set; }
+        public ObjectId BlockTableId { get; }
+        public UnitsValue Insunits { get; set; }
+
+        /// <summary>Copies block definitions from their drawing into this one's block table; a name already there is kept.</summary>
+        public void WblockCloneObjects(ObjectIdCollection ids, ObjectId ownerId, IdMapping mapping, DuplicateRecordCloning cloning, bool deferTranslation)
+        {
+            var table = (BlockTable)ownerId.Object;
+            foreach (var id in ids)
+                if (id.Object is BlockTableRecord from && !table.Has(from.Name))
+                    table.Add(from.CloneInto(this));
+        }
         public string Filename { get; internal set; } = "";
 
         /// <summary>Adds an object to the drawing and gives it its handle.</summary>
         public ObjectId AddDBObject(DBObject obj)
         {
-            if (obj.Database == this) return obj.ObjectId;
+            if (obj.Database == this && obj.Handle.Value != 0) return obj.ObjectId;
             obj.Database = this;
             obj.Handle = new Handle(nextHandle++);
             objects.Add(obj);
@@ -123,5 +178,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Commit() { }
         public void Abort() { }
         public void Dispose() { }
+    }
+}
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public enum DxfCode { Start = 0, LayerName = 8 }
+
+    public struct TypedValue
+    {
+        public TypedValue(int typeCode, object value) { TypeCode = (short)typeCode; Value = value; }
+        public short TypeCode { get; }
+        public object Value { get; }
     }
 }

@@ -7,6 +7,8 @@
 //   turnout <Model> Left|Right <MainAlignment> <DivertedAlignment> [param <name> <value>]... [point <name> <station> x,y]...
 //   cant <Alignment> <StationType> <Station> [<Property>=<value>]...
 //   polyline x,y[,bulge] ... [closed]
+//   block <Name> [x,y x,y] [<DynamicProperty>=<value>]...   a block definition: its placeholder's outline, its dynamic properties
+//   units <UnitsValue>                                      the drawing's units (Insunits: Millimeters, Meters, ...)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -112,6 +114,19 @@ namespace Autodesk.AutoCAD.DatabaseServices
                         pl.AddVertexAt(pl.NumberOfVertices, new Point2d(v[0], v[1]), v.Length > 2 ? v[2] : 0, 0, 0);
                     return pl;
                 }
+                case "block":
+                {
+                    var b = new BlockTableRecord { Name = t[1], Database = db };
+                    var corners = t.Skip(2).Where(x => !x.Contains("=")).Select(P3).ToList();
+                    if (corners.Count == 2) b.Outline = new Extents3d(corners[0], corners[1]);
+                    foreach (var kv in t.Skip(2).Where(x => x.Contains("=")).Select(x => x.Split('=')))
+                        b.properties.Add((kv[0], D(kv[1])));
+                    ((BlockTable)db.BlockTableId.Object).Add(b);
+                    return null;
+                }
+                case "units":
+                    db.Insunits = (UnitsValue)Enum.Parse(typeof(UnitsValue), t[1], true);
+                    return null;
                 default:
                     throw new InvalidDataException($"unknown object \"{t[0]}\"");
             }

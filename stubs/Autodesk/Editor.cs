@@ -46,9 +46,76 @@ namespace Autodesk.AutoCAD.EditorInput
             || allowed.Any(a => a.exact ? o.GetType() == a.type : a.type.IsInstanceOfType(o));
     }
 
-    public class PromptDoubleOptions : PromptOptions
+    public class PromptNumericalOptions : PromptOptions
+    {
+        public PromptNumericalOptions(string message) : base(message) { }
+        public bool AllowNegative { get; set; } = true;
+        public bool AllowZero { get; set; } = true;
+        public bool AllowNone { get; set; }
+        public bool AllowArbitraryInput { get; set; }
+        public double DefaultValue { get; set; }
+        public bool UseDefaultValue { get; set; }
+        public KeywordCollection Keywords { get; } = new KeywordCollection();
+    }
+
+    public class PromptDoubleOptions : PromptNumericalOptions
     {
         public PromptDoubleOptions(string message) : base(message) { }
+    }
+
+    public class PromptDistanceOptions : PromptNumericalOptions
+    {
+        public PromptDistanceOptions(string message) : base(message) { }
+        public bool UseBasePoint { get; set; }
+        public Point3d BasePoint { get; set; }
+        public bool Only2d { get; set; }
+    }
+
+    public class KeywordCollection : List<string>
+    {
+        public string Default { get; set; }
+        public new void Add(string globalName) => base.Add(globalName);
+        public void Add(string globalName, string localName) => base.Add(globalName);
+        public void Add(string globalName, string localName, string displayName) => base.Add(globalName);
+    }
+
+    public class PromptKeywordOptions : PromptOptions
+    {
+        public PromptKeywordOptions(string message) : base(message) { }
+        public KeywordCollection Keywords { get; } = new KeywordCollection();
+        public bool AllowNone { get; set; }
+        public bool AllowArbitraryInput { get; set; }
+    }
+
+    public class PromptSelectionOptions
+    {
+        public bool SingleOnly { get; set; }
+        public bool SinglePickInSpace { get; set; }
+        public string MessageForAdding { get; set; }
+        public string MessageForRemoval { get; set; }
+    }
+
+    public class SelectionSet
+    {
+        readonly ObjectId[] ids;
+        internal SelectionSet(ObjectId[] ids) { this.ids = ids; }
+        public int Count => ids.Length;
+        public ObjectId[] GetObjectIds() => ids;
+    }
+
+    public class PromptSelectionResult
+    {
+        public PromptStatus Status { get; internal set; }
+        public SelectionSet Value { get; internal set; }
+    }
+
+    public class SelectionFilter
+    {
+        internal readonly TypedValue[] values;
+        public SelectionFilter(TypedValue[] values) { this.values = values; }
+        /// <summary>Whether the object's DXF name is one the filter's start codes name (a comma list, * for any).</summary>
+        internal bool Allows(DBObject o)
+            => values.Where(v => v.TypeCode == (int)DxfCode.Start).All(v => v.Value.ToString().Split(',').Any(n => n.Trim() == "*" || n.Trim().Equals(o.ObjectId.ObjectClass.DxfName, StringComparison.OrdinalIgnoreCase)));
     }
 
     public class PromptPointOptions : PromptOptions
@@ -108,15 +175,24 @@ namespace Autodesk.AutoCAD.EditorInput
         }
 
         public PromptDoubleResult GetDouble(string message) => GetDouble(new PromptDoubleOptions(message));
-        public PromptDoubleResult GetDouble(PromptDoubleOptions options)
+        public PromptDoubleResult GetDouble(PromptDoubleOptions options) => GetNumber(options);
+
+        /// <summary>A number; an empty line takes the default where the options use one; a keyword where they list some.</summary>
+        PromptDoubleResult GetNumber(PromptNumericalOptions options)
         {
             while (true)
             {
-                var line = Ask(options.Message);
+                var line = Ask(options.Message + (options.UseDefaultValue ? $" <{options.DefaultValue}>" : ""));
                 if (line == null) return new PromptDoubleResult { Status = PromptStatus.Cancel };
-                if (line == "") return new PromptDoubleResult { Status = PromptStatus.None };
-                if (TryParseDouble(line, out double d)) return new PromptDoubleResult { Status = PromptStatus.OK, Value = d, StringResult = line };
-                Console.WriteLine("Requires numeric value.");
+                if (line == "")
+                    return options.UseDefaultValue ? new PromptDoubleResult { Status = PromptStatus.OK, Value = options.DefaultValue }
+                        : new PromptDoubleResult { Status = PromptStatus.None };
+                var k = options.Keywords.FirstOrDefault(x => x.StartsWith(line, StringComparison.OrdinalIgnoreCase));
+                if (k != null) return new PromptDoubleResult { Status = PromptStatus.Keyword, StringResult = k };
+                if (!TryParseDouble(line, out double d)) Console.WriteLine("Requires numeric value.");
+                else if (d < 0 && !options.AllowNegative) Console.WriteLine("Value must be positive.");
+                else if (d == 0 && !options.AllowZero) Console.WriteLine("Value must be nonzero.");
+                else return new PromptDoubleResult { Status = PromptStatus.OK, Value = d, StringResult = line };
             }
         }
 
@@ -139,6 +215,49 @@ namespace Autodesk.AutoCAD.EditorInput
                 Console.WriteLine("Point or option keyword required.");
             }
         }
+
+        /// <summary>Objects by their handles, on one line separated by spaces or commas; those the filter refuses are passed over.</summary>
+        public PromptSelectionResult GetSelection(PromptSelectionOptions options, SelectionFilter filter)
+        {
+            var line = Ask(options?.MessageForAdding ?? "\nSelect objects:");
+            if (line == null) return new PromptSelectionResult { Status = PromptStatus.Cancel };
+            var found = line.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(h => long.TryParse(h, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long v)
+                    ? document.Database.Objects.FirstOrDefault(o => o.Handle.Value == v && !o.IsErased && o is Entity) : null)
+                .Where(o => o != null && (filter == null || filter.Allows(o))).Select(o => o.ObjectId).Distinct().ToArray();
+            if (options != null && options.SingleOnly) found = found.Take(1).ToArray();
+            Console.WriteLine(found.Length == 0 ? "0 found" : $"{found.Length} found");
+            return found.Length == 0 ? new PromptSelectionResult { Status = PromptStatus.Error }
+                : new PromptSelectionResult { Status = PromptStatus.OK, Value = new SelectionSet(found) };
+        }
+        public PromptSelectionResult GetSelection(SelectionFilter filter) => GetSelection(null, filter);
+        public PromptSelectionResult GetSelection() => GetSelection(null, null);
+
+        /// <summary>A keyword, by the start of its name in any case; an empty line takes the default.</summary>
+        public PromptResult GetKeywords(PromptKeywordOptions options)
+        {
+            while (true)
+            {
+                var line = Ask(options.Message + " [" + string.Join("/", options.Keywords) + "]" + (options.Keywords.Default != null ? $" <{options.Keywords.Default}>" : "") + ":");
+                if (line == null) return new PromptResult { Status = PromptStatus.Cancel };
+                if (line == "")
+                    return options.Keywords.Default != null ? new PromptResult { Status = PromptStatus.OK, StringResult = options.Keywords.Default }
+                        : new PromptResult { Status = PromptStatus.None };
+                var k = options.Keywords.FirstOrDefault(x => x.StartsWith(line, StringComparison.OrdinalIgnoreCase));
+                if (k != null) return new PromptResult { Status = PromptStatus.OK, StringResult = k };
+                if (options.AllowArbitraryInput) return new PromptResult { Status = PromptStatus.OK, StringResult = line };
+                Console.WriteLine("Invalid option keyword.");
+            }
+        }
+        public PromptResult GetKeywords(string message, params string[] keywords)
+        {
+            var o = new PromptKeywordOptions(message);
+            foreach (var k in keywords) o.Keywords.Add(k);
+            return GetKeywords(o);
+        }
+
+        public PromptDoubleResult GetDistance(string message) => GetDistance(new PromptDistanceOptions(message));
+        public PromptDoubleResult GetDistance(PromptDistanceOptions options) => GetNumber(options);
 
         public PromptFileNameResult GetFileNameForOpen(PromptOpenFileOptions options) => GetFileName(options);
         public PromptFileNameResult GetFileNameForSave(PromptSaveFileOptions options) => GetFileName(options);

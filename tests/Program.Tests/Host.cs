@@ -37,6 +37,18 @@ namespace Program.Tests
             return printed;
         }
 
+        /// <summary>Runs what a window's OK button runs, the prompts answered by the lines; returns what it printed.</summary>
+        public string Press(Action ok, params string[] answers)
+        {
+            var printed = "";
+            Autodesk.AutoCAD.EditorInput.Editor.Input = new StringReader(string.Join("\n", answers) + "\n");
+            Capture(() => { ok(); return 0; }, s => printed = s);
+            return printed;
+        }
+
+        /// <summary>The objects added since the count, of a type.</summary>
+        public T[] Added<T>(int since) => Db.Objects.Skip(since).OfType<T>().ToArray();
+
         T Capture<T>(Func<T> act, Action<string> printed = null)
         {
             var old = Console.Out; var w = new StringWriter();

@@ -4,6 +4,7 @@ using Autodesk.AutoCAD.Runtime;
 using C3DRoadMarkings.UI.Forms;
 using System;
 using System.IO;
+using Exception = System.Exception;
 
 namespace C3DRoadMarkings
 {

@@ -180,7 +180,7 @@ namespace C3DRoadMarkings.Utils
         /// <param name="_scaleParam"></param>
         /// <param name="pt"></param>
         /// <param name="BlkParameters"></param>
-        public static BlockReference InsertBlockByPoint(Document ActiveDocument, string BlockName, Point3d pt, double _scaleParam = 1.0, Dictionary<String, double> BlkParameters = null)
+        public static BlockReference InsertBlockByPoint(Document ActiveDocument, string BlockName, Point3d pt, double scale = 1.0, Dictionary<String, double> BlkParameters = null)
         {
             BlockReference? br = null;
             DocumentLock docLock = ActiveDocument.LockDocument();

@@ -1,6 +1,5 @@
 using C3DRoadMarkings.Commands;
 using C3DRoadMarkings.Models;
-using C3DRoadMarkings.Views;
 using System;
 using System.Collections.Generic;
 

@@ -4,6 +4,8 @@ using Autodesk.AutoCAD.Geometry;
 using C3DRoadMarkings.Models;
 using C3DRoadMarkings.UI.Forms;
 using C3DRoadMarkings.Utils;
+using System;
+using System.Collections.Generic;
 namespace C3DRoadMarkings.Commands
 {
     public class AddHMRequest

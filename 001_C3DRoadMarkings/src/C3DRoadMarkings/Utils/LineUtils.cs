@@ -29,7 +29,7 @@ namespace C3DRoadMarkings.Utils
                 }
             }
         }
-        public static void CreateSolidStrip(Polyline ln, double Stripwidth, Document acDoc, ColorType colorType = ColorType.White)
+        public static Polyline CreateSolidStrip(Polyline ln, double Stripwidth, Document acDoc, ColorType colorType = ColorType.White)
         {
           
             Database db = acDoc.Database;
@@ -62,6 +62,7 @@ namespace C3DRoadMarkings.Utils
                 trans.AddNewlyCreatedDBObject(verts, true);
                 AddHatchingTOPolyline(acDoc, verts,colorType);
                 trans.Commit();
+                return verts;
             }
 
 
