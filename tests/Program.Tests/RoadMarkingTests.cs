@@ -76,5 +76,91 @@ polyline 0,0 4.5,0
                 Assert.Equal(new[] { "TM07 (0,0.25) 0 0", "TM07 (0,-0.25) 0 0", "TM07 (0.9,0.25) 0 0", "TM07 (0.9,-0.25) 0 0" }, Place("TM-07").Take(4));
             }
         }
+    
+        const string Gore = @"
+units Meters
+polyline 0,0 50,0
+polyline 0,0 50,10
+polyline 0,0 30,0 30,20
+";
+
+        static string[] Added(Session s, System.Action ok, params string[] answers)
+        {
+            int n = s.Db.Objects.Count;
+            s.Press(ok, answers);
+            return s.Added<Entity>(n).Select(e => e is BlockReference b ? Where(b) : e is Hatch h ? $"Hatch {h.ColorIndex} {h.Area:0.###}" : e.GetType().Name).ToArray();
+        }
+
+        [Fact]
+        public void AddHazardPattern_HatchesBetweenAndAlongThePolylines()
+        {
+            using (var s = new Session(Gore))
+            {
+                var hm = new VmAddHM(); hm.GetAbbPatten("HM-01");
+                var chevron = Added(s, hm.Execute, "1", "2", "10,1");
+                Assert.Equal(new[] { "Polyline", "Hatch 7 7.5", "Polyline", "Hatch 7 7.649" }, chevron.Skip(chevron.Length - 4));
+                var shapes = s.Db.Objects.OfType<Polyline>().Where(p => p.NumberOfVertices == 6).ToArray();
+                Assert.True(shapes.Length >= 3);
+                Assert.All(shapes, p => Assert.True(p.Closed && Enumerable.Range(0, 6).All(i => p.GetPoint2dAt(i).Y >= -1e-9 && p.GetPoint2dAt(i).Y <= p.GetPoint2dAt(i).X / 5 + 1e-9)));
+
+                hm = new VmAddHM(); hm.GetAbbPatten("HM-07");
+                var diagonal = Added(s, hm.Execute, "1", "2", "40,4");
+                Assert.Equal(new[] { "Polyline", "Polyline", "Polyline", "Hatch 7 4.03" }, diagonal.Take(4));
+                Assert.Equal(6, diagonal.Count(x => x.StartsWith("Hatch")));
+
+                hm = new VmAddHM(); hm.GetAbbPatten("HM-14");
+                Assert.Equal(new[] { "Polyline", "Polyline", "Hatch 2 3.606" }, Added(s, hm.Execute, "3"));
+
+                hm = new VmAddHM(); hm.GetAbbPatten("HM-16");
+                var printed = "";
+                int n = s.Db.Objects.Count;
+                printed = s.Press(hm.Execute, "3", "50", "150");
+                Assert.Contains("Value must be >= 100mm.", printed);
+                var lines = s.Added<Polyline>(n).Where(p => !p.Closed).ToArray();
+                Assert.Equal(new[] { -0.125, 0.125 }, lines.Select(p => System.Math.Round(p.StartPoint.Y, 3)));
+                Assert.Equal(2, s.Added<Hatch>(n).Length);
+            }
+        }
+
+        [Fact]
+        public void AddBlockPattern_PlacesTheBlockAtTheNearestPointAndFlipsOnYes()
+        {
+            using (var s = new Session(Gore))
+            {
+                var bm = new VmAddBM(); bm.GetAbbPatten("BM-01");
+                Assert.Equal(new[] { "BM01 (10,0) 180" }, Added(s, bm.Execute, "3", "10,1"));
+                bm = new VmAddBM(); bm.GetAbbPatten("BM-03");
+                Assert.Equal(new[] { "BM03 (30,5) 90" }, Added(s, bm.Execute, "3", "31,5", "No"));
+                bm = new VmAddBM(); bm.GetAbbPatten("BM-03");
+                Assert.Equal(new[] { "BM03 (30,5) 270" }, Added(s, bm.Execute, "3", "31,5", "Yes"));
+            }
+        }
+
+        [Fact]
+        public void AddArrowAndDirectionalPattern_PlaceTheBlockAtTheDistanceOnThePickedSide()
+        {
+            using (var s = new Session(Gore))
+            {
+                var am = new VmAddAM(); am.GetAbbPatten("AM-01N");
+                Assert.Equal(new[] { "AM01 (10,2) 270" }, Added(s, am.Execute, "3", "10,1", "2", "No"));
+                am = new VmAddAM(); am.GetAbbPatten("AM-01N");
+                Assert.Equal(new[] { "AM01 (10,-2) 270" }, Added(s, am.Execute, "3", "10,-1", "2", "No"));
+
+                var dm = new VmAddDM(); dm.GetAbbPatten("DM-01");
+                Assert.Equal(new[] { "DM01 (28,10) 0" }, Added(s, dm.Execute, "3", "29,10", "2", "No", "*Cancel*"));
+            }
+        }
+
+        [Fact]
+        public void AddAFacilityPattern_PlacesTheBlockAlongThePolyline()
+        {
+            using (var s = new Session(Gore))
+            {
+                var fm = new VmAddFM(); fm.GetAbbPatten("FM-01");
+                Assert.Equal(new[] { "FM01 (10,0) 0" }, Added(s, fm.Execute, "3", "10,1"));
+                fm = new VmAddFM(); fm.GetAbbPatten("FM-13");
+                Assert.Equal(new[] { "FM13 (30,8) 180" }, Added(s, fm.Execute, "3", "31,8", "No"));
+            }
+        }
     }
 }
