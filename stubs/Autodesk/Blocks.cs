@@ -108,6 +108,26 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum HatchPatternType { UserDefined = 0, PreDefined = 1, CustomDefined = 2 }
     [Flags] public enum HatchLoopTypes { Default = 0, External = 1, Polyline = 2, Derived = 4, Textbox = 8, Outermost = 16 }
 
+    public class BulgeVertex
+    {
+        internal BulgeVertex(Point2d vertex, double bulge) { Vertex = vertex; Bulge = bulge; }
+        public Point2d Vertex { get; }
+        public double Bulge { get; }
+    }
+
+    public class BulgeVertexCollection : List<BulgeVertex> { }
+
+    /// <summary>A loop of a hatch: the vertices of its boundary.</summary>
+    public class HatchLoop
+    {
+        internal HatchLoop(Polyline boundary)
+        {
+            Polyline = new BulgeVertexCollection();
+            Polyline.AddRange(boundary.vertices.Select(v => new BulgeVertex(v.point, v.bulge)));
+        }
+        public BulgeVertexCollection Polyline { get; }
+    }
+
     [DxfName("HATCH")]
     public class Hatch : Entity
     {
@@ -123,6 +143,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void SetHatchPattern(HatchPatternType type, string name) { PatternType = type; PatternName = name; }
         public void AppendLoop(HatchLoopTypes type, ObjectIdCollection ids) => loops.Add(new ObjectIdCollection(ids));
         public void EvaluateHatch(bool underEstimateNumLines) { }
+        public HatchLoop GetLoopAt(int index) => new HatchLoop(loops[index].Select(id => id.Object).OfType<Polyline>().First());
         IEnumerable<Polyline> Boundaries => loops.SelectMany(l => l).Select(id => id.Object).OfType<Polyline>();
         /// <summary>The area inside the hatch's boundaries.</summary>
         public double Area => Boundaries.Sum(b => b.Area);

@@ -256,6 +256,26 @@ namespace Autodesk.Civil.DatabaseServices
     [DxfName("AECC_FEATURE_LINE")]
     public class AutoFeatureLine : FeatureLine { }
 
+    /// <summary>A TIN surface: the triangles the drawing gives; its elevation at a point is the plane of the triangle under it.</summary>
+    [DxfName("AECC_TIN_SURFACE")]
+    public class TinSurface : Entity
+    {
+        internal readonly List<Point3d[]> triangles = new List<Point3d[]>();
+        public string Name { get; set; }
+        public double FindElevationAtXY(double x, double y)
+        {
+            foreach (var t in triangles)
+            {
+                double d = (t[1].Y - t[2].Y) * (t[0].X - t[2].X) + (t[2].X - t[1].X) * (t[0].Y - t[2].Y);
+                double a = ((t[1].Y - t[2].Y) * (x - t[2].X) + (t[2].X - t[1].X) * (y - t[2].Y)) / d;
+                double b = ((t[2].Y - t[0].Y) * (x - t[2].X) + (t[0].X - t[2].X) * (y - t[2].Y)) / d;
+                if (a >= -1e-9 && b >= -1e-9 && a + b <= 1 + 1e-9) return a * t[0].Z + b * t[1].Z + (1 - a - b) * t[2].Z;
+            }
+            throw new ArgumentException($"The point ({x}, {y}) is not on the surface \"{Name}\".");
+        }
+        public override string Describe() => $"\"{Name}\" {triangles.Count} triangles";
+    }
+
     public class CANTCriticalStation
     {
         public CANTCriticalStationType StationType { get; set; }

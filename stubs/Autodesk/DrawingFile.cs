@@ -8,6 +8,7 @@
 //   cant <Alignment> <StationType> <Station> [<Property>=<value>]...
 //   polyline x,y[,bulge] ... [closed]
 //   block <Name> [x,y x,y] [<DynamicProperty>=<value>]...   a block definition: its placeholder's outline, its dynamic properties
+//   surface <Name> x,y,z x,y,z x,y,z ...                   a TIN surface: its triangles, three points each
 //   units <UnitsValue>                                      the drawing's units (Insunits: Millimeters, Meters, ...)
 using System;
 using System.Collections.Generic;
@@ -123,6 +124,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
                         b.properties.Add((kv[0], D(kv[1])));
                     ((BlockTable)db.BlockTableId.Object).Add(b);
                     return null;
+                }
+                case "surface":
+                {
+                    var ts = new TinSurface { Name = t[1] };
+                    var corners = t.Skip(2).Select(P3).ToList();
+                    for (int i = 0; i + 2 < corners.Count; i += 3) ts.triangles.Add(new[] { corners[i], corners[i + 1], corners[i + 2] });
+                    return ts;
                 }
                 case "units":
                     db.Insunits = (UnitsValue)Enum.Parse(typeof(UnitsValue), t[1], true);

@@ -41,6 +41,9 @@ namespace Acad
             Application.DocumentManager.MdiActiveDocument = Document;
             foreach (var o in db.Objects) Console.WriteLine($"  {o.Handle} {o.GetType().Name} {o.Describe()}");
             Load(Assembly.LoadFrom(addin));
+            foreach (var tab in Autodesk.Windows.ComponentManager.Ribbon.Tabs)
+                foreach (var panel in tab.Panels)
+                    Console.WriteLine($"Ribbon: \"{tab.Title}\" / \"{panel.Source.Title}\": " + string.Join(", ", panel.Source.Items.Select(i => i.Text)));
         }
 
         public Document Document { get; }

@@ -162,5 +162,43 @@ polyline 0,0 30,0 30,20
                 Assert.Equal(new[] { "FM13 (30,8) 180" }, Added(s, fm.Execute, "3", "31,8", "No"));
             }
         }
+    
+        [Fact]
+        public void LoadingProgram_CreatesTheRoadMarkingsTabWithItsButtons()
+        {
+            using (var s = new Session(""))
+            {
+                var tab = Autodesk.Windows.ComponentManager.Ribbon.Tabs.Last(t => t.Title == "Civil 3D ToolKit");
+                var buttons = tab.Panels.Single(p => p.Source.Title == "Road Markings").Source.Items.Cast<Autodesk.Windows.RibbonButton>();
+                Assert.Equal(new[] { "Longitudinal:CmdAddLongitudinalRM", "Transverse:CmdAddTransverseRM", "Hazard:CmdAddHazardRM", "Block:CmdAddBlockRM",
+                    "Arrow:CmdAddArrowRM", "Directional:CmdAddDirectionalRM", "Facility:CmdAddFM" }, buttons.Select(b => b.Text + ":" + b.CommandHandler.GetType().Name));
+            }
+        }
+
+        [Fact]
+        public void Add3DDrape_MovesTheSelectedMarkingsToTheSurface()
+        {
+            using (var s = new Session(Road + "surface EG -10,-10,98.5 50,-10,104.5 50,40,107 -10,-10,98.5 50,40,107 -10,40,101\n"))
+            {
+                double Z(double x, double y) => 100 + 0.1 * x + 0.05 * y;
+                var lm = new VmAddLM(); lm.GetAbbPatten("LM-01");
+                s.Press(lm.Execute, Line(s, 1));
+                lm = new VmAddLM(); lm.GetAbbPatten("LM-24");
+                s.Press(lm.Execute, Line(s, 0));
+                var markings = s.Db.Objects.OfType<Entity>().Where(e => e is BlockReference || e is Hatch || e is Polyline p && p.Closed).ToArray();
+                var picked = string.Join(" ", markings.Select(m => m.Handle));
+                var surface = s.Get<Autodesk.Civil.DatabaseServices.TinSurface>(t => true).Handle.ToString();
+
+                s.Type("Add3DDrape", "*Cancel*", "Add3DDrape", picked, "*Cancel*");
+                Assert.All(s.Db.Objects.OfType<BlockReference>(), b => Assert.Equal(0, b.Position.Z));
+
+                Assert.Contains("3 road markings draped on the surface.", s.Type("Add3DDrape", picked, surface));
+                var block = s.Db.Objects.OfType<BlockReference>().Single();
+                Assert.Equal(Z(0, 0), block.Position.Z, 9);
+                var strip = s.Db.Objects.OfType<Polyline>().Single(p => p.Closed);
+                Assert.Equal(Z(strip.StartPoint.X, strip.StartPoint.Y), strip.Elevation, 9);
+                Assert.Equal(strip.Elevation, s.Db.Objects.OfType<Hatch>().Single().Elevation, 9);
+            }
+        }
     }
 }
