@@ -23,7 +23,8 @@ namespace Autodesk.Civil
 
     public enum TurnoutSideType { Left, Right }
     public enum AlignmentEntityType { Line, Arc, Spiral, SpiralCurveSpiral, SpiralLineSpiral, SpiralLine, LineSpiral, SpiralCurve, CurveSpiral, SpiralSpiralCurveSpiralSpiral, MultipleSegments, SpiralSpiral, SpiralSpiralCurve, CurveSpiralSpiral, CurveLineCurve, CurveReverseCurve, CurveCurveReverseCurve, LineCurveReverseCurve, CurveLineSpiral }
-    public enum SpiralType { Clothoid, SineHalfWavelengthDiminishTangentCurve, JapaneseCubic, Bloss, CubicParabola, Sinusoidal, BiQuadratic, OffsetClothoid, OffsetHalfWaveLenDimTanCurve, OffsetBloss, OffsetCubicParabola, OffsetSinusoidal }
+    public enum SpiralType { Clothoid, SineHalfWaveDiminishTangent, JapaneseCubic, Bloss, CubicParabola, Sinusoidal, BiQuadratic, HalfWaveLenDimTanCurve, ChineseCubicParabola, NSWCubic, NswCubic, SineHalfWave, OffsetClothoid, OffsetHalfWaveLenDimTanGent, OffsetHalfWaveLenDimTanCurve, OffsetCubic, OffsetInfinityCubic, OffsetInfinityHalfWaveLenDimTanGent, OffsetInfinityHalfWaveLenDimTanCurve, OffsetInfinityClothoid, OffsetBloss, OffsetCubicParabola, OffsetSinusoidal, OffsetBiQuadratic, OffsetHalfWaveLenDimnTangent, OffsetHalfWaveLenDimnTangent2, OffsetInvalidSpiralType, OffsetJapaneseCubic, InvalidSpiralType }
+    public enum CurbReturnCurveGroupType { Arc, ArcOnly, SimpleCurve, CompoundCurve, CompoundCurveCurve, CircularCircularCircular, SpiralCurveSpiral, SpiralCircularSpiral, AssumptionSymmetricalCrdIn_OBSOLETE }
     public enum CANTCriticalStationType { BeginAlignment, EndAlignment, BeginCurve, EndCurve, BeginLevelRail, EndLevelRail, BeginFullCant, EndFullCant, Manual }
 }
 
@@ -69,21 +70,63 @@ namespace Autodesk.Civil.DatabaseServices.Styles
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
+    public class AlignmentStyle : StyleBase { }
+    public class AlignmentLabelSetStyle : StyleBase { }
+    public class ProfileStyle : StyleBase { }
+    public class ProfileLabelSetStyle : StyleBase { }
+    public class ProfileViewStyle : StyleBase { }
+    public class LabelStyle : StyleBase { }
+    public class MarkerStyle : StyleBase { }
+    public class LabelStyleCollection : StyleCollection { internal LabelStyleCollection(Database db, string name) : base(db, name) { } }
+    public class MarkerStyleCollection : StyleCollection { internal MarkerStyleCollection(Database db, string name) : base(db, name) { } }
+
     public class LabelSetStylesRoot
     {
-        internal LabelSetStylesRoot(Database db) { AlignmentLabelSetStyles = new StyleCollection(db, nameof(AlignmentLabelSetStyles)); }
+        internal LabelSetStylesRoot(Database db)
+        {
+            AlignmentLabelSetStyles = new StyleCollection(db, nameof(AlignmentLabelSetStyles));
+            ProfileLabelSetStyles = new StyleCollection(db, nameof(ProfileLabelSetStyles));
+        }
         public StyleCollection AlignmentLabelSetStyles { get; }
+        public StyleCollection ProfileLabelSetStyles { get; }
+    }
+
+    public class ProfileViewLabelStylesRoot
+    {
+        internal ProfileViewLabelStylesRoot(Database db) { StationElevationLabelStyles = new LabelStyleCollection(db, nameof(StationElevationLabelStyles)); }
+        public LabelStyleCollection StationElevationLabelStyles { get; }
+    }
+
+    public class LabelStylesRoot
+    {
+        internal LabelStylesRoot(Database db) { ProfileViewLabelStyles = new ProfileViewLabelStylesRoot(db); }
+        public ProfileViewLabelStylesRoot ProfileViewLabelStyles { get; }
     }
 
     public class StylesRoot
     {
+        /// <summary>The class of the styles each collection holds (the drawing names the collection).</summary>
+        internal static readonly Dictionary<string, Type> Kinds = new Dictionary<string, Type>
+        {
+            ["AlignmentStyles"] = typeof(AlignmentStyle), ["AlignmentLabelSetStyles"] = typeof(AlignmentLabelSetStyle),
+            ["ProfileStyles"] = typeof(ProfileStyle), ["ProfileLabelSetStyles"] = typeof(ProfileLabelSetStyle),
+            ["ProfileViewStyles"] = typeof(ProfileViewStyle), ["StationElevationLabelStyles"] = typeof(LabelStyle), ["MarkerStyles"] = typeof(MarkerStyle),
+        };
         internal StylesRoot(Database db)
         {
             AlignmentStyles = new StyleCollection(db, nameof(AlignmentStyles));
+            ProfileStyles = new StyleCollection(db, nameof(ProfileStyles));
+            ProfileViewStyles = new StyleCollection(db, nameof(ProfileViewStyles));
+            MarkerStyles = new MarkerStyleCollection(db, nameof(MarkerStyles));
             LabelSetStyles = new LabelSetStylesRoot(db);
+            LabelStyles = new LabelStylesRoot(db);
         }
         public StyleCollection AlignmentStyles { get; }
+        public StyleCollection ProfileStyles { get; }
+        public StyleCollection ProfileViewStyles { get; }
+        public MarkerStyleCollection MarkerStyles { get; }
         public LabelSetStylesRoot LabelSetStyles { get; }
+        public LabelStylesRoot LabelStyles { get; }
     }
 }
 
@@ -105,6 +148,8 @@ namespace Autodesk.Civil.DatabaseServices
 
     public class AlignmentLine : AlignmentEntity
     {
+        public Point2d PassThroughPoint1 => StartPoint;
+        public Point2d PassThroughPoint2 => EndPoint;
         public override AlignmentEntityType EntityType => AlignmentEntityType.Line;
         public override double Length => StartPoint.GetDistanceTo(EndPoint);
         internal override (Point2d, Vector3d) At(double s)
@@ -156,7 +201,7 @@ namespace Autodesk.Civil.DatabaseServices
         internal override string Describe() => base.Describe() + $" R={Radius:0.###}" + (Clockwise ? " cw" : " ccw");
     }
 
-    public class AlignmentEntityCollection : IEnumerable<AlignmentEntity>
+    public partial class AlignmentEntityCollection : IEnumerable<AlignmentEntity>
     {
         readonly Alignment alignment;
         internal readonly List<AlignmentEntity> list = new List<AlignmentEntity>();
@@ -175,6 +220,10 @@ namespace Autodesk.Civil.DatabaseServices
             return entity;
         }
         static Point2d P(Point3d p) => new Point2d(p.X, p.Y);
+        internal void Restation()
+        {
+            for (int i = 0; i < list.Count; i++) list[i].StartStation = i == 0 ? alignment.StartingStation : list[i - 1].EndStation;
+        }
 
         public AlignmentLine AddFixedLine(Point3d start, Point3d end) => Add(new AlignmentLine { StartPoint = P(start), EndPoint = P(end) });
         public AlignmentLine AddFixedLine(int previousEntityId, Point3d start, Point3d end) => AddFixedLine(start, end);
@@ -188,7 +237,7 @@ namespace Autodesk.Civil.DatabaseServices
     }
 
     [DxfName("AECC_ALIGNMENT")]
-    public class Alignment : Entity
+    public partial class Alignment : Entity
     {
         public Alignment() { Entities = new AlignmentEntityCollection(this); }
         public string Name { get; set; }

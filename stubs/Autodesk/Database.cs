@@ -52,6 +52,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId OwnerId { get; internal set; }
         public void Erase() => IsErased = true;
         public void UpgradeOpen() { }
+        public RXClass GetRXClass() => RXObject.GetClass(GetType());
         public void DowngradeOpen() { }
         public bool IsDisposed { get; private set; }
         public void Dispose() => IsDisposed = true;
@@ -66,17 +67,19 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public int ColorIndex { get; set; } = 256;
         public void SetDatabaseDefaults() { }
         public virtual Extents3d? Bounds => null;
+        internal virtual List<Piece> Pieces() => null;
         public Extents3d GeometricExtents => Bounds ?? throw new Runtime.Exception(ErrorStatus.InvalidExtents);
         public virtual void TransformBy(Matrix3d transform) => throw new Runtime.Exception(ErrorStatus.NotApplicable);
 
         /// <summary>Adds to the collection the points where this curve meets the other.</summary>
         public void IntersectWith(Entity entity, Intersect intersectType, Point3dCollection points, IntPtr thisGsMarker, IntPtr otherGsMarker)
         {
-            if (!(this is Curve mine) || !(entity is Curve theirs)) return;
+            var mine = Pieces(); var theirs = entity.Pieces();
+            if (mine == null || theirs == null) return;
             bool extendThis = intersectType == Intersect.ExtendThis || intersectType == Intersect.ExtendBoth;
             bool extendOther = intersectType == Intersect.ExtendArgument || intersectType == Intersect.ExtendBoth;
-            foreach (var p in mine.Pieces())
-                foreach (var q in theirs.Pieces())
+            foreach (var p in mine)
+                foreach (var q in theirs)
                     foreach (var x in Piece.Meet(p, extendThis, q, extendOther))
                         if (!points.Any(y => y.DistanceTo(x) < 1e-7)) points.Add(x);
         }

@@ -9,6 +9,8 @@
 //   polyline x,y[,bulge] ... [closed]
 //   block <Name> [x,y x,y] [<DynamicProperty>=<value>]...   a block definition: its placeholder's outline, its dynamic properties
 //   surface <Name> x,y,z x,y,z x,y,z ...                   a TIN surface: its triangles, three points each
+//   profile <Alignment> <Name> EG|FG station,elevation ...    a profile by its PVIs
+//   profileview <Alignment> <Name> x,y [<min elevation> <max elevation>]
 //   units <UnitsValue>                                      the drawing's units (Insunits: Millimeters, Meters, ...)
 using System;
 using System.Collections.Generic;
@@ -58,7 +60,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             switch (t[0].ToLowerInvariant())
             {
                 case "style":
-                    return new StyleBase { Collection = t[1], Name = t[2] };
+                {
+                    var style = (StyleBase)Activator.CreateInstance(StylesRoot.Kinds.TryGetValue(t[1], out var kind) ? kind : typeof(StyleBase));
+                    style.Collection = t[1]; style.Name = t[2];
+                    return style;
+                }
                 case "alignment":
                 {
                     var a = new Alignment { Name = t[1] };
@@ -131,6 +137,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     var corners = t.Skip(2).Select(P3).ToList();
                     for (int i = 0; i + 2 < corners.Count; i += 3) ts.triangles.Add(new[] { corners[i], corners[i + 1], corners[i + 2] });
                     return ts;
+                }
+                case "profile":
+                {
+                    var pr = new Profile { AlignmentId = AlignmentNamed(db, t[1]).ObjectId, Name = t[2], ProfileType = (ProfileType)Enum.Parse(typeof(ProfileType), t[3], true) };
+                    foreach (var n in t.Skip(4).Select(Nums)) pr.pvis[n[0]] = n[1];
+                    return pr;
+                }
+                case "profileview":
+                {
+                    var pv = new ProfileView { AlignmentId = AlignmentNamed(db, t[1]).ObjectId, Name = t[2], Location = P3(t[3]) };
+                    if (t.Count > 5) { pv.ElevationRangeMode = ElevationRangeType.UserSpecified; pv.ElevationMin = D(t[4]); pv.ElevationMax = D(t[5]); }
+                    return pv;
                 }
                 case "units":
                     db.Insunits = (UnitsValue)Enum.Parse(typeof(UnitsValue), t[1], true);

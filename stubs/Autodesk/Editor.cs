@@ -231,6 +231,14 @@ namespace Autodesk.AutoCAD.EditorInput
                 : new PromptSelectionResult { Status = PromptStatus.OK, Value = new SelectionSet(found) };
         }
         public PromptSelectionResult GetSelection(SelectionFilter filter) => GetSelection(null, filter);
+        /// <summary>The entity added to the drawing last.</summary>
+        public PromptSelectionResult SelectLast()
+        {
+            var last = document.Database.Objects.LastOrDefault(o => o is Entity && !o.IsErased);
+            return last == null ? new PromptSelectionResult { Status = PromptStatus.Error }
+                : new PromptSelectionResult { Status = PromptStatus.OK, Value = new SelectionSet(new[] { last.ObjectId }) };
+        }
+        public void Regen() { }
         public PromptSelectionResult GetSelection() => GetSelection(null, null);
 
         /// <summary>A keyword, by the start of its name in any case; an empty line takes the default.</summary>

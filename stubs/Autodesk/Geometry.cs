@@ -11,7 +11,19 @@ namespace Autodesk.AutoCAD.Geometry
         public double Y { get; }
         public static Point2d Origin => new Point2d(0, 0);
         public double GetDistanceTo(Point2d p) => Math.Sqrt((p.X - X) * (p.X - X) + (p.Y - Y) * (p.Y - Y));
+        public Vector2d GetVectorTo(Point2d p) => new Vector2d(p.X - X, p.Y - Y);
         public override string ToString() => $"({X},{Y})";
+    }
+
+    public struct Vector2d
+    {
+        public Vector2d(double x, double y) { X = x; Y = y; }
+        public double X { get; }
+        public double Y { get; }
+        public double Length => Math.Sqrt(X * X + Y * Y);
+        public Vector2d GetPerpendicularVector() => new Vector2d(-Y, X);
+        /// <summary>Whether the two point the same way or opposite ways; a zero vector is parallel to none.</summary>
+        public bool IsParallelTo(Vector2d v) => Length > 0 && v.Length > 0 && Math.Abs(X * v.Y - Y * v.X) <= 1e-9 * Length * v.Length;
     }
 
     public struct Point3d

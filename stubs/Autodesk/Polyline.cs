@@ -90,7 +90,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public abstract class Curve : Entity
     {
-        internal abstract List<Piece> Pieces();
+        internal abstract override List<Piece> Pieces();
         public virtual Point3d StartPoint => Pieces().First().At(0);
         public virtual Point3d EndPoint { get { var p = Pieces().Last(); return p.At(p.Length); } }
         public virtual bool Closed { get; set; }

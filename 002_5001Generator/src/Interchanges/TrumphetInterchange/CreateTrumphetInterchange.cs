@@ -1,17 +1,13 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TorviTorAutoCreateInterchange003;
 using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.Civil.DatabaseServices.Styles;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using static Autodesk.Civil.Constants;
 using Autodesk.Civil;
-using Autodesk.Aec.Geometry;
-using Autodesk.AutoCAD.LayerManager;
 using Autodesk.AutoCAD.EditorInput;
 using System.Drawing.Drawing2D;
 using System.Text.RegularExpressions;
