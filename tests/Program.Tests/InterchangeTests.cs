@@ -1,0 +1,92 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Civil.DatabaseServices;
+using TrumphetInterchange;
+using Xunit;
+
+namespace Program.Tests
+{
+    public class InterchangeTests
+    {
+        const string Roads = @"
+style AlignmentStyles Standard
+style AlignmentLabelSetStyles Standard
+style ProfileStyles Standard
+style ProfileLabelSetStyles Standard
+style StationElevationLabelStyles Standard
+style MarkerStyles ""Basic Circle with Cross""
+alignment Main line -300,0 300,0
+alignment Cross line 0,-300 0,300
+profile Main MainFG FG 0,100 600,106
+profile Cross CrossFG FG 0,90 600,96
+profileview Main MainPV 0,-500 80 120
+surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,400,103
+";
+
+        static Session Start(string drawing)
+        {
+            Inputs.mrper = null; Inputs.SelectedTab = 1; Inputs.DrawPathClick = false;
+            return new Session(drawing);
+        }
+        static string H<T>(Session s, Func<T, bool> match) where T : Autodesk.AutoCAD.DatabaseServices.DBObject => s.Get(match).Handle.ToString();
+        static T C<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true).Single();
+        /// <summary>Shows the control's tab pages, as the user does, then clicks it.</summary>
+        static void Click(Form f, string name)
+        {
+            var b = C<Button>(f, name);
+            for (Control c = b; c != null; c = c.Parent)
+                if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
+            b.PerformClick();
+        }
+        /// <summary>Acts on the interchange form from its message loop, so that a window the act opens gets the next answer.</summary>
+        static Func<Form, bool> On(Action<Form> act) => f => { if (!(f is CreateTrumphetInterchange)) return false; f.BeginInvoke(act, f); return true; };
+
+        [Fact]
+        public void CreateTrumphetInterchange_LoopTabBuildsTheLoopWithItsProfileViewAndLabels()
+        {
+            using (var s = Start(Roads))
+            {
+                int n = s.Db.Objects.Count;
+                Session.OnWindows(On(f =>
+                {
+                    Click(f, "SelQuadrantLoop");
+                    Click(f, "LPromptProfileView");
+                    Click(f, "CreateLoop");
+                }));
+                s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true), "60,60", "0,-800");
+
+                var loop = s.Get<Alignment>(a => a.Name.StartsWith("Loop"));
+                Assert.Equal(new[] { "Line (28.5,-3.5)-(53.5,-3.5)", "Arc (53.5,-3.5)-(3.5,46.5) R=50 ccw", "Line (3.5,46.5)-(3.5,21.5)" },
+                    loop.Entities.Select(e => $"{e.EntityType} ({e.StartPoint.X:0.###},{e.StartPoint.Y:0.###})-({e.EndPoint.X:0.###},{e.EndPoint.Y:0.###})" + (e is AlignmentArc a ? $" R={a.Radius:0.###} " + (a.Clockwise ? "cw" : "ccw") : "")));
+                Assert.Equal(50 + 1.5 * Math.PI * 50, loop.Length, 6);
+                var view = s.Get<ProfileView>(v => v.AlignmentId == loop.ObjectId);
+                Assert.Equal("ProfileViewLoop", view.Name);
+                Assert.Equal(new[] { 0.0, -800 }, new[] { view.Location.X, view.Location.Y });
+                Assert.Equal(new[] { -2.0, 120 }, new[] { view.ElevationMin, view.ElevationMax });
+                var ground = s.Get<Profile>(p => p.AlignmentId == loop.ObjectId);
+                Assert.Equal(ProfileType.EG, ground.ProfileType);
+                Assert.Equal(103 + 0.01 * (53.5 + 50) + 0.01 * 46.5, ground.ElevationAt(25 + Math.PI * 50 / 2), 3);
+                Assert.Equal(new[] { "0 103.193", "25 103.453", "285.619 93.133", "260.619 93.373" },
+                    s.Added<StationElevationLabel>(n).Select(l => $"{l.Station:0.###} {l.Elevation:0.###}"));
+                Assert.Equal(2, Inputs.SelectedTab);
+            }
+        }
+    
+        [Fact]
+        public void CreateTrumphetInterchange_EmptyLoopNameShowsTheFormsMessageAndAddsNothing()
+        {
+            using (var s = Start(Roads))
+            {
+                int n = s.Db.Objects.Count;
+                string message = null;
+                Session.OnWindows(On(f => { C<TextBox>(f, "LoopAlignmentName").Text = ""; Click(f, "CreateLoop"); }),
+                    f => { if (f is CreateTrumphetInterchange) return false; message = f.GetType().Name; f.Close(); return true; },
+                    On(f => f.Close()));
+                s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true));
+                Assert.Equal("MessageBoxForm", message);
+                Assert.Equal(n, s.Db.Objects.Count);
+            }
+        }
+    }
+}
