@@ -167,10 +167,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void QueueForGraphicsFlush() { }
     }
 
+    /// <summary>A transaction: what it added is taken out again unless it is committed.</summary>
     public class Transaction : IDisposable
     {
         readonly Database db;
-        internal Transaction(Database db) { this.db = db; }
+        readonly int start;
+        bool done;
+        internal Transaction(Database db) { this.db = db; start = db.objects.Count; }
         public DBObject GetObject(ObjectId id, OpenMode mode) => GetObject(id, mode, false);
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased)
         {
@@ -178,9 +181,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return id.Object;
         }
         public void AddNewlyCreatedDBObject(DBObject obj, bool add) { if (add) db.AddDBObject(obj); }
-        public void Commit() { }
-        public void Abort() { }
-        public void Dispose() { }
+        public void Commit() => done = true;
+        public void Abort()
+        {
+            if (!done && db.objects.Count > start) db.objects.RemoveRange(start, db.objects.Count - start);
+            done = true;
+        }
+        public void Dispose() => Abort();
     }
 }
 

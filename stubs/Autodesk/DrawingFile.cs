@@ -2,7 +2,7 @@
 // a line, keyword first; '#' starts a comment, a token with spaces is quoted. Used by the host to open a
 // drawing and by Database.ReadDwgFile.
 //   style <Collection> <Name>                       a Civil 3D style (AlignmentStyles, ...)
-//   alignment <Name> [start=<station>] <entity>...  entities: line x,y x,y | arc x,y x,y <radius> cw|ccw | spiral x,y x,y
+//   alignment <Name> [start=<station>] <entity>...  (styled with the first alignment style) entities: line x,y x,y | arc x,y x,y <radius> cw|ccw | spiral x,y x,y
 //   featureline <Name> x,y,z x,y,z ...
 //   turnout <Model> Left|Right <MainAlignment> <DivertedAlignment> [param <name> <value>]... [point <name> <station> x,y]...
 //   cant <Alignment> <StationType> <Station> [<Property>=<value>]...
@@ -67,7 +67,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 }
                 case "alignment":
                 {
-                    var a = new Alignment { Name = t[1] };
+                    var a = new Alignment { Name = t[1], StyleId = db.Objects.OfType<AlignmentStyle>().FirstOrDefault()?.ObjectId ?? ObjectId.Null };
                     for (int i = 2; i < t.Count; i++)
                     {
                         if (t[i].StartsWith("start=")) a.StartingStation = D(t[i].Substring(6));

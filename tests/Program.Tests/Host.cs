@@ -34,6 +34,8 @@ namespace Program.Tests
         {
             var printed = "";
             Capture(() => { Host.Run(new StringReader(string.Join("\n", lines) + "\n")); return 0; }, s => printed = s);
+            timers.ForEach(t => t.Stop());
+            timers.Clear();
             return printed;
         }
 
@@ -62,6 +64,7 @@ namespace Program.Tests
         {
             int next = 0, ticks = 0;
             var timer = new Timer { Interval = 200 };
+            timers.Add(timer);
             timer.Tick += (s, e) =>
             {
                 if (next >= actions.Length) { timer.Stop(); return; }
@@ -77,6 +80,8 @@ namespace Program.Tests
             };
             timer.Start();
         }
+
+        static readonly System.Collections.Generic.List<Timer> timers = new System.Collections.Generic.List<Timer>();
 
         /// <summary>The windows that no action answered in time (closed then).</summary>
         public static string Unanswered = "";

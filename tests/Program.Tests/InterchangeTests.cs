@@ -20,6 +20,8 @@ alignment Main line -300,0 300,0
 alignment Cross line 0,-300 0,300
 profile Main MainFG FG 0,100 600,106
 profile Cross CrossFG FG 0,90 600,96
+profile Main MainEG EG 0,97 600,103
+profile Cross CrossEG EG 0,100 600,106
 profileview Main MainPV 0,-500 80 120
 surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,400,103
 ";
@@ -86,6 +88,60 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
                 s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true));
                 Assert.Equal("MessageBoxForm", message);
                 Assert.Equal(n, s.Db.Objects.Count);
+            }
+        }
+
+        static string Shape(Alignment a) => string.Join("; ", a.Entities.Select(e => $"{e.EntityType} ({e.StartPoint.X:0.#},{e.StartPoint.Y:0.#})-({e.EndPoint.X:0.#},{e.EndPoint.Y:0.#})" + (e is AlignmentArc c ? $" R={c.Radius:0.#}" : "")));
+        static string[] Built(Session s, Alignment a) => new[] { s.Get<ProfileView>(v => v.AlignmentId == a.ObjectId).Name, s.Get<Profile>(p => p.AlignmentId == a.ObjectId).ProfileType.ToString(),
+            s.Db.Objects.OfType<StationElevationLabel>().Count(l => ((ProfileView)l.FeatureId.GetObject(0)).AlignmentId == a.ObjectId).ToString() };
+
+        [Fact]
+        public void CreateTrumphetInterchange_DiagonalTabBuildsBothDiagonals()
+        {
+            using (var s = Start(Roads))
+            {
+                Session.OnWindows(On(f =>
+                {
+                    C<ComboBox>(f, "DiagonalCurveGroupType").SelectedItem = Inputs.Arc;
+                    Click(f, "SelQuadrantDiagonal");
+                    Click(f, "DPromptProfileView");
+                    Click(f, "CreateDigonal");
+                }));
+                s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true),
+                    "80,-60", "-80,60", "0,-800", "0,-1000");
+
+                var first = s.Get<Alignment>(a => a.Name.StartsWith("Diagonal"));
+                var second = s.Get<Alignment>(a => a.Name.StartsWith("SecondDiagonal"));
+                Assert.Equal("Line (128.5,-3.5)-(103.5,-3.5); Arc (103.5,-3.5)-(3.5,-103.5) R=100; Line (3.5,-103.5)-(3.5,-128.5)", Shape(first));
+                Assert.Equal("Line (-128.5,3.5)-(-103.5,3.5); Arc (-103.5,3.5)-(-3.5,103.5) R=100; Line (-3.5,103.5)-(-3.5,128.5)", Shape(second));
+                Assert.Equal(new[] { "ProfileViewDiagonal", "EG", "4" }, Built(s, first));
+                Assert.Equal(new[] { "ProfileViewDiagonal2", "EG", "4" }, Built(s, second));
+                Assert.Equal(-1000, s.Get<ProfileView>(v => v.AlignmentId == second.ObjectId).Location.Y);
+                Assert.Equal(3, Inputs.SelectedTab);
+            }
+        }
+
+        [Fact]
+        public void CreateTrumphetInterchange_SemiDirectTabBuildsTheDrawnPathWithFreeCurves()
+        {
+            using (var s = Start(Roads))
+            {
+                Inputs.labelsetId = s.Get<Autodesk.Civil.DatabaseServices.Styles.AlignmentLabelSetStyle>(x => true).ObjectId;
+                Inputs.SelectedTab = 3;
+                Session.OnWindows(On(f => Click(f, "SemiDirectConn")),
+                    On(f => { C<TextBox>(f, "NoOfCurves").Text = "1"; C<TextBox>(f, "Radius1").Text = ""; Click(f, "CreateSemiDirect"); }),
+                    f => { if (f is CreateTrumphetInterchange) return false; f.Close(); return true; },
+                    On(f => Click(f, "SemiDirectCancel")));
+                s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true),
+                    "PLINE", "-100,20", "-20,20", "-20,100", "40,160", "", "CreateTrumphetInterchange");
+                Assert.Empty(s.Db.Objects.OfType<Alignment>().Where(a => a.Name.StartsWith("SemiDirect")));
+
+                Session.OnWindows(On(f => { C<TextBox>(f, "NoOfCurves").Text = "2"; C<TextBox>(f, "Radius1").Text = "30"; C<TextBox>(f, "Radius2").Text = "40"; Click(f, "SemiDirProfView"); Click(f, "CreateSemiDirect"); }));
+                s.Type("CreateTrumphetInterchange", "0,-1200");
+                var semi = s.Get<Alignment>(a => a.Name.StartsWith("SemiDirect"));
+                Assert.Equal("Line (-100,20)-(-50,20); Arc (-50,20)-(-20,50) R=30; Line (-20,50)-(-20,83.4); Arc (-20,83.4)-(-8.3,111.7) R=40; Line (-8.3,111.7)-(40,160)", Shape(semi));
+                Assert.Equal(new[] { "EG", "4" }, Built(s, semi).Skip(1));
+                Assert.Equal(-1200, s.Get<ProfileView>(v => v.AlignmentId == semi.ObjectId).Location.Y);
             }
         }
     }
