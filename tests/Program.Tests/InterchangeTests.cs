@@ -28,7 +28,7 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
 
         static Session Start(string drawing)
         {
-            Inputs.mrper = null; Inputs.SelectedTab = 1; Inputs.DrawPathClick = false;
+            Inputs.mrper = null; Inputs.SelectedTab = 1; Inputs.DrawPathClick = false; Inputs.OC1checked = false;
             return new Session(drawing);
         }
         static string H<T>(Session s, Func<T, bool> match) where T : Autodesk.AutoCAD.DatabaseServices.DBObject => s.Get(match).Handle.ToString();
@@ -42,7 +42,13 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
             b.PerformClick();
         }
         /// <summary>Acts on the interchange form from its message loop, so that a window the act opens gets the next answer.</summary>
-        static Func<Form, bool> On(Action<Form> act) => f => { if (!(f is CreateTrumphetInterchange)) return false; f.BeginInvoke(act, f); return true; };
+        static Func<Form, bool> On(Action<Form> act) => On<CreateTrumphetInterchange>(act);
+        static readonly System.Collections.Generic.HashSet<Form> acted = new System.Collections.Generic.HashSet<Form>();
+        /// <summary>Acts once on a form of the type, each showing a new one, from its message loop.</summary>
+        static Func<Form, bool> On<T>(Action<Form> act) where T : Form
+            => f => { if (!(f is T) || !acted.Add(f)) return false; f.BeginInvoke(act, f); return true; };
+        /// <summary>Acts again on the trumpet form that is still open.</summary>
+        static Func<Form, bool> Then(Action<Form> act) => f => { if (!(f is CreateTrumphetInterchange)) return false; f.BeginInvoke(act, f); return true; };
 
         [Fact]
         public void CreateTrumphetInterchange_LoopTabBuildsTheLoopWithItsProfileViewAndLabels()
@@ -84,7 +90,7 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
                 string message = null;
                 Session.OnWindows(On(f => { C<TextBox>(f, "LoopAlignmentName").Text = ""; Click(f, "CreateLoop"); }),
                     f => { if (f is CreateTrumphetInterchange) return false; message = f.GetType().Name; f.Close(); return true; },
-                    On(f => f.Close()));
+                    Then(f => f.Close()));
                 s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true));
                 Assert.Equal("MessageBoxForm", message);
                 Assert.Equal(n, s.Db.Objects.Count);
@@ -131,7 +137,7 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
                 Session.OnWindows(On(f => Click(f, "SemiDirectConn")),
                     On(f => { C<TextBox>(f, "NoOfCurves").Text = "1"; C<TextBox>(f, "Radius1").Text = ""; Click(f, "CreateSemiDirect"); }),
                     f => { if (f is CreateTrumphetInterchange) return false; f.Close(); return true; },
-                    On(f => Click(f, "SemiDirectCancel")));
+                    Then(f => Click(f, "SemiDirectCancel")));
                 s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true),
                     "PLINE", "-100,20", "-20,20", "-20,100", "40,160", "", "CreateTrumphetInterchange");
                 Assert.Empty(s.Db.Objects.OfType<Alignment>().Where(a => a.Name.StartsWith("SemiDirect")));
@@ -142,6 +148,67 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
                 Assert.Equal("Line (-100,20)-(-50,20); Arc (-50,20)-(-20,50) R=30; Line (-20,50)-(-20,83.4); Arc (-20,83.4)-(-8.3,111.7) R=40; Line (-8.3,111.7)-(40,160)", Shape(semi));
                 Assert.Equal(new[] { "EG", "4" }, Built(s, semi).Skip(1));
                 Assert.Equal(-1200, s.Get<ProfileView>(v => v.AlignmentId == semi.ObjectId).Location.Y);
+            }
+        }
+
+        [Fact]
+        public void CreateCloverleefInterchange_LoopsTabBuildsALoopAndKeepsTheFormOpen()
+        {
+            using (var s = Start(Roads))
+            {
+                bool? firstLoopEnabled = null, formOpen = null;
+                Session.OnWindows(On<CreateCloverleefInterchange>(f =>
+                {
+                    C<RadioButton>(f, "FirstLoop").Checked = true;
+                    C<TextBox>(f, "ClovCR").Text = "50";
+                    Click(f, "ClovBtbSelQ");
+                    Click(f, "ClovBtnPV");
+                    Click(f, "CloverLeefCreateLoop");
+                    firstLoopEnabled = C<RadioButton>(f, "FirstLoop").Enabled;
+                    formOpen = f.Visible;
+                    f.Close();
+                }));
+                s.Type("CreateCloverleefInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true), "60,60", "0,-800");
+
+                var loop = s.Get<Alignment>(a => a.Name.StartsWith("LoopClov"));
+                Assert.Equal("Line (43.5,-3.5)-(53.5,-3.5); Arc (53.5,-3.5)-(3.5,46.5) R=50; Line (3.5,46.5)-(3.5,36.5)", Shape(loop));
+                Assert.Equal(new[] { "ProfileViewClov", "EG", "4" }, Built(s, loop));
+                Assert.Equal(false, firstLoopEnabled);
+                Assert.Equal(true, formOpen);
+            }
+        }
+
+        [Fact]
+        public void CreateCloverleefInterchange_OuterConnectionBuildsTheDrawnPathAndCancelFreesTheConnections()
+        {
+            using (var s = Start(Roads))
+            {
+                Inputs.labelsetId = s.Get<Autodesk.Civil.DatabaseServices.Styles.AlignmentLabelSetStyle>(x => true).ObjectId;
+                bool? oc1Enabled = null;
+                Session.OnWindows(On<CreateCloverleefInterchange>(f => { C<RadioButton>(f, "OC1").Checked = true; Click(f, "OuterConnectionBtn"); }),
+                    On<CreateCloverleefInterchange>(f =>
+                    {
+                        C<TextBox>(f, "OuterCAlignmentName").Text = "Outer";
+                        C<TextBox>(f, "ProfileViewNameOC").Text = "ProfileViewOuter";
+                        C<TextBox>(f, "NoOfCurvesOC").Text = "1";
+                        C<TextBox>(f, "Radius1OC").Text = "30";
+                        Click(f, "SemiDirProfViewOC");
+                        Click(f, "OuterConn");
+                        oc1Enabled = C<RadioButton>(f, "OC1").Enabled;
+                        Click(f, "OuterCancel");
+                    }));
+                s.Type("CreateCloverleefInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true),
+                    "PLINE", "100,20", "20,20", "20,100", "", "CreateCloverleefInterchange", "0,-1200");
+                Assert.Equal(false, oc1Enabled);
+
+                var outer = s.Get<Alignment>(a => a.Name.StartsWith("Outer"));
+                Assert.Equal("Line (100,20)-(50,20); Arc (50,20)-(20,50) R=30; Line (20,50)-(20,100)", Shape(outer));
+                Assert.Equal(new[] { "EG", "4" }, Built(s, outer).Skip(1));
+                Assert.Equal(-1200, s.Get<ProfileView>(v => v.AlignmentId == outer.ObjectId).Location.Y);
+
+                Session.OnWindows(On<CreateCloverleefInterchange>(f => { oc1Enabled = C<RadioButton>(f, "OC1").Enabled; f.Close(); }));
+                s.Type("CreateCloverleefInterchange");
+                Assert.Equal(true, oc1Enabled);
             }
         }
     }
