@@ -236,7 +236,7 @@ namespace TrumphetInterchange
             this.TabPages.Controls.Add(this.tabPageSemiDirect);
             this.TabPages.Location = new System.Drawing.Point(3, 10);
             this.TabPages.Name = "TabPages";
-            this.TabPages.Size = new System.Drawing.Size(436, 520);
+            this.TabPages.Size = new System.Drawing.Size(436, 580);
             this.TabPages.SelectedIndexChanged += new System.EventHandler(this.TabPages_SelectedIndexChanged);
             // 
             // tabPageLoop
@@ -246,7 +246,7 @@ namespace TrumphetInterchange
             this.tabPageLoop.Controls.Add(this.tabControl1);
             this.tabPageLoop.Location = new System.Drawing.Point(4, 24);
             this.tabPageLoop.Name = "tabPageLoop";
-            this.tabPageLoop.Size = new System.Drawing.Size(428, 492);
+            this.tabPageLoop.Size = new System.Drawing.Size(428, 552);
             this.tabPageLoop.Text = "Loop";
             this.tabPageLoop.UseVisualStyleBackColor = true;
             this.tabPageLoop.Click += new System.EventHandler(this.tabPageLoop_Click);
@@ -258,42 +258,42 @@ namespace TrumphetInterchange
             this.tabPageDiagonal.Controls.Add(this.General);
             this.tabPageDiagonal.Location = new System.Drawing.Point(4, 24);
             this.tabPageDiagonal.Name = "tabPageDiagonal";
-            this.tabPageDiagonal.Size = new System.Drawing.Size(428, 492);
+            this.tabPageDiagonal.Size = new System.Drawing.Size(428, 552);
             this.tabPageDiagonal.Text = "Diagonal";
             this.tabPageDiagonal.UseVisualStyleBackColor = true;
             // 
             // CreateDigonal
             // 
-            this.CreateDigonal.Location = new System.Drawing.Point(256, 456);
+            this.CreateDigonal.Location = new System.Drawing.Point(196, 506);
             this.CreateDigonal.Name = "CreateDigonal";
-            this.CreateDigonal.Size = new System.Drawing.Size(75, 28);
+            this.CreateDigonal.Size = new System.Drawing.Size(105, 28);
             this.CreateDigonal.Text = "Create Diagonal";
             this.CreateDigonal.UseVisualStyleBackColor = true;
             this.CreateDigonal.Click += new System.EventHandler(this.CreateDigonal_Click_1);
             // 
             // CancelDiagonal
             // 
-            this.CancelDiagonal.Location = new System.Drawing.Point(336, 456);
+            this.CancelDiagonal.Location = new System.Drawing.Point(306, 506);
             this.CancelDiagonal.Name = "CancelDiagonal";
-            this.CancelDiagonal.Size = new System.Drawing.Size(75, 28);
+            this.CancelDiagonal.Size = new System.Drawing.Size(105, 28);
             this.CancelDiagonal.Text = "Cancel";
             this.CancelDiagonal.UseVisualStyleBackColor = true;
             this.CancelDiagonal.Click += new System.EventHandler(this.button5_Click);
             // 
             // CancelLoop
             // 
-            this.CancelLoop.Location = new System.Drawing.Point(336, 456);
+            this.CancelLoop.Location = new System.Drawing.Point(306, 506);
             this.CancelLoop.Name = "CancelLoop";
-            this.CancelLoop.Size = new System.Drawing.Size(75, 28);
+            this.CancelLoop.Size = new System.Drawing.Size(105, 28);
             this.CancelLoop.Text = "Cancel";
             this.CancelLoop.UseVisualStyleBackColor = true;
             this.CancelLoop.Click += new System.EventHandler(this.button2_Click);
             // 
             // CreateLoop
             // 
-            this.CreateLoop.Location = new System.Drawing.Point(256, 456);
+            this.CreateLoop.Location = new System.Drawing.Point(196, 506);
             this.CreateLoop.Name = "CreateLoop";
-            this.CreateLoop.Size = new System.Drawing.Size(75, 28);
+            this.CreateLoop.Size = new System.Drawing.Size(105, 28);
             this.CreateLoop.Text = "Create Loop";
             this.CreateLoop.UseVisualStyleBackColor = true;
             this.CreateLoop.Click += new System.EventHandler(this.CreateLoop_Click);
@@ -489,7 +489,7 @@ namespace TrumphetInterchange
             this.tabControl1.Controls.Add(this.tabPage4);
             this.tabControl1.Location = new System.Drawing.Point(3, 10);
             this.tabControl1.Name = "tabControl1";
-            this.tabControl1.Size = new System.Drawing.Size(414, 400);
+            this.tabControl1.Size = new System.Drawing.Size(414, 490);
             // 
             // tabPageGeneral
             // 
@@ -503,6 +503,8 @@ namespace TrumphetInterchange
             // tabPageDC
             // 
             this.tabPageDC.Controls.Add(this.LoopDC);
+            this.tabPageDC.Controls.Add(this.label31);
+            this.tabPageDC.Controls.Add(this.designSpeedLoop);
             this.tabPageDC.Controls.Add(this.grpBoxDCFLoop);
             this.tabPageDC.Location = new System.Drawing.Point(4, 24);
             this.tabPageDC.Name = "tabPageDC";
@@ -522,7 +524,7 @@ namespace TrumphetInterchange
             // 
             // BtnBrowseLoop
             // 
-            this.BtnBrowseLoop.Location = new System.Drawing.Point(170, 54);
+            this.BtnBrowseLoop.Location = new System.Drawing.Point(170, 24);
             this.BtnBrowseLoop.Name = "BtnBrowseLoop";
             this.BtnBrowseLoop.Size = new System.Drawing.Size(110, 24);
             this.BtnBrowseLoop.Text = "Browse...";
@@ -688,7 +690,7 @@ namespace TrumphetInterchange
             // LoopDC
             // 
             this.LoopDC.AutoSize = true;
-            this.LoopDC.Location = new System.Drawing.Point(10, 10);
+            this.LoopDC.Location = new System.Drawing.Point(10, 40);
             this.LoopDC.Name = "LoopDC";
             this.LoopDC.Size = new System.Drawing.Size(180, 26);
             this.LoopDC.Text = "Use design criteria file";
@@ -698,14 +700,14 @@ namespace TrumphetInterchange
             // label31
             // 
             this.label31.AutoSize = true;
-            this.label31.Location = new System.Drawing.Point(10, 27);
+            this.label31.Location = new System.Drawing.Point(10, 13);
             this.label31.Name = "label31";
             this.label31.Size = new System.Drawing.Size(150, 20);
             this.label31.Text = "Design speed:";
             // 
             // designSpeedLoop
             // 
-            this.designSpeedLoop.Location = new System.Drawing.Point(165, 24);
+            this.designSpeedLoop.Location = new System.Drawing.Point(165, 10);
             this.designSpeedLoop.Name = "designSpeedLoop";
             this.designSpeedLoop.Size = new System.Drawing.Size(120, 24);
             this.designSpeedLoop.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.designSpeedLoop_KeyPress);
@@ -713,7 +715,7 @@ namespace TrumphetInterchange
             // 
             // FilePathLoop
             // 
-            this.FilePathLoop.Location = new System.Drawing.Point(10, 54);
+            this.FilePathLoop.Location = new System.Drawing.Point(10, 24);
             this.FilePathLoop.Name = "FilePathLoop";
             this.FilePathLoop.Size = new System.Drawing.Size(155, 24);
             // 
@@ -740,7 +742,7 @@ namespace TrumphetInterchange
             this.General.Controls.Add(this.tabPage5);
             this.General.Location = new System.Drawing.Point(3, 10);
             this.General.Name = "General";
-            this.General.Size = new System.Drawing.Size(414, 400);
+            this.General.Size = new System.Drawing.Size(414, 490);
             // 
             // tabPage1
             // 
@@ -769,6 +771,8 @@ namespace TrumphetInterchange
             // tabPage2
             // 
             this.tabPage2.Controls.Add(this.DiagonalDC);
+            this.tabPage2.Controls.Add(this.label33);
+            this.tabPage2.Controls.Add(this.designSpeedDiagonal);
             this.tabPage2.Controls.Add(this.grpBoxDCFDiagonal);
             this.tabPage2.Location = new System.Drawing.Point(4, 24);
             this.tabPage2.Name = "tabPage2";
@@ -805,7 +809,7 @@ namespace TrumphetInterchange
             // DiagonalDC
             // 
             this.DiagonalDC.AutoSize = true;
-            this.DiagonalDC.Location = new System.Drawing.Point(10, 10);
+            this.DiagonalDC.Location = new System.Drawing.Point(10, 40);
             this.DiagonalDC.Name = "DiagonalDC";
             this.DiagonalDC.Size = new System.Drawing.Size(180, 26);
             this.DiagonalDC.Text = "Use design criteria file";
@@ -815,27 +819,27 @@ namespace TrumphetInterchange
             // label33
             // 
             this.label33.AutoSize = true;
-            this.label33.Location = new System.Drawing.Point(10, 27);
+            this.label33.Location = new System.Drawing.Point(10, 13);
             this.label33.Name = "label33";
             this.label33.Size = new System.Drawing.Size(150, 20);
             this.label33.Text = "Design speed:";
             // 
             // designSpeedDiagonal
             // 
-            this.designSpeedDiagonal.Location = new System.Drawing.Point(165, 24);
+            this.designSpeedDiagonal.Location = new System.Drawing.Point(165, 10);
             this.designSpeedDiagonal.Name = "designSpeedDiagonal";
             this.designSpeedDiagonal.Size = new System.Drawing.Size(120, 24);
             this.designSpeedDiagonal.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.designSpeedDiagonal_KeyPress);
             // 
             // FilePathDiagonal
             // 
-            this.FilePathDiagonal.Location = new System.Drawing.Point(10, 54);
+            this.FilePathDiagonal.Location = new System.Drawing.Point(10, 24);
             this.FilePathDiagonal.Name = "FilePathDiagonal";
             this.FilePathDiagonal.Size = new System.Drawing.Size(155, 24);
             // 
             // BtnBrowseDiagonal
             // 
-            this.BtnBrowseDiagonal.Location = new System.Drawing.Point(170, 54);
+            this.BtnBrowseDiagonal.Location = new System.Drawing.Point(170, 24);
             this.BtnBrowseDiagonal.Name = "BtnBrowseDiagonal";
             this.BtnBrowseDiagonal.Size = new System.Drawing.Size(110, 24);
             this.BtnBrowseDiagonal.Text = "Browse...";
@@ -845,23 +849,19 @@ namespace TrumphetInterchange
             // grpBoxDCFLoop
             // 
             this.grpBoxDCFLoop.Controls.Add(this.BtnBrowseLoop);
-            this.grpBoxDCFLoop.Controls.Add(this.label31);
-            this.grpBoxDCFLoop.Controls.Add(this.designSpeedLoop);
             this.grpBoxDCFLoop.Controls.Add(this.FilePathLoop);
-            this.grpBoxDCFLoop.Location = new System.Drawing.Point(8, 40);
+            this.grpBoxDCFLoop.Location = new System.Drawing.Point(8, 70);
             this.grpBoxDCFLoop.Name = "grpBoxDCFLoop";
-            this.grpBoxDCFLoop.Size = new System.Drawing.Size(392, 90);
+            this.grpBoxDCFLoop.Size = new System.Drawing.Size(392, 60);
             this.grpBoxDCFLoop.Text = "Design criteria file";
             // 
             // grpBoxDCFDiagonal
             // 
-            this.grpBoxDCFDiagonal.Controls.Add(this.label33);
-            this.grpBoxDCFDiagonal.Controls.Add(this.designSpeedDiagonal);
             this.grpBoxDCFDiagonal.Controls.Add(this.FilePathDiagonal);
             this.grpBoxDCFDiagonal.Controls.Add(this.BtnBrowseDiagonal);
-            this.grpBoxDCFDiagonal.Location = new System.Drawing.Point(8, 40);
+            this.grpBoxDCFDiagonal.Location = new System.Drawing.Point(8, 70);
             this.grpBoxDCFDiagonal.Name = "grpBoxDCFDiagonal";
-            this.grpBoxDCFDiagonal.Size = new System.Drawing.Size(392, 90);
+            this.grpBoxDCFDiagonal.Size = new System.Drawing.Size(392, 60);
             this.grpBoxDCFDiagonal.Text = "Design criteria file";
             // 
             // groupBoxSPL
@@ -992,7 +992,7 @@ namespace TrumphetInterchange
             this.groupBoxArc.Controls.Add(this.AIR);
             this.groupBoxArc.Controls.Add(this.label40);
             this.groupBoxArc.Controls.Add(this.label41);
-            this.groupBoxArc.Location = new System.Drawing.Point(8, 412);
+            this.groupBoxArc.Location = new System.Drawing.Point(8, 286);
             this.groupBoxArc.Name = "groupBoxArc";
             this.groupBoxArc.Size = new System.Drawing.Size(392, 180);
             this.groupBoxArc.Text = "Arcs (Curve-Curve-Curve)";
@@ -1234,7 +1234,7 @@ namespace TrumphetInterchange
             this.tabPageSemiDirect.Controls.Add(this.SemiDirectConn);
             this.tabPageSemiDirect.Location = new System.Drawing.Point(4, 24);
             this.tabPageSemiDirect.Name = "tabPageSemiDirect";
-            this.tabPageSemiDirect.Size = new System.Drawing.Size(428, 492);
+            this.tabPageSemiDirect.Size = new System.Drawing.Size(428, 552);
             this.tabPageSemiDirect.Text = "Semi-Direct";
             this.tabPageSemiDirect.UseVisualStyleBackColor = true;
             // 
@@ -1349,18 +1349,18 @@ namespace TrumphetInterchange
             // 
             // SemiDirectCancel
             // 
-            this.SemiDirectCancel.Location = new System.Drawing.Point(336, 448);
+            this.SemiDirectCancel.Location = new System.Drawing.Point(306, 448);
             this.SemiDirectCancel.Name = "SemiDirectCancel";
-            this.SemiDirectCancel.Size = new System.Drawing.Size(75, 28);
+            this.SemiDirectCancel.Size = new System.Drawing.Size(105, 28);
             this.SemiDirectCancel.Text = "Cancel";
             this.SemiDirectCancel.UseVisualStyleBackColor = true;
             this.SemiDirectCancel.Click += new System.EventHandler(this.button8_Click);
             // 
             // CreateSemiDirect
             // 
-            this.CreateSemiDirect.Location = new System.Drawing.Point(256, 448);
+            this.CreateSemiDirect.Location = new System.Drawing.Point(196, 448);
             this.CreateSemiDirect.Name = "CreateSemiDirect";
-            this.CreateSemiDirect.Size = new System.Drawing.Size(75, 28);
+            this.CreateSemiDirect.Size = new System.Drawing.Size(105, 28);
             this.CreateSemiDirect.Text = "Create Semi-Direct";
             this.CreateSemiDirect.UseVisualStyleBackColor = true;
             this.CreateSemiDirect.Click += new System.EventHandler(this.CreateSemiDirect_Click);
@@ -1459,7 +1459,7 @@ namespace TrumphetInterchange
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(440, 524);
+            this.ClientSize = new System.Drawing.Size(440, 584);
             this.Controls.Add(this.TabPages);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
