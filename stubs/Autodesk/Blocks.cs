@@ -25,10 +25,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     /// <summary>A block definition: its name, the outline of its placeholder art and its dynamic properties.</summary>
-    public class BlockTableRecord : DBObject, IEnumerable<ObjectId>
+    public class BlockTableRecord : DBObject
     {
         public const string ModelSpace = "*Model_Space";
-        public const string PaperSpace = "*Paper_Space";
         public string Name { get; set; }
         internal Extents3d? Outline { get; set; }
         internal readonly List<(string name, object value)> properties = new List<(string, object)>();
@@ -36,9 +35,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public ObjectId AppendEntity(Entity entity)
         {
-            Database.AddDBObject(entity);
-            entity.OwnerId = ObjectId;
-            return entity.ObjectId;
+            return Database.AddDBObject(entity);
         }
         internal BlockTableRecord CloneInto(Database db)
         {
@@ -46,9 +43,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             copy.properties.AddRange(properties);
             return copy;
         }
-        public IEnumerator<ObjectId> GetEnumerator()
-            => Database.Objects.OfType<Entity>().Where(e => e.OwnerId == ObjectId && !e.IsErased).Select(e => e.ObjectId).GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         public override string Describe() => $"\"{Name}\"" + string.Concat(properties.Select(p => $" {p.name}"));
     }
 
@@ -75,7 +69,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             DynamicBlockReferencePropertyCollection.AddRange(definition.properties.Select(p => new DynamicBlockReferenceProperty(p.name, p.value)));
         }
         public ObjectId BlockTableRecord { get; }
-        public ObjectId DynamicBlockTableRecord => BlockTableRecord;
         public string Name => definition.Name;
         public bool IsDynamicBlock => definition.IsDynamicBlock;
         public DynamicBlockReferencePropertyCollection DynamicBlockReferencePropertyCollection { get; }
@@ -135,11 +128,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Vector3d Normal { get; set; } = Vector3d.ZAxis;
         public double Elevation { get; set; }
         public double PatternScale { get; set; } = 1;
-        public double PatternAngle { get; set; }
         public string PatternName { get; private set; } = "";
         public HatchPatternType PatternType { get; private set; }
         public bool Associative { get; set; }
-        public int NumberOfLoops => loops.Count;
         public void SetHatchPattern(HatchPatternType type, string name) { PatternType = type; PatternName = name; }
         public void AppendLoop(HatchLoopTypes type, ObjectIdCollection ids) => loops.Add(new ObjectIdCollection(ids));
         public void EvaluateHatch(bool underEstimateNumLines) { }

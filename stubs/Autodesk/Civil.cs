@@ -35,8 +35,6 @@ namespace Autodesk.Civil.ApplicationServices
         internal CivilDocument(Database db) { Database = db; Styles = new StylesRoot(db); }
         internal Database Database { get; }
         public StylesRoot Styles { get; }
-        public ObjectIdCollection GetAlignmentIds()
-            => new ObjectIdCollection(Database.Objects.OfType<Alignment>().Where(a => !a.IsErased).Select(a => a.ObjectId));
     }
 
     public static class CivilApplication
@@ -59,13 +57,12 @@ namespace Autodesk.Civil.DatabaseServices.Styles
     {
         readonly Database db; readonly string name;
         internal StyleCollection(Database db, string name) { this.db = db; this.name = name; }
-        IEnumerable<StyleBase> Styles => db.Objects.OfType<StyleBase>().Where(s => s.Collection == name && !s.IsErased);
+        IEnumerable<StyleBase> Styles => db.Objects.OfType<StyleBase>().Where(s => s.Collection == name);
         public int Count => Styles.Count();
         public ObjectId this[int index] => Styles.ElementAtOrDefault(index)?.ObjectId
             ?? throw new ArgumentException($"No style {index} in {name}.");
         public ObjectId this[string styleName] => Styles.FirstOrDefault(s => s.Name == styleName)?.ObjectId
             ?? throw new ArgumentException($"No style \"{styleName}\" in {name}.");
-        public bool Contains(string styleName) => Styles.Any(s => s.Name == styleName);
         public IEnumerator<ObjectId> GetEnumerator() => Styles.Select(s => s.ObjectId).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -149,7 +146,6 @@ namespace Autodesk.Civil.DatabaseServices
     public class AlignmentLine : AlignmentEntity
     {
         public Point2d PassThroughPoint1 => StartPoint;
-        public Point2d PassThroughPoint2 => EndPoint;
         public override AlignmentEntityType EntityType => AlignmentEntityType.Line;
         public override double Length => StartPoint.GetDistanceTo(EndPoint);
         internal override (Point2d, Vector3d) At(double s)
@@ -274,8 +270,6 @@ namespace Autodesk.Civil.DatabaseServices
         internal readonly List<Point3d> points = new List<Point3d>();
         public string Name { get; set; }
         public double Length3D => Segments().Sum(s => s.a.DistanceTo(s.b));
-        public double Length2D => Segments().Sum(s => new Point3d(s.a.X, s.a.Y, 0).DistanceTo(new Point3d(s.b.X, s.b.Y, 0)));
-        public Point3dCollection GetPoints() => new Point3dCollection(points);
         IEnumerable<(Point3d a, Point3d b)> Segments() => points.Zip(points.Skip(1), (a, b) => (a, b));
 
         public Point3d GetPointAtDist(double dist)

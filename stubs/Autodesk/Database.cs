@@ -23,8 +23,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal DBObject Object { get; }
         public static ObjectId Null => default(ObjectId);
         public bool IsNull => Object == null;
-        public bool IsValid => Object != null && !Object.IsErased;
-        public bool IsErased => Object != null && Object.IsErased;
         public Handle Handle => Object?.Handle ?? default(Handle);
         public Database Database => Object?.Database;
         public RXClass ObjectClass => RXObject.GetClass(Object.GetType());
@@ -48,12 +46,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId Id => ObjectId;
         public Handle Handle { get; internal set; }
         public Database Database { get; internal set; }
-        public bool IsErased { get; private set; }
-        public ObjectId OwnerId { get; internal set; }
-        public void Erase() => IsErased = true;
-        public void UpgradeOpen() { }
         public RXClass GetRXClass() => RXObject.GetClass(GetType());
-        public void DowngradeOpen() { }
         public bool IsDisposed { get; private set; }
         public void Dispose() => IsDisposed = true;
         /// <summary>What the host lists of the object after a command: the values that show the result.</summary>
@@ -68,7 +61,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void SetDatabaseDefaults() { }
         public virtual Extents3d? Bounds => null;
         internal virtual List<Piece> Pieces() => null;
-        public Extents3d GeometricExtents => Bounds ?? throw new Runtime.Exception(ErrorStatus.InvalidExtents);
         public virtual void TransformBy(Matrix3d transform) => throw new Runtime.Exception(ErrorStatus.NotApplicable);
 
         /// <summary>Adds to the collection the points where this curve meets the other.</summary>
@@ -145,13 +137,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return obj.ObjectId;
         }
 
-        public ObjectId GetObjectId(bool createIfNotFound, Handle handle, int reserved)
-        {
-            var obj = objects.FirstOrDefault(o => o.Handle.Value == handle.Value && !o.IsErased);
-            if (obj == null) throw new Runtime.Exception(ErrorStatus.UnknownHandle);
-            return obj.ObjectId;
-        }
-
         public void ReadDwgFile(string fileName, System.IO.FileShare share, bool allowCPConversion, string password)
             => DrawingFile.Read(this, fileName);
 
@@ -163,8 +148,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         readonly Database db;
         internal TransactionManager(Database db) { this.db = db; }
         public Transaction StartTransaction() => new Transaction(db);
-        public Transaction StartOpenCloseTransaction() => new Transaction(db);
-        public void QueueForGraphicsFlush() { }
     }
 
     /// <summary>A transaction: what it added is taken out again unless it is committed.</summary>

@@ -68,15 +68,12 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptDistanceOptions(string message) : base(message) { }
         public bool UseBasePoint { get; set; }
         public Point3d BasePoint { get; set; }
-        public bool Only2d { get; set; }
     }
 
     public class KeywordCollection : List<string>
     {
         public string Default { get; set; }
         public new void Add(string globalName) => base.Add(globalName);
-        public void Add(string globalName, string localName) => base.Add(globalName);
-        public void Add(string globalName, string localName, string displayName) => base.Add(globalName);
     }
 
     public class PromptKeywordOptions : PromptOptions
@@ -92,7 +89,6 @@ namespace Autodesk.AutoCAD.EditorInput
         public bool SingleOnly { get; set; }
         public bool SinglePickInSpace { get; set; }
         public string MessageForAdding { get; set; }
-        public string MessageForRemoval { get; set; }
     }
 
     public class SelectionSet
@@ -158,7 +154,6 @@ namespace Autodesk.AutoCAD.EditorInput
         internal static bool TryParseDouble(string s, out double d)
             => double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
 
-        public PromptEntityResult GetEntity(string message) => GetEntity(new PromptEntityOptions(message));
         public PromptEntityResult GetEntity(PromptEntityOptions options)
         {
             while (true)
@@ -167,7 +162,7 @@ namespace Autodesk.AutoCAD.EditorInput
                 if (line == null) return new PromptEntityResult { Status = PromptStatus.Cancel };
                 if (line == "") return new PromptEntityResult { Status = PromptStatus.None };
                 var obj = long.TryParse(line, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long h)
-                    ? document.Database.Objects.FirstOrDefault(o => o.Handle.Value == h && !o.IsErased && o is Entity) : null;
+                    ? document.Database.Objects.FirstOrDefault(o => o.Handle.Value == h && o is Entity) : null;
                 if (obj == null) { Console.WriteLine("*Invalid selection*"); continue; }
                 if (!options.Allows(obj)) { Console.WriteLine((options.rejectMessage ?? "").TrimStart('\n')); continue; }
                 return new PromptEntityResult { Status = PromptStatus.OK, ObjectId = obj.ObjectId, StringResult = line };
@@ -223,23 +218,21 @@ namespace Autodesk.AutoCAD.EditorInput
             if (line == null) return new PromptSelectionResult { Status = PromptStatus.Cancel };
             var found = line.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(h => long.TryParse(h, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long v)
-                    ? document.Database.Objects.FirstOrDefault(o => o.Handle.Value == v && !o.IsErased && o is Entity) : null)
+                    ? document.Database.Objects.FirstOrDefault(o => o.Handle.Value == v && o is Entity) : null)
                 .Where(o => o != null && (filter == null || filter.Allows(o))).Select(o => o.ObjectId).Distinct().ToArray();
             if (options != null && options.SingleOnly) found = found.Take(1).ToArray();
             Console.WriteLine(found.Length == 0 ? "0 found" : $"{found.Length} found");
             return found.Length == 0 ? new PromptSelectionResult { Status = PromptStatus.Error }
                 : new PromptSelectionResult { Status = PromptStatus.OK, Value = new SelectionSet(found) };
         }
-        public PromptSelectionResult GetSelection(SelectionFilter filter) => GetSelection(null, filter);
         /// <summary>The entity added to the drawing last.</summary>
         public PromptSelectionResult SelectLast()
         {
-            var last = document.Database.Objects.LastOrDefault(o => o is Entity && !o.IsErased);
+            var last = document.Database.Objects.LastOrDefault(o => o is Entity);
             return last == null ? new PromptSelectionResult { Status = PromptStatus.Error }
                 : new PromptSelectionResult { Status = PromptStatus.OK, Value = new SelectionSet(new[] { last.ObjectId }) };
         }
         public void Regen() { }
-        public PromptSelectionResult GetSelection() => GetSelection(null, null);
 
         /// <summary>A keyword, by the start of its name in any case; an empty line takes the default.</summary>
         public PromptResult GetKeywords(PromptKeywordOptions options)
@@ -257,14 +250,7 @@ namespace Autodesk.AutoCAD.EditorInput
                 Console.WriteLine("Invalid option keyword.");
             }
         }
-        public PromptResult GetKeywords(string message, params string[] keywords)
-        {
-            var o = new PromptKeywordOptions(message);
-            foreach (var k in keywords) o.Keywords.Add(k);
-            return GetKeywords(o);
-        }
 
-        public PromptDoubleResult GetDistance(string message) => GetDistance(new PromptDistanceOptions(message));
         public PromptDoubleResult GetDistance(PromptDistanceOptions options) => GetNumber(options);
 
         public PromptFileNameResult GetFileNameForOpen(PromptOpenFileOptions options) => GetFileName(options);

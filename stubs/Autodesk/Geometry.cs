@@ -34,14 +34,11 @@ namespace Autodesk.AutoCAD.Geometry
         public double Z { get; }
         public static Point3d Origin => new Point3d(0, 0, 0);
         public double DistanceTo(Point3d p) => (p - this).Length;
-        public Point2d Convert2d() => new Point2d(X, Y);
         public Vector3d GetAsVector() => new Vector3d(X, Y, Z);
         public Point3d Add(Vector3d v) => this + v;
-        public Point3d Subtract(Vector3d v) => this - v;
         public Vector3d GetVectorTo(Point3d p) => p - this;
         public Point3d TransformBy(Matrix3d m) => m.Apply(this);
         public bool IsEqualTo(Point3d p) => DistanceTo(p) < 1e-10;
-        public bool IsEqualTo(Point3d p, Tolerance t) => DistanceTo(p) <= t.EqualPoint;
         public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Point3d operator +(Point3d p, Vector3d v) => new Point3d(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
         public static Point3d operator -(Point3d p, Vector3d v) => new Point3d(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
@@ -55,15 +52,12 @@ namespace Autodesk.AutoCAD.Geometry
         public double Y { get; }
         public double Z { get; }
         public static Vector3d XAxis => new Vector3d(1, 0, 0);
-        public static Vector3d YAxis => new Vector3d(0, 1, 0);
         public static Vector3d ZAxis => new Vector3d(0, 0, 1);
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public Vector3d GetNormal() => Length == 0 ? this : this / Length;
-        public Vector3d Negate() => -this;
         public Vector3d MultiplyBy(double s) => this * s;
         public Vector3d DivideBy(double s) => this / s;
         public Vector3d Add(Vector3d v) => this + v;
-        public Vector3d Subtract(Vector3d v) => this - v;
         public Vector3d TransformBy(Matrix3d m) => m.Apply(new Point3d(X, Y, Z)) - m.Apply(Point3d.Origin);
         public Vector3d RotateBy(double angle, Vector3d axis) => TransformBy(Matrix3d.Rotation(angle, axis, Point3d.Origin));
         public bool IsEqualTo(Vector3d v) => (this - v).Length < 1e-10;
@@ -73,13 +67,7 @@ namespace Autodesk.AutoCAD.Geometry
             double d = Length * v.Length;
             return d == 0 ? 0 : Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(v) / d)));
         }
-        /// <summary>The angle from this vector to another, counterclockwise about the reference axis, 0 to 2 pi.</summary>
-        public double GetAngleTo(Vector3d v, Vector3d reference)
-        {
-            double a = GetAngleTo(v);
-            return CrossProduct(v).DotProduct(reference) < 0 ? 2 * Math.PI - a : a;
-        }
-        public double AngleOnPlane(Plane plane) => Math.Atan2(Y, X) < 0 ? Math.Atan2(Y, X) + 2 * Math.PI : Math.Atan2(Y, X);
+
         public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
         public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
         public static Vector3d operator *(Vector3d v, double s) => new Vector3d(v.X * s, v.Y * s, v.Z * s);
@@ -90,16 +78,6 @@ namespace Autodesk.AutoCAD.Geometry
         public static Vector3d operator -(Vector3d a) => new Vector3d(-a.X, -a.Y, -a.Z);
         public override string ToString() => $"({X},{Y},{Z})";
     }
-
-    public struct Tolerance
-    {
-        public Tolerance(double equalVector, double equalPoint) { EqualVector = equalVector; EqualPoint = equalPoint; }
-        public double EqualVector { get; }
-        public double EqualPoint { get; }
-        public static Tolerance Global => new Tolerance(1e-10, 1e-10);
-    }
-
-    public class Plane { }
 
     /// <summary>An affine transform: a 3x3 matrix and a translation.</summary>
     public struct Matrix3d
@@ -123,8 +101,6 @@ namespace Autodesk.AutoCAD.Geometry
             r[3] = center.X - moved.X; r[7] = center.Y - moved.Y; r[11] = center.Z - moved.Z;
             return new Matrix3d(r);
         }
-        public static Matrix3d Scaling(double factor, Point3d center)
-            => new Matrix3d(new double[] { factor, 0, 0, center.X * (1 - factor), 0, factor, 0, center.Y * (1 - factor), 0, 0, factor, center.Z * (1 - factor) });
         internal Point3d Apply(Point3d p)
         {
             var a = M;
@@ -142,14 +118,11 @@ namespace Autodesk.AutoCAD.Geometry
             }
             return new Matrix3d(r);
         }
-        public Matrix3d PostMultiplyBy(Matrix3d b) => this * b;
-        public Matrix3d PreMultiplyBy(Matrix3d b) => b * this;
     }
 
     public abstract class Curve3d
     {
         public abstract bool IsOn(Point3d point);
-        public bool IsOn(Point3d point, Tolerance tolerance) => IsOn(point);
     }
 
     public class LineSegment3d : Curve3d

@@ -110,11 +110,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         (Piece piece, double at) Nearest(Point3d point)
             => Pieces().Select(p => (p, p.Closest(point))).OrderBy(x => x.p.At(x.Item2).DistanceTo(point)).First();
 
-        public double GetDistAtPoint(Point3d point)
-        {
-            var (piece, at) = Nearest(point);
-            return Pieces().TakeWhile(p => p != piece).Sum(p => p.Length) + at;
-        }
         /// <summary>The direction of the curve at the point: the segment's vector for a line, its tangent by its length for an arc.</summary>
         public Vector3d GetFirstDerivative(Point3d point)
         {
@@ -126,7 +121,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             var (piece, at) = Nearest(point);
             return piece.At(at);
         }
-        public Point3d GetClosestPointTo(Point3d point, Vector3d direction, bool extend) => GetClosestPointTo(point, extend);
     }
 
     [DxfName("LWPOLYLINE")]
@@ -138,11 +132,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double ConstantWidth { get; set; }
         public void AddVertexAt(int index, Point2d point, double bulge, double startWidth, double endWidth)
             => vertices.Insert(index, (point, bulge));
-        public void RemoveVertexAt(int index) => vertices.RemoveAt(index);
         public Point2d GetPoint2dAt(int index) => vertices[index].point;
         public Point3d GetPoint3dAt(int index) => new Point3d(vertices[index].point.X, vertices[index].point.Y, Elevation);
-        public double GetBulgeAt(int index) => vertices[index].bulge;
-        public void SetBulgeAt(int index, double bulge) => vertices[index] = (vertices[index].point, bulge);
         public override Point3d StartPoint => GetPoint3dAt(0);
         public override Point3d EndPoint => Closed ? StartPoint : GetPoint3dAt(vertices.Count - 1);
         public double Area
@@ -224,7 +215,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public Point3d BasePoint { get; set; }
         public Vector3d UnitDir { get; set; }
-        public Point3d SecondPoint { get => BasePoint + UnitDir; set => UnitDir = (value - BasePoint).GetNormal(); }
         internal override List<Piece> Pieces() => new List<Piece> { Piece.Ray(BasePoint, UnitDir) };
     }
 }

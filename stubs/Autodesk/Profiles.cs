@@ -69,8 +69,8 @@ namespace Autodesk.Civil.DatabaseServices
         public string CriteriaFileName { get; set; }
 
         Database Db => Database ?? Application.DocumentManager.MdiActiveDocument.Database;
-        public ObjectIdCollection GetProfileIds() => new ObjectIdCollection(Db.Objects.OfType<Profile>().Where(p => p.AlignmentId == ObjectId && !p.IsErased).Select(p => p.ObjectId));
-        public ObjectIdCollection GetProfileViewIds() => new ObjectIdCollection(Db.Objects.OfType<ProfileView>().Where(p => p.AlignmentId == ObjectId && !p.IsErased).Select(p => p.ObjectId));
+        public ObjectIdCollection GetProfileIds() => new ObjectIdCollection(Db.Objects.OfType<Profile>().Where(p => p.AlignmentId == ObjectId).Select(p => p.ObjectId));
+        public ObjectIdCollection GetProfileViewIds() => new ObjectIdCollection(Db.Objects.OfType<ProfileView>().Where(p => p.AlignmentId == ObjectId).Select(p => p.ObjectId));
 
         /// <summary>The station and the signed offset (positive to the right) of the point nearest the given one.</summary>
         public void StationOffset(double easting, double northing, ref double station, ref double offset)

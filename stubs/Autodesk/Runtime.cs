@@ -23,7 +23,7 @@ namespace Autodesk.AutoCAD.Runtime
         void Terminate();
     }
 
-    public enum ErrorStatus { OK = 0, NullObjectId, UnknownHandle, InvalidInput, NotApplicable, KeyNotFound, InvalidExtents }
+    public enum ErrorStatus { OK = 0, NullObjectId, InvalidInput, NotApplicable, KeyNotFound }
 
     public class Exception : System.Exception
     {

@@ -112,7 +112,7 @@ namespace Acad
             catch (TargetInvocationException e) { Report(e.InnerException); }
             catch (System.Exception e) { Report(e); }
             Console.WriteLine();
-            foreach (var o in Document.Database.Objects.Skip(before).Where(o => !o.IsErased))
+            foreach (var o in Document.Database.Objects.Skip(before))
                 Console.WriteLine($"  + {o.Handle} {o.GetType().Name} {o.Describe()}");
         }
 
