@@ -137,7 +137,7 @@ polyline 0,0 30,0 30,20
         }
 
         [Fact]
-        public void AddArrowAndDirectionalPattern_PlaceTheBlockAtTheDistanceOnThePickedSide()
+        public void AddArrowPattern_PlacesTheBlockAtTheDistanceOnThePickedSide()
         {
             using (var s = new Session(Gore))
             {
@@ -145,7 +145,14 @@ polyline 0,0 30,0 30,20
                 Assert.Equal(new[] { "AM01 (10,2) 270" }, Added(s, am.Execute, "3", "10,1", "2", "No"));
                 am = new VmAddAM(); am.GetAbbPatten("AM-01N");
                 Assert.Equal(new[] { "AM01 (10,-2) 270" }, Added(s, am.Execute, "3", "10,-1", "2", "No"));
+            }
+        }
 
+        [Fact]
+        public void AddDirectionalPattern_PlacesTheBlockAtTheDistanceOnThePickedSide()
+        {
+            using (var s = new Session(Gore))
+            {
                 var dm = new VmAddDM(); dm.GetAbbPatten("DM-01");
                 Assert.Equal(new[] { "DM01 (28,10) 0" }, Added(s, dm.Execute, "3", "29,10", "2", "No", "*Cancel*"));
             }
