@@ -169,15 +169,14 @@ namespace Autodesk.Civil.DatabaseServices
         public double Radius { get; internal set; }
         public bool Clockwise { get; internal set; }
         double StartAngle => Math.Atan2(StartPoint.Y - CenterPoint.Y, StartPoint.X - CenterPoint.X);
-        public override double Length
+        public override double Length => Sweep(CenterPoint, StartPoint, EndPoint, Clockwise) * Radius;
+        /// <summary>The angle turned round the centre from one point to the other in the direction, 0 to 2 pi.</summary>
+        internal static double Sweep(Point2d c, Point2d from, Point2d to, bool clockwise)
         {
-            get
-            {
-                double sweep = Math.Atan2(EndPoint.Y - CenterPoint.Y, EndPoint.X - CenterPoint.X) - StartAngle;
-                if (Clockwise) sweep = -sweep;
-                while (sweep < 0) sweep += 2 * Math.PI;
-                return sweep * Radius;
-            }
+            double s = Math.Atan2(to.Y - c.Y, to.X - c.X) - Math.Atan2(from.Y - c.Y, from.X - c.X);
+            if (clockwise) s = -s;
+            while (s < 0) s += 2 * Math.PI;
+            return s;
         }
         internal override (Point2d, Vector3d) At(double s)
         {
@@ -252,12 +251,18 @@ namespace Autodesk.Civil.DatabaseServices
         /// <summary>The point of a station and a signed offset (positive to the right).</summary>
         public void PointLocation(double station, double offset, ref double easting, ref double northing)
         {
+            var (p, t) = At(station);
+            easting = p.X + offset * t.Y;
+            northing = p.Y - offset * t.X;
+        }
+
+        /// <summary>The point and the unit direction of the alignment at a station.</summary>
+        internal (Point2d point, Vector3d direction) At(double station)
+        {
             if (Entities.Count == 0 || station < StartingStation - 1e-6 || station > EndingStation + 1e-6)
                 throw new CivilException("Station is out of range.");
             var e = Entities.FirstOrDefault(x => station <= x.EndStation + 1e-9) ?? Entities.Last();
-            var (p, t) = e.At(Math.Max(0, Math.Min(e.Length, station - e.StartStation)));
-            easting = p.X + offset * t.Y;
-            northing = p.Y - offset * t.X;
+            return e.At(Math.Max(0, Math.Min(e.Length, station - e.StartStation)));
         }
 
         public override string Describe()
@@ -265,33 +270,12 @@ namespace Autodesk.Civil.DatabaseServices
     }
 
     [DxfName("AECC_FEATURE_LINE")]
-    public class FeatureLine : Entity
+    public class FeatureLine : Curve
     {
         internal readonly List<Point3d> points = new List<Point3d>();
         public string Name { get; set; }
-        public double Length3D => Segments().Sum(s => s.a.DistanceTo(s.b));
-        IEnumerable<(Point3d a, Point3d b)> Segments() => points.Zip(points.Skip(1), (a, b) => (a, b));
-
-        public Point3d GetPointAtDist(double dist)
-        {
-            foreach (var (a, b) in Segments())
-            {
-                double len = a.DistanceTo(b);
-                if (dist <= len) return a + (b - a).GetNormal() * dist;
-                dist -= len;
-            }
-            throw new Autodesk.AutoCAD.Runtime.Exception(ErrorStatus.InvalidInput, "Distance is beyond the feature line.");
-        }
-
-        /// <summary>The direction of the segment that the point lies on.</summary>
-        public Vector3d GetFirstDerivative(Point3d point)
-            => Segments().OrderBy(s => DistanceToSegment(point, s.a, s.b)).Select(s => s.b - s.a).First();
-
-        static double DistanceToSegment(Point3d p, Point3d a, Point3d b)
-        {
-            var ab = b - a; double t = ab.Length == 0 ? 0 : Math.Max(0, Math.Min(1, (p - a).DotProduct(ab) / ab.DotProduct(ab)));
-            return p.DistanceTo(a + ab * t);
-        }
+        public double Length3D => Length;
+        internal override List<Piece> Pieces() => points.Zip(points.Skip(1), (a, b) => new Piece { A = a, B = b }).ToList();
 
         public override string Describe() => $"\"{Name}\" " + string.Join(" ", points);
     }

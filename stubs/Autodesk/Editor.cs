@@ -154,6 +154,11 @@ namespace Autodesk.AutoCAD.EditorInput
         internal static bool TryParseDouble(string s, out double d)
             => double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
 
+        /// <summary>The drawing's entity with the typed (hexadecimal) handle, or null.</summary>
+        DBObject EntityByHandle(string text)
+            => long.TryParse(text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long h)
+                ? document.Database.Objects.FirstOrDefault(o => o.Handle.Value == h && o is Entity) : null;
+
         public PromptEntityResult GetEntity(PromptEntityOptions options)
         {
             while (true)
@@ -161,8 +166,7 @@ namespace Autodesk.AutoCAD.EditorInput
                 var line = Ask(options.Message);
                 if (line == null) return new PromptEntityResult { Status = PromptStatus.Cancel };
                 if (line == "") return new PromptEntityResult { Status = PromptStatus.None };
-                var obj = long.TryParse(line, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long h)
-                    ? document.Database.Objects.FirstOrDefault(o => o.Handle.Value == h && o is Entity) : null;
+                var obj = EntityByHandle(line);
                 if (obj == null) { Console.WriteLine("*Invalid selection*"); continue; }
                 if (!options.Allows(obj)) { Console.WriteLine((options.rejectMessage ?? "").TrimStart('\n')); continue; }
                 return new PromptEntityResult { Status = PromptStatus.OK, ObjectId = obj.ObjectId, StringResult = line };
@@ -217,8 +221,7 @@ namespace Autodesk.AutoCAD.EditorInput
             var line = Ask(options?.MessageForAdding ?? "\nSelect objects:");
             if (line == null) return new PromptSelectionResult { Status = PromptStatus.Cancel };
             var found = line.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(h => long.TryParse(h, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long v)
-                    ? document.Database.Objects.FirstOrDefault(o => o.Handle.Value == v && o is Entity) : null)
+                .Select(EntityByHandle)
                 .Where(o => o != null && (filter == null || filter.Allows(o))).Select(o => o.ObjectId).Distinct().ToArray();
             if (options != null && options.SingleOnly) found = found.Take(1).ToArray();
             Console.WriteLine(found.Length == 0 ? "0 found" : $"{found.Length} found");

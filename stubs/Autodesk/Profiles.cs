@@ -68,30 +68,20 @@ namespace Autodesk.Civil.DatabaseServices
         public DesignSpeedCollection DesignSpeeds { get; } = new DesignSpeedCollection();
         public string CriteriaFileName { get; set; }
 
-        Database Db => Database ?? Application.DocumentManager.MdiActiveDocument.Database;
-        public ObjectIdCollection GetProfileIds() => new ObjectIdCollection(Db.Objects.OfType<Profile>().Where(p => p.AlignmentId == ObjectId).Select(p => p.ObjectId));
-        public ObjectIdCollection GetProfileViewIds() => new ObjectIdCollection(Db.Objects.OfType<ProfileView>().Where(p => p.AlignmentId == ObjectId).Select(p => p.ObjectId));
+        public ObjectIdCollection GetProfileIds() => new ObjectIdCollection(Database.Objects.OfType<Profile>().Where(p => p.AlignmentId == ObjectId).Select(p => p.ObjectId));
+        public ObjectIdCollection GetProfileViewIds() => new ObjectIdCollection(Database.Objects.OfType<ProfileView>().Where(p => p.AlignmentId == ObjectId).Select(p => p.ObjectId));
 
         /// <summary>The station and the signed offset (positive to the right) of the point nearest the given one.</summary>
         public void StationOffset(double easting, double northing, ref double station, ref double offset)
         {
             var p = new Point3d(easting, northing, 0);
-            var best = Entities.Select(e =>
-            {
-                double lo = 0, hi = e.Length;
-                for (int i = 0; i < 60; i++)
-                {
-                    double a = lo + (hi - lo) / 3, b = hi - (hi - lo) / 3;
-                    if (Dist(e, a, p) <= Dist(e, b, p)) hi = b; else lo = a;
-                }
-                return (e, s: (lo + hi) / 2);
-            }).OrderBy(x => Dist(x.e, x.s, p)).FirstOrDefault();
+            var best = Pieces().Select((piece, i) => (e: Entities[i], s: piece.Closest(p), piece))
+                .OrderBy(x => x.piece.At(x.s).DistanceTo(p)).FirstOrDefault();
             if (best.e == null) throw new CivilException("The alignment has no entities.");
             var (pt, t) = best.e.At(best.s);
             station = best.e.StartStation + best.s;
             offset = (easting - pt.X) * t.Y - (northing - pt.Y) * t.X;
         }
-        static double Dist(AlignmentEntity e, double s, Point3d p) { var q = e.At(s).point; return Math.Sqrt((q.X - p.X) * (q.X - p.X) + (q.Y - p.Y) * (q.Y - p.Y)); }
 
         /// <summary>The stations at each increment, and at each entity's start and end.</summary>
         public Station[] GetStationSet(StationTypes types, double majorInterval, double minorInterval) => GetStationSet(types, majorInterval);
@@ -134,29 +124,19 @@ namespace Autodesk.Civil.DatabaseServices
             Point3d t1 = q1 + d1 * (c - q1).DotProduct(d1), t2 = q2 + d2 * (c - q2).DotProduct(d2);
             var dir = d1;
             bool clockwise = dir.CrossProduct(c - t1).Z < 0;
-            double sweep = Sweep(c, t1, t2, clockwise);
+            double sweep = AlignmentArc.Sweep(new Point2d(c.X, c.Y), new Point2d(t1.X, t1.Y), new Point2d(t2.X, t2.Y), clockwise);
             if (p.GreaterThan180 != sweep > Math.PI) { dir = -dir; clockwise = !clockwise; sweep = 2 * Math.PI - sweep; }
             var exit = (clockwise ? new Vector3d((t2 - c).Y, -(t2 - c).X, 0) : new Vector3d(-(t2 - c).Y, (t2 - c).X, 0)).GetNormal();
             var a1 = new Alignment { Name = name, SiteId = siteId, LayerId = layerId, StyleId = styleId };
             a1.Entities.AddFixedLine(t1 - dir * p.ConnectionOverlapLengthIn, t1);
             a1.Entities.Add(new AlignmentArc { StartPoint = new Point2d(t1.X, t1.Y), EndPoint = new Point2d(t2.X, t2.Y), Radius = r, Clockwise = clockwise, CenterPoint = new Point2d(c.X, c.Y) });
             a1.Entities.AddFixedLine(t2, t2 + exit * p.ConnectionOverlapLengthOut);
-            return inParent.Db.AddDBObject(a1);
-        }
-        static double Sweep(Point3d c, Point3d from, Point3d to, bool clockwise)
-        {
-            double s = Math.Atan2(to.Y - c.Y, to.X - c.X) - Math.Atan2(from.Y - c.Y, from.X - c.X);
-            if (clockwise) s = -s;
-            while (s < 0) s += 2 * Math.PI;
-            return s;
+            return inParent.Database.AddDBObject(a1);
         }
         (Point3d point, Vector3d direction) Offset(double station, double offset)
         {
-            double x = 0, y = 0, x1 = 0, y1 = 0;
-            PointLocation(station, offset, ref x, ref y);
-            var e = Entities.FirstOrDefault(en => station <= en.EndStation + 1e-9) ?? Entities.Last();
-            var t = e.At(Math.Max(0, Math.Min(e.Length, station - e.StartStation))).direction;
-            return (new Point3d(x, y, 0), t);
+            var (p, t) = At(station);
+            return (new Point3d(p.X + offset * t.Y, p.Y - offset * t.X, 0), t);
         }
 
         /// <summary>An alignment along a polyline: a line for each of its segments.</summary>
