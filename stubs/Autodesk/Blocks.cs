@@ -9,7 +9,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public class BlockTable : DBObject, IEnumerable<ObjectId>
+    public class BlockTable : DBObject
     {
         readonly List<BlockTableRecord> records = new List<BlockTableRecord>();
         internal void Add(BlockTableRecord record)
@@ -20,8 +20,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool Has(string name) => records.Any(r => r.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
         public ObjectId this[string name] => records.FirstOrDefault(r => r.Name.Equals(name, StringComparison.OrdinalIgnoreCase))?.ObjectId
             ?? throw new Runtime.Exception(ErrorStatus.KeyNotFound, name);
-        public IEnumerator<ObjectId> GetEnumerator() => records.Select(r => r.ObjectId).GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>A block definition: its name, the outline of its placeholder art and its dynamic properties.</summary>

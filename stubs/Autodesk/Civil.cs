@@ -58,7 +58,6 @@ namespace Autodesk.Civil.DatabaseServices.Styles
         readonly Database db; readonly string name;
         internal StyleCollection(Database db, string name) { this.db = db; this.name = name; }
         IEnumerable<StyleBase> Styles => db.Objects.OfType<StyleBase>().Where(s => s.Collection == name);
-        public int Count => Styles.Count();
         public ObjectId this[int index] => Styles.ElementAtOrDefault(index)?.ObjectId
             ?? throw new ArgumentException($"No style {index} in {name}.");
         public ObjectId this[string styleName] => Styles.FirstOrDefault(s => s.Name == styleName)?.ObjectId
