@@ -116,7 +116,8 @@ namespace Autodesk.Civil.DatabaseServices
             var (x1, _) = inParent.Offset(p.IncomingParentAlignmentStation, 0);
             var (x2, _) = outParent.Offset(p.OutgoingParentAlignmentStation, 0);
             var quadrant = new Point3d((x1.X + x2.X) / 2, (x1.Y + x2.Y) / 2, 0);
-            double r = p.CurveRadius;
+            bool threeArcs = p.CurveGroupType == CurbReturnCurveGroupType.CircularCircularCircular;
+            double r = threeArcs ? p.ArcMiddleRadius : p.CurveRadius;
             Vector3d n1 = new Vector3d(-d1.Y, d1.X, 0), n2 = new Vector3d(-d2.Y, d2.X, 0);
             var centers = new[] { 1, -1 }.SelectMany(a => new[] { 1, -1 }.Select(b =>
                 Piece.Meet(new Piece { A = q1 + n1 * (a * r), B = q1 + n1 * (a * r) + d1 }, true, new Piece { A = q2 + n2 * (b * r), B = q2 + n2 * (b * r) + d2 }, true).FirstOrDefault()));
@@ -128,8 +129,31 @@ namespace Autodesk.Civil.DatabaseServices
             if (p.GreaterThan180 != sweep > Math.PI) { dir = -dir; clockwise = !clockwise; sweep = 2 * Math.PI - sweep; }
             var exit = (clockwise ? new Vector3d((t2 - c).Y, -(t2 - c).X, 0) : new Vector3d(-(t2 - c).Y, (t2 - c).X, 0)).GetNormal();
             var a1 = new Alignment { Name = name, SiteId = siteId, LayerId = layerId, StyleId = styleId };
+            var arcs = new List<AlignmentArc> { new AlignmentArc { StartPoint = new Point2d(t1.X, t1.Y), EndPoint = new Point2d(t2.X, t2.Y), Radius = r, Clockwise = clockwise, CenterPoint = new Point2d(c.X, c.Y) } };
+            if (threeArcs)
+            {
+                // the in and out arcs over their lengths and the middle arc over the rest of the turn, built from t1,
+                // then from a start slid along the incoming line until the end lies on the outgoing one
+                double inAngle = p.ArcInLength / p.ArcInRadius, outAngle = p.ArcOutLength / p.ArcOutRadius, turn = clockwise ? -1 : 1;
+                Point3d Chain(Point3d at, List<AlignmentArc> into)
+                {
+                    var heading = dir;
+                    foreach (var (radius, angle) in new[] { (p.ArcInRadius, inAngle), (r, sweep - inAngle - outAngle), (p.ArcOutRadius, outAngle) })
+                    {
+                        var centre = at + new Vector3d(-heading.Y, heading.X, 0) * (turn * radius);
+                        var end = centre + (at - centre).RotateBy(turn * angle, Vector3d.ZAxis);
+                        into.Add(new AlignmentArc { StartPoint = new Point2d(at.X, at.Y), EndPoint = new Point2d(end.X, end.Y), Radius = radius, Clockwise = clockwise, CenterPoint = new Point2d(centre.X, centre.Y) });
+                        at = end;
+                        heading = heading.RotateBy(turn * angle, Vector3d.ZAxis);
+                    }
+                    return at;
+                }
+                t1 += dir * (-d2.CrossProduct(Chain(t1, new List<AlignmentArc>()) - q2).Z / d2.CrossProduct(dir).Z);
+                arcs.Clear();
+                t2 = Chain(t1, arcs);
+            }
             a1.Entities.AddFixedLine(t1 - dir * p.ConnectionOverlapLengthIn, t1);
-            a1.Entities.Add(new AlignmentArc { StartPoint = new Point2d(t1.X, t1.Y), EndPoint = new Point2d(t2.X, t2.Y), Radius = r, Clockwise = clockwise, CenterPoint = new Point2d(c.X, c.Y) });
+            foreach (var arc in arcs) a1.Entities.Add(arc);
             a1.Entities.AddFixedLine(t2, t2 + exit * p.ConnectionOverlapLengthOut);
             return inParent.Database.AddDBObject(a1);
         }

@@ -28,7 +28,7 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
 
         static Session Start(string drawing)
         {
-            Inputs.mrper = null; Inputs.SelectedTab = 1; Inputs.DrawPathClick = false; Inputs.OC1checked = false;
+            Inputs.mrper = null; Inputs.labelsetId = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null; Inputs.SelectedTab = 1; Inputs.DrawPathClick = false; Inputs.OC1checked = false;
             return new Session(drawing);
         }
         static string H<T>(Session s, Func<T, bool> match) where T : Autodesk.AutoCAD.DatabaseServices.DBObject => s.Get(match).Handle.ToString();
@@ -128,11 +128,33 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
         }
 
         [Fact]
+        public void CreateTrumphetInterchange_CurveCurveCurveDiagonalHasTheFormsThreeArcsTangentToTheOffsetLines()
+        {
+            using (var s = Start(Roads))
+            {
+                Session.OnWindows(On(f =>
+                {
+                    C<ComboBox>(f, "DiagonalCurveGroupType").SelectedItem = Inputs.CCC;
+                    foreach (var (box, value) in new[] { ("AIR", "150"), ("AIL", "30"), ("MAR", "100"), ("AOR", "30"), ("AOL", "10") }) C<TextBox>(f, box).Text = value;
+                    Click(f, "SelQuadrantDiagonal");
+                    Click(f, "DPromptProfileView");
+                    Click(f, "CreateDigonal");
+                }));
+                s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true),
+                    "80,-60", "-80,60", "0,-800", "0,-1000");
+
+                var first = s.Get<Alignment>(a => a.Name.StartsWith("Diagonal"));
+                Assert.Equal("Line (134.6,-3.5)-(109.6,-3.5); Arc (109.6,-3.5)-(79.8,-6.5) R=150; Arc (79.8,-6.5)-(5.2,-71.8) R=100; Arc (5.2,-71.8)-(3.5,-81.6) R=30; Line (3.5,-81.6)-(3.5,-106.6)", Shape(first));
+                Assert.Equal(new[] { "(109.6,-153.5) 30", "(99.6,-104.5) 103.7", "(33.5,-81.6) 10" },
+                    first.Entities.OfType<AlignmentArc>().Select(a => $"({a.CenterPoint.X:0.#},{a.CenterPoint.Y:0.#}) {a.Length:0.#}"));
+            }
+        }
+
+        [Fact]
         public void CreateTrumphetInterchange_SemiDirectTabBuildsTheDrawnPathWithFreeCurves()
         {
             using (var s = Start(Roads))
             {
-                Inputs.labelsetId = s.Get<Autodesk.Civil.DatabaseServices.Styles.AlignmentLabelSetStyle>(x => true).ObjectId;
                 Inputs.SelectedTab = 3;
                 Session.OnWindows(On(f => Click(f, "SemiDirectConn")),
                     On(f => { C<TextBox>(f, "NoOfCurves").Text = "1"; C<TextBox>(f, "Radius1").Text = ""; Click(f, "CreateSemiDirect"); }),
@@ -183,7 +205,6 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
         {
             using (var s = Start(Roads))
             {
-                Inputs.labelsetId = s.Get<Autodesk.Civil.DatabaseServices.Styles.AlignmentLabelSetStyle>(x => true).ObjectId;
                 bool? oc1Enabled = null;
                 Session.OnWindows(On<CreateCloverleefInterchange>(f => { C<RadioButton>(f, "OC1").Checked = true; Click(f, "OuterConnectionBtn"); }),
                     On<CreateCloverleefInterchange>(f =>

@@ -82,6 +82,7 @@ units Meters
 polyline 0,0 50,0
 polyline 0,0 50,10
 polyline 0,0 30,0 30,20
+polyline 0,0 40,0 60,-15
 ";
 
         static string[] Added(Session s, System.Action ok, params string[] answers)
@@ -145,6 +146,8 @@ polyline 0,0 30,0 30,20
                 Assert.Equal(new[] { "AM01 (10,2) 270" }, Added(s, am.Execute, "3", "10,1", "2", "No"));
                 am = new VmAddAM(); am.GetAbbPatten("AM-01N");
                 Assert.Equal(new[] { "AM01 (10,-2) 270" }, Added(s, am.Execute, "3", "10,-1", "2", "No"));
+                am = new VmAddAM(); am.GetAbbPatten("AM-17");
+                Assert.Equal(new[] { "AM17 (51.2,-5.9) 233.1" }, Added(s, am.Execute, "4", "50.6,-6.7", "2", "No"));
             }
         }
 
@@ -154,7 +157,9 @@ polyline 0,0 30,0 30,20
             using (var s = new Session(Gore))
             {
                 var dm = new VmAddDM(); dm.GetAbbPatten("DM-01");
-                Assert.Equal(new[] { "DM01 (28,10) 0" }, Added(s, dm.Execute, "3", "29,10", "2", "No", "*Cancel*"));
+                Assert.Equal(new[] { "DM01 (28,10) 0" }, Added(s, dm.Execute, "3", "29,10", "2", "No"));
+                dm = new VmAddDM(); dm.GetAbbPatten("DM-11");
+                Assert.Equal(new[] { "DM11 (51.2,-5.9) 233.1" }, Added(s, dm.Execute, "4", "50.6,-6.7", "2", "No", "50.6,-6.7", "2", "No"));
             }
         }
 

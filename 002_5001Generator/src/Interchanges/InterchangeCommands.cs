@@ -53,6 +53,7 @@ namespace TrumphetInterchange
             Inputs.mrper = main;
             Inputs.crper = cross;
             Inputs.tinSurface = surface.ObjectId;
+            Inputs.labelsetId = Autodesk.Civil.ApplicationServices.CivilApplication.ActiveDocument.Styles.LabelSetStyles.AlignmentLabelSetStyles[0];
             return true;
         }
     }

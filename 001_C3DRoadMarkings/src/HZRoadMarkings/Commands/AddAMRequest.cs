@@ -82,7 +82,7 @@ namespace C3DRoadMarkings.Commands
             Vector3d vec1 = minPt.GetVectorTo(new Point3d(minPt.X, maxPt.Y, 0));
             angle = vec.GetAngleTo(vec1);
             Matrix3d.Rotation(angle, Vector3d.ZAxis, pt);
-            if (vec.Y < 0)
+            if (vec.X < 0)
             {
                 angle = -angle;
                 Matrix3d.Rotation(angle, Vector3d.ZAxis, pt);

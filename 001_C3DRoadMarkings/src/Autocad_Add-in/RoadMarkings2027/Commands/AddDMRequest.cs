@@ -101,7 +101,6 @@ namespace C3DRoadMarkings.Commands
                         AddDMForDMNEW();
                     }
                 }
-                AddDMForDMNEW();
             }
             catch (System.Exception ex)
             {
@@ -166,7 +165,7 @@ namespace C3DRoadMarkings.Commands
 
             angle = canPath.GetAngleTo(blockVector);
             Matrix3d curMat = Matrix3d.Rotation(angle, Vector3d.ZAxis, pt);
-            if (canPath.Y < 0)
+            if (canPath.X < 0)
             {
                 angle = -angle;
                 curMat = Matrix3d.Rotation(angle, Vector3d.ZAxis, pt);
