@@ -101,21 +101,27 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
         static string[] Built(Session s, Alignment a) => new[] { s.Get<ProfileView>(v => v.AlignmentId == a.ObjectId).Name, s.Get<Profile>(p => p.AlignmentId == a.ObjectId).ProfileType.ToString(),
             s.Db.Objects.OfType<StationElevationLabel>().Count(l => ((ProfileView)l.FeatureId.GetObject(0)).AlignmentId == a.ObjectId).ToString() };
 
+        /// <summary>Builds both diagonals from the form, with the curve group and the fields' values.</summary>
+        static void MakeDiagonals(Session s, string curveGroup, params (string box, string value)[] fields)
+        {
+            Session.OnWindows(On(f =>
+            {
+                C<ComboBox>(f, "DiagonalCurveGroupType").SelectedItem = curveGroup;
+                foreach (var (box, value) in fields) C<TextBox>(f, box).Text = value;
+                Click(f, "SelQuadrantDiagonal");
+                Click(f, "DPromptProfileView");
+                Click(f, "CreateDigonal");
+            }));
+            s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true),
+                "80,-60", "-80,60", "0,-800", "0,-1000");
+        }
+
         [Fact]
         public void CreateTrumphetInterchange_DiagonalTabBuildsBothDiagonals()
         {
             using (var s = Start(Roads))
             {
-                Session.OnWindows(On(f =>
-                {
-                    C<ComboBox>(f, "DiagonalCurveGroupType").SelectedItem = Inputs.Arc;
-                    Click(f, "SelQuadrantDiagonal");
-                    Click(f, "DPromptProfileView");
-                    Click(f, "CreateDigonal");
-                }));
-                s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true),
-                    "80,-60", "-80,60", "0,-800", "0,-1000");
-
+                MakeDiagonals(s, Inputs.Arc);
                 var first = s.Get<Alignment>(a => a.Name.StartsWith("Diagonal"));
                 var second = s.Get<Alignment>(a => a.Name.StartsWith("SecondDiagonal"));
                 Assert.Equal("Line (128.5,-3.5)-(103.5,-3.5); Arc (103.5,-3.5)-(3.5,-103.5) R=100; Line (3.5,-103.5)-(3.5,-128.5)", Shape(first));
@@ -132,17 +138,7 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
         {
             using (var s = Start(Roads))
             {
-                Session.OnWindows(On(f =>
-                {
-                    C<ComboBox>(f, "DiagonalCurveGroupType").SelectedItem = Inputs.CCC;
-                    foreach (var (box, value) in new[] { ("AIR", "150"), ("AIL", "30"), ("MAR", "100"), ("AOR", "30"), ("AOL", "10") }) C<TextBox>(f, box).Text = value;
-                    Click(f, "SelQuadrantDiagonal");
-                    Click(f, "DPromptProfileView");
-                    Click(f, "CreateDigonal");
-                }));
-                s.Type("CreateTrumphetInterchange", H<Alignment>(s, a => a.Name == "Main"), H<Alignment>(s, a => a.Name == "Cross"), H<TinSurface>(s, t => true),
-                    "80,-60", "-80,60", "0,-800", "0,-1000");
-
+                MakeDiagonals(s, Inputs.CCC, ("AIR", "150"), ("AIL", "30"), ("MAR", "100"), ("AOR", "30"), ("AOL", "10"));
                 var first = s.Get<Alignment>(a => a.Name.StartsWith("Diagonal"));
                 Assert.Equal("Line (134.6,-3.5)-(109.6,-3.5); Arc (109.6,-3.5)-(79.8,-6.5) R=150; Arc (79.8,-6.5)-(5.2,-71.8) R=100; Arc (5.2,-71.8)-(3.5,-81.6) R=30; Line (3.5,-81.6)-(3.5,-106.6)", Shape(first));
                 Assert.Equal(new[] { "(109.6,-153.5) 30", "(99.6,-104.5) 103.7", "(33.5,-81.6) 10" },
