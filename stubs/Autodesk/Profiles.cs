@@ -129,8 +129,10 @@ namespace Autodesk.Civil.DatabaseServices
             if (p.GreaterThan180 != sweep > Math.PI) { dir = -dir; clockwise = !clockwise; sweep = 2 * Math.PI - sweep; }
             var exit = (clockwise ? new Vector3d((t2 - c).Y, -(t2 - c).X, 0) : new Vector3d(-(t2 - c).Y, (t2 - c).X, 0)).GetNormal();
             var a1 = new Alignment { Name = name, SiteId = siteId, LayerId = layerId, StyleId = styleId };
-            var arcs = new List<AlignmentArc> { new AlignmentArc { StartPoint = new Point2d(t1.X, t1.Y), EndPoint = new Point2d(t2.X, t2.Y), Radius = r, Clockwise = clockwise, CenterPoint = new Point2d(c.X, c.Y) } };
-            if (threeArcs)
+            var arcs = new List<AlignmentArc>();
+            if (!threeArcs)
+                arcs.Add(new AlignmentArc { StartPoint = new Point2d(t1.X, t1.Y), EndPoint = new Point2d(t2.X, t2.Y), Radius = r, Clockwise = clockwise, CenterPoint = new Point2d(c.X, c.Y) });
+            else
             {
                 // the in and out arcs over their lengths and the middle arc over the rest of the turn, built from t1,
                 // then from a start slid along the incoming line until the end lies on the outgoing one
@@ -149,7 +151,6 @@ namespace Autodesk.Civil.DatabaseServices
                     return at;
                 }
                 t1 += dir * (-d2.CrossProduct(Chain(t1, new List<AlignmentArc>()) - q2).Z / d2.CrossProduct(dir).Z);
-                arcs.Clear();
                 t2 = Chain(t1, arcs);
             }
             a1.Entities.AddFixedLine(t1 - dir * p.ConnectionOverlapLengthIn, t1);
