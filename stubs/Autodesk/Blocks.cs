@@ -117,6 +117,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Polyline.AddRange(boundary.vertices.Select(v => new BulgeVertex(v.point, v.bulge)));
         }
         public BulgeVertexCollection Polyline { get; }
+        /// <summary>The loops Program makes are its polylines; a loop of other curves would list them in Curves.</summary>
+        public bool IsPolyline => true;
+        public Curve2dCollection Curves { get; } = new Curve2dCollection();
     }
 
     [DxfName("HATCH")]

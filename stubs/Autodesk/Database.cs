@@ -140,14 +140,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void ReadDwgFile(string fileName, System.IO.FileShare share, bool allowCPConversion, string password)
             => DrawingFile.Read(this, fileName);
 
-        public void Dispose() { }
+        internal bool disposed;
+        public void Dispose() => disposed = true;
     }
 
     public class TransactionManager
     {
         readonly Database db;
         internal TransactionManager(Database db) { this.db = db; }
-        public Transaction StartTransaction() => new Transaction(db);
+        public Transaction StartTransaction() => db.disposed ? throw new ObjectDisposedException("Database") : new Transaction(db);
     }
 
     /// <summary>A transaction: what it added is taken out again unless it is committed.</summary>

@@ -153,6 +153,9 @@ namespace Autodesk.AutoCAD.Geometry
         }
     }
 
+    public abstract class Curve2d { public abstract Point2d StartPoint { get; } }
+    public class Curve2dCollection : List<Curve2d> { }
+
     public class Point3dCollection : List<Point3d>
     {
         public Point3dCollection() { }

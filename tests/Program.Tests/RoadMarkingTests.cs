@@ -106,8 +106,9 @@ polyline 0,0 40,0 60,-15
 
                 hm = new VmAddHM(); hm.GetAbbPatten("HM-07");
                 var diagonal = Added(s, hm.Execute, "1", "2", "40,4");
-                Assert.Equal(new[] { "Polyline", "Polyline", "Polyline", "Hatch 7 4.03" }, diagonal.Take(4));
+                Assert.Equal(new[] { "Polyline", "Hatch 7 4.03", "Polyline", "Hatch 7 4.29" }, diagonal.Take(4));
                 Assert.Equal(6, diagonal.Count(x => x.StartsWith("Hatch")));
+                Assert.Equal(diagonal.Count(x => x == "Polyline"), diagonal.Count(x => x.StartsWith("Hatch")));
 
                 hm = new VmAddHM(); hm.GetAbbPatten("HM-14");
                 Assert.Equal(new[] { "Polyline", "Polyline", "Hatch 2 3.606" }, Added(s, hm.Execute, "3"));
@@ -148,6 +149,9 @@ polyline 0,0 40,0 60,-15
                 Assert.Equal(new[] { "AM01 (10,-2) 270" }, Added(s, am.Execute, "3", "10,-1", "2", "No"));
                 am = new VmAddAM(); am.GetAbbPatten("AM-17");
                 Assert.Equal(new[] { "AM17 (51.2,-5.9) 233.1" }, Added(s, am.Execute, "4", "50.6,-6.7", "2", "No"));
+                var types = new C3DRoadMarkings.Models.ArrowMarkings().MarkingTypes;
+                Assert.Equal(types.Count, types.Select(t => t.MarkingTypes).Distinct().Count());
+                Assert.All(types, t => Assert.All(t.Abbrevations, a => Assert.Same(t, a.ParentMarkingType)));
             }
         }
 
@@ -172,6 +176,7 @@ polyline 0,0 40,0 60,-15
                 Assert.Equal(new[] { "FM01 (10,0) 0" }, Added(s, fm.Execute, "3", "10,1"));
                 fm = new VmAddFM(); fm.GetAbbPatten("FM-13");
                 Assert.Equal(new[] { "FM13 (30,8) 180" }, Added(s, fm.Execute, "3", "31,8", "No"));
+                Assert.Equal(C3DRoadMarkings.Models.EnumRoadMarkingCategroy.Facility, new C3DRoadMarkings.Models.FacilityMarking().RoadMarkingCategroy);
             }
         }
     
@@ -190,11 +195,13 @@ polyline 0,0 40,0 60,-15
         [Fact]
         public void Add3DDrape_MovesTheSelectedMarkingsToTheSurface()
         {
-            using (var s = new Session(Road + "surface EG -10,-10,98.5 50,-10,104.5 50,40,107 -10,-10,98.5 50,40,107 -10,40,101\n"))
+            using (var s = new Session(Road + "surface EG -10,-10,98.5 50,-10,104.5 50,40,107 -10,-10,98.5 50,40,107 -10,40,101\npolyline 100,100 104.5,100\n"))
             {
                 double Z(double x, double y) => 100 + 0.1 * x + 0.05 * y;
                 var lm = new VmAddLM(); lm.GetAbbPatten("LM-01");
                 s.Press(lm.Execute, Line(s, 1));
+                lm = new VmAddLM(); lm.GetAbbPatten("LM-01");
+                s.Press(lm.Execute, Line(s, 2));
                 lm = new VmAddLM(); lm.GetAbbPatten("LM-24");
                 s.Press(lm.Execute, Line(s, 0));
                 var markings = s.Db.Objects.OfType<Entity>().Where(e => e is BlockReference || e is Hatch || e is Polyline p && p.Closed).ToArray();
@@ -204,9 +211,10 @@ polyline 0,0 40,0 60,-15
                 s.Type("Add3DDrape", "*Cancel*", "Add3DDrape", picked, "*Cancel*");
                 Assert.All(s.Db.Objects.OfType<BlockReference>(), b => Assert.Equal(0, b.Position.Z));
 
-                Assert.Contains("3 road markings draped on the surface.", s.Type("Add3DDrape", picked, surface));
-                var block = s.Db.Objects.OfType<BlockReference>().Single();
-                Assert.Equal(Z(0, 0), block.Position.Z, 9);
+                var printed = s.Type("Add3DDrape", picked, surface);
+                Assert.Contains("is outside the surface.", printed);
+                Assert.Contains("3 road markings draped on the surface.", printed);
+                Assert.Equal(new[] { Z(0, 0), 0 }, s.Db.Objects.OfType<BlockReference>().Select(b => b.Position.Z));
                 var strip = s.Db.Objects.OfType<Polyline>().Single(p => p.Closed);
                 Assert.Equal(Z(strip.StartPoint.X, strip.StartPoint.Y), strip.Elevation, 9);
                 Assert.Equal(strip.Elevation, s.Db.Objects.OfType<Hatch>().Single().Elevation, 9);

@@ -141,14 +141,23 @@ namespace C3DRoadMarkings
                 foreach (ObjectId id in psr.Value.GetObjectIds())
                 {
                     Entity ent = tr.GetObject(id, OpenMode.ForWrite) as Entity;
+                    try
+                    {
                     if (ent is BlockReference br)
                         br.Position = new Point3d(br.Position.X, br.Position.Y, surface.FindElevationAtXY(br.Position.X, br.Position.Y));
                     else if (ent is Polyline pl)
                         pl.Elevation = surface.FindElevationAtXY(pl.StartPoint.X, pl.StartPoint.Y);
                     else if (ent is Hatch hatch)
                     {
-                        Point2d first = hatch.GetLoopAt(0).Polyline[0].Vertex;
+                        HatchLoop loop = hatch.GetLoopAt(0);
+                        Point2d first = loop.IsPolyline ? loop.Polyline[0].Vertex : loop.Curves[0].StartPoint;
                         hatch.Elevation = surface.FindElevationAtXY(first.X, first.Y);
+                    }
+                    }
+                    catch (Exception)
+                    {
+                        acDoc.Editor.WriteMessage("\nRoad marking " + ent.Handle + " is outside the surface.");
+                        continue;
                     }
                     moved++;
                 }

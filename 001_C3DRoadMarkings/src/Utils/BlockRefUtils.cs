@@ -48,14 +48,11 @@ namespace C3DRoadMarkings.Utils
                     
                     if (ids.Count != 0)
                     {
-                        DocumentLock docLock = Application.DocumentManager.MdiActiveDocument.LockDocument();
+                        using DocumentLock docLock = Application.DocumentManager.MdiActiveDocument.LockDocument();
 
                         Database activeDatabase = acActive.Database;
                         IdMapping mapping = new IdMapping();
                         activeDatabase.WblockCloneObjects(ids, activeDatabase.BlockTableId, mapping, DuplicateRecordCloning.Ignore, false);
-
-                        docLock.Dispose();
-                        activeDatabase.Dispose();
 
                         bRet = true;
 
@@ -64,6 +61,7 @@ namespace C3DRoadMarkings.Utils
             }
             catch (System.Exception ex)
             {
+                acActive.Editor.WriteMessage("\n" + ex.Message);
             }
             return bRet;
         }
@@ -81,7 +79,7 @@ namespace C3DRoadMarkings.Utils
         public static void InsertBlockAlongPolyline(Autodesk.AutoCAD.ApplicationServices.Document ActiveDocument, string BlockName, double _scaleParam, Point3d pt, Autodesk.AutoCAD.DatabaseServices.Polyline pLine,
             double offset = 0.0, Dictionary<String, double> BlockParameters = null)
         {
-            DocumentLock docLock = ActiveDocument.LockDocument();
+            using DocumentLock docLock = ActiveDocument.LockDocument();
             Database adb = ActiveDocument.Database;
             using (Transaction tr = adb.TransactionManager.StartTransaction())
             {
@@ -137,7 +135,6 @@ namespace C3DRoadMarkings.Utils
                 }
                 tr.Commit();
             }
-            docLock.Dispose();
         }
 
         /// <summary>
@@ -183,7 +180,7 @@ namespace C3DRoadMarkings.Utils
         public static BlockReference InsertBlockByPoint(Document ActiveDocument, string BlockName, Point3d pt, double scale = 1.0, Dictionary<String, double> BlkParameters = null)
         {
             BlockReference? br = null;
-            DocumentLock docLock = ActiveDocument.LockDocument();
+            using DocumentLock docLock = ActiveDocument.LockDocument();
 
             Database adb = ActiveDocument.Database;
             using (Transaction tr = adb.TransactionManager.StartTransaction())
@@ -226,7 +223,6 @@ namespace C3DRoadMarkings.Utils
                 }
                 tr.Commit();
             }
-            docLock.Dispose();
             return br;
         }
 
@@ -268,7 +264,7 @@ namespace C3DRoadMarkings.Utils
         public static bool IsBlockInAvailableInCurrentDoc(Database db, string blockName)
         {
             bool bRet = false;
-            using (Database destDatabase = db)
+            Database destDatabase = db;
             {
                 ObjectIdCollection ids = new ObjectIdCollection();
                 using (Transaction trans = destDatabase.TransactionManager.StartTransaction())

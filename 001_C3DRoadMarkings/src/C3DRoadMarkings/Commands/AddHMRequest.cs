@@ -191,7 +191,6 @@ namespace C3DRoadMarkings.Commands
             var uniV2 = v222.DivideBy(v222.Length);
             var matrix222 = Matrix3d.Displacement(uniV2.MultiplyBy(dist2));
             Point3d ptIntersect = nearestPtOnp2.TransformBy(matrix222);
-            LineUtils.AddPolylineByPoins(acDoc, startLinePt, ptIntersect);
             var isValid3 = LineUtils.IsPointOnPolyline(pLine2, ptIntersect);
             if (isValid3)
             {
@@ -539,6 +538,7 @@ namespace C3DRoadMarkings.Commands
 
                     nearestPtOnPL1 = nearestPtOnPL1.TransformBy(Matrix3d.Displacement(pline1Direction.MultiplyBy(spacing + box)));
                     lengthOfCreation += spacing + box;
+                    boxCount++;
                 }
 
                 var selection =

@@ -48,6 +48,7 @@ namespace C3DRoadMarkings.Models
         RoundaboutRotationArrow,
         StraightArrow,
         LeftArrow,
+        RightArrow,
         StraightLeftArrow,
         StraightRightArrow,
         RightLeftArrow,

@@ -50,7 +50,7 @@ namespace C3DRoadMarkings.Models
 
             // ------------------------------------------
 
-            MarkingType markingTypeForAR2 = new MarkingType("Right Arrow", EnumMarkingTypes.LeftArrow);
+            MarkingType markingTypeForAR2 = new MarkingType("Right Arrow", EnumMarkingTypes.RightArrow);
             markingTypeForAR2.Abbrevations = new List<Abbrevation>();
 
             Abbrevation AM03 = new Abbrevation(EnumRoadMarkingCategroy.Arrow, markingTypeForAR2, "AM-03", true);
@@ -85,8 +85,8 @@ namespace C3DRoadMarkings.Models
             MarkingType markingTypeForAR4 = new MarkingType("Straight & Right Arrow", EnumMarkingTypes.StraightRightArrow);
             markingTypeForAR4.Abbrevations = new List<Abbrevation>();
 
-            Abbrevation AM05 = new Abbrevation(EnumRoadMarkingCategroy.Arrow, markingTypeForAL3, "AM-05", true);
-            Abbrevation AM12 = new Abbrevation(EnumRoadMarkingCategroy.Arrow, markingTypeForAL3, "AM-12", true);
+            Abbrevation AM05 = new Abbrevation(EnumRoadMarkingCategroy.Arrow, markingTypeForAR4, "AM-05", true);
+            Abbrevation AM12 = new Abbrevation(EnumRoadMarkingCategroy.Arrow, markingTypeForAR4, "AM-12", true);
 
             AM05.GetType = "AM05";
             AM12.GetType = "AM12";

@@ -49,12 +49,12 @@ namespace C3DRoadMarkings.Models
 
         public double GetWidthInMeter()
         {
-            return deg2rad * AngleInDegree;
+            return width / 1000.0;
         }
 
         public double GetSpacingInMeter()
         {
-            return deg2rad * AngleInDegree;
+            return spacing / 1000.0;
         }
 
 

@@ -6,7 +6,7 @@ namespace C3DRoadMarkings.Models
     {
         public FacilityMarking()
         {
-            RoadMarkingCategroy = EnumRoadMarkingCategroy.Block;
+            RoadMarkingCategroy = EnumRoadMarkingCategroy.Facility;
             MarkingTypes = new List<MarkingType>();
             this.DictMarkingTypeAndAbb = new Dictionary<string, List<string>>();
             GenerateTypesForFM();

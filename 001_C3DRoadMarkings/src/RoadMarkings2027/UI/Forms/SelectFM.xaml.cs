@@ -49,6 +49,8 @@ namespace C3DRoadMarkings.UI.Forms
 
         private void BtnOk_Click(object sender, RoutedEventArgs e)
         {
+            if (cbAbbrevation.SelectedIndex == -1)
+                return;
             string associateType = cbAbbrevation.SelectedValue.ToString();
             VmAddFM.GetAbbPatten(associateType);
             VmAddFM.Execute();

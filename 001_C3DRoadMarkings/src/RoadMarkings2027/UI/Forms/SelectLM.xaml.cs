@@ -39,6 +39,8 @@ namespace C3DRoadMarkings.UI.Forms
 
         private void BtnOk_Click(object sender, RoutedEventArgs e)
         {
+            if (cbAbbrevation.SelectedIndex == -1)
+                return;
             string associateType =  cbAbbrevation.SelectedValue.ToString();
             VmAddLM.GetAbbPatten(associateType);
             VmAddLM.Execute();

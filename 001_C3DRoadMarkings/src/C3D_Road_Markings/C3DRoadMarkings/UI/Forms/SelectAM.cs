@@ -53,6 +53,8 @@ namespace C3DRoadMarkings.UI.Forms
         }
         private void BtnOk_Click(object sender, RoutedEventArgs e)
         {
+            if (cbAbbrevation.SelectedIndex == -1)
+                return;
             string type = cbAbbrevation.SelectedValue.ToString();
             VmAddAM.GetAbbPatten(type);
             VmAddAM.Execute();

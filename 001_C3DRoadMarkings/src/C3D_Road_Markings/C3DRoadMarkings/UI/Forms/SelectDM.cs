@@ -54,6 +54,8 @@ namespace C3DRoadMarkings.UI.Forms
 
         private void BtnOk_Click(object sender, RoutedEventArgs e)
         {
+            if (cbAbbrevation.SelectedIndex == -1)
+                return;
             string type = cbAbbrevation.SelectedValue.ToString();
             VmAddDM.GetAbbPatten(type);
             VmAddDM.Execute();
