@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Civil.DatabaseServices;
 using ClosedXML.Excel;
@@ -26,11 +27,11 @@ turnout IRS52-1in8.5-Right Right Main Diverted param exit_curve_type Circular po
         [Fact]
         public void TurnoutValues_WritesTheSelectedTurnoutIntoTheReportTemplate()
         {
-            using (var s = new Session(Drawing))
+            using (var s = new Session(Drawing + "turnout IRS52 Right Main Diverted point JP 50.5 100,0 point CM 5 140,1.5\n"))
             {
                 var saved = Path.Combine(s.Folder, "report.xlsx");
                 Session.OnWindows(SaveAs(saved));
-                s.Type("TurnoutValues", s.Get<Turnout>(t => true).Handle.ToString());
+                s.Type("TurnoutValues", s.Get<Turnout>(t => t.TurnoutModelName != "IRS52").Handle.ToString());
                 Assert.Equal("", Session.Unanswered);
 
                 using (var wb = new XLWorkbook(saved))
@@ -54,6 +55,12 @@ turnout IRS52-1in8.5-Right Right Main Diverted param exit_curve_type Circular po
                     Assert.Equal(9.38, ws.Cell("F14").GetDouble());
                     Assert.Equal("Point", ws.Cell("B9").GetString());
                 }
+
+                Session.OnWindows(SaveAs(saved = Path.Combine(s.Folder, "short.xlsx")));
+                s.Type("TurnoutValues", s.Get<Turnout>(t => t.TurnoutModelName == "IRS52").Handle.ToString());
+                using (var wb = new XLWorkbook(saved))
+                    Assert.Equal(new[] { "IRS52", "", "+5.000", "5.000", "+50.500", "50.500" },
+                        new[] { "B2", "G3", "C10", "D10", "C11", "D11" }.Select(c => wb.Worksheet("Turnout Report ").Cell(c).GetString()));
             }
         }
 

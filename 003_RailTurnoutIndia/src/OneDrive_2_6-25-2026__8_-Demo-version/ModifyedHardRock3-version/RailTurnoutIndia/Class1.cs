@@ -89,7 +89,7 @@ namespace RailTurnoutIndia
                         int sno = 1;
                         Turnout turnout = tr.GetObject(id,OpenMode.ForWrite) as Turnout;
                         string turnoutmodel = turnout.TurnoutModelName;
-                        string turnoutsize=turnoutmodel.Split('-')[1];
+                        string turnoutsize=turnoutmodel.Substring(turnoutmodel.IndexOf('-') + 1).Split('-')[0];
                         var tos=turnout.TurnoutSide.ToString();
                         var mainaid=turnout.MainAlignmentId;
                         string mainalignmentname = ((Alignment)tr.GetObject(mainaid, OpenMode.ForWrite)).Name;
@@ -121,7 +121,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (station[i] == '.')
                                     {
-                                        firstjpstation = station.Insert((i - 3), "+");
+                                        firstjpstation = station.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
                                 firstjpstationStep = string.Empty;
@@ -130,7 +130,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (firstjpstationStep[i] == '.')
                                     {
-                                        firstjpstationStep = firstjpstationStep.Substring(i - 2);
+                                        firstjpstationStep = firstjpstationStep.Substring(Math.Max(i - 2, 0));
                                     }
 
                                 }
@@ -145,7 +145,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (summa[i] == '.')
                                     {
-                                        npraheadstation = summa.Insert((i - 3), "+");
+                                        npraheadstation = summa.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
                                 npraheadstationStep = string.Empty;
@@ -154,7 +154,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (npraheadstationStep[i] == '.')
                                     {
-                                        npraheadstationStep = npraheadstationStep.Substring(i - 2);
+                                        npraheadstationStep = npraheadstationStep.Substring(Math.Max(i - 2, 0));
                                     }
 
                                 }
@@ -169,7 +169,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (a[i] == '.')
                                     {
-                                        cmstation = a.Insert((i - 3), "+");
+                                        cmstation = a.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
                                 cmstationStep = string.Empty;
@@ -178,7 +178,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (cmstationStep[i] == '.')
                                     {
-                                        cmstationStep = cmstationStep.Substring(i - 2);
+                                        cmstationStep = cmstationStep.Substring(Math.Max(i - 2, 0));
                                     }
 
                                 }
@@ -194,7 +194,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (a[i] == '.')
                                     {
-                                        jtstation = a.Insert((i - 3), "+");
+                                        jtstation = a.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
                                 jtstationStep = string.Empty;
@@ -203,7 +203,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (jtstationStep[i] == '.')
                                     {
-                                        jtstationStep = jtstationStep.Substring(i - 2);
+                                        jtstationStep = jtstationStep.Substring(Math.Max(i - 2, 0));
                                     }
 
                                 }
@@ -220,7 +220,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (a[i] == '.')
                                     {
-                                        jtdstation = a.Insert((i - 3), "+");
+                                        jtdstation = a.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
                                 jtdstationStep = string.Empty;
@@ -229,7 +229,7 @@ namespace RailTurnoutIndia
                                 {
                                     if (jtdstationStep[i] == '.')
                                     {
-                                        jtdstationStep = jtdstationStep.Substring(i - 2);
+                                        jtdstationStep = jtdstationStep.Substring(Math.Max(i - 2, 0));
                                     }
 
                                 }
@@ -244,7 +244,7 @@ namespace RailTurnoutIndia
                             worksheet11.Cell("B" + (sno + 2)).Value = turnoutmodel.ToString();
                             worksheet11.Cell("B" + (sno + 3)).Value = turnoutside.ToString();
                             worksheet11.Cell("G" + (sno + 1)).Value = mainalignmentname.ToString();
-                            worksheet11.Cell("G" + (sno + 2)).Value = exitcurvetype.ToString();
+                            worksheet11.Cell("G" + (sno + 2)).Value = Convert.ToString(exitcurvetype);
                             worksheet11.Cell("G" + (sno + 3)).Value = Math.Round((double)exitcurveradius, 3);
                             worksheet11.Cell("G" + (sno + 3)).Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Left);
                             //JP
@@ -303,6 +303,10 @@ namespace RailTurnoutIndia
                     catch (System.Exception ex)
                     {
                         MessageBox.Show(ex.Message);
+                    }
+                    finally
+                    {
+                        workbook11.Dispose();
                     }
                 }
 
