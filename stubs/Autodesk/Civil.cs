@@ -279,9 +279,6 @@ namespace Autodesk.Civil.DatabaseServices
         public override string Describe() => $"\"{Name}\" " + string.Join(" ", points);
     }
 
-    [DxfName("AECC_FEATURE_LINE")]
-    public class AutoFeatureLine : FeatureLine { }
-
     /// <summary>A TIN surface: the triangles the drawing gives; its elevation at a point is the plane of the triangle under it.</summary>
     [DxfName("AECC_TIN_SURFACE")]
     public class TinSurface : Entity

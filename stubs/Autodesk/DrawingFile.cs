@@ -80,7 +80,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 }
                 case "featureline":
                 {
-                    var f = new AutoFeatureLine { Name = t[1] };
+                    var f = new FeatureLine { Name = t[1] };
                     f.points.AddRange(t.Skip(2).Select(P3));
                     return f;
                 }

@@ -120,7 +120,7 @@ cant Road BeginLevelRail 257 DesignSpeed=80 CurveRadius=20000 AppliedCANT=0
                 Assert.StartsWith("Curve 1\tTransition In - End Level Rail\t100.000\t80\t100\t0\t0\t0\t1.25", txt[3]);
                 Assert.StartsWith("Curve 1\tTransition In - Begin Full Cant\t120.000\t80\t100\t0.15\t0.2", txt[4]);
                 Assert.StartsWith("Curve 1\tTransition Out - End Full Cant\t200.000", txt[5]);
-                Assert.StartsWith("Curve 2\tTransition Out - Begin Level Rail\t257.000\t80\t-", txt[6]);
+                Assert.StartsWith("Curve 1\tTransition Out - Begin Level Rail\t257.000\t80\t-", txt[6]);
                 Assert.Contains("<td>Transition In - Begin Full Cant</td>", File.ReadAllText(Path.Combine(s.Folder, "cant.html")));
                 Assert.Contains("<td>Transition In - Begin Full Cant</td>", File.ReadAllText(Path.Combine(s.Folder, "cant.doc")));
                 using (var wb = new XLWorkbook(Path.Combine(s.Folder, "cant.xlsx")))
@@ -129,6 +129,7 @@ cant Road BeginLevelRail 257 DesignSpeed=80 CurveRadius=20000 AppliedCANT=0
                     Assert.Equal("Transition Out - Begin Level Rail", wb.Worksheet(1).Cell(7, 2).GetString());
                 }
                 Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(s.Folder, "cant.pdf")));
+                Assert.Contains("Error exporting report: ", s.Type("ExportCantReport", road, Path.Combine(s.Folder, "no", "cant.txt")));
             }
         }
     }

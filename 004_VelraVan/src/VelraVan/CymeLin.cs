@@ -271,7 +271,7 @@ namespace VelraVan
 
                 peo.SetRejectMessage("\nSelect Alignment or FeatureLine only!");
                 peo.AddAllowedClass(typeof(Alignment), true);
-                peo.AddAllowedClass(typeof(AutoFeatureLine), true);
+                peo.AddAllowedClass(typeof(FeatureLine), false);
 
                 PromptEntityResult per = ed.GetEntity(peo);
                 if (per.Status != PromptStatus.OK)
@@ -882,7 +882,7 @@ namespace VelraVan
 
                     ed.WriteMessage("\nReport exported successfully:\n" +filePath);
                 }
-                catch (Autodesk.AutoCAD.Runtime.Exception ex)
+                catch (System.Exception ex)
                 {
                     ed.WriteMessage("\nError exporting report: " +ex.Message);
                 }
@@ -972,8 +972,8 @@ namespace VelraVan
                     CantJerk = Math.Round(stn.CantJerk, 3)
                 });
 
-                // Increase only after End Full Cant
-                if (stationType == "EndFullCant")
+                // Increase only after Begin Level Rail
+                if (stationType == "BeginLevelRail")
                 {
                     cantCurveNumber++;
                 }
