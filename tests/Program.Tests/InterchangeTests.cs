@@ -69,7 +69,7 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
                     loop.Entities.Select(e => $"{e.EntityType} ({e.StartPoint.X:0.###},{e.StartPoint.Y:0.###})-({e.EndPoint.X:0.###},{e.EndPoint.Y:0.###})" + (e is AlignmentArc a ? $" R={a.Radius:0.###} " + (a.Clockwise ? "cw" : "ccw") : "")));
                 Assert.Equal(50 + 1.5 * Math.PI * 50, loop.Length, 6);
                 var view = s.Get<ProfileView>(v => v.AlignmentId == loop.ObjectId);
-                Assert.Equal("ProfileViewLoop", view.Name);
+                Assert.Equal("ProfileViewLoop#", Unique(view.Name));
                 Assert.Equal(new[] { 0.0, -800 }, new[] { view.Location.X, view.Location.Y });
                 Assert.Equal(new[] { -2.0, 120 }, new[] { view.ElevationMin, view.ElevationMax });
                 var ground = s.Get<Profile>(p => p.AlignmentId == loop.ObjectId);
@@ -97,8 +97,10 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
             }
         }
 
+        /// <summary>The name with the time the code adds to keep it unique shown as '#'.</summary>
+        static string Unique(string name) => new System.Text.RegularExpressions.Regex(@"\d+(:\d\d)?( [AP]M)?(?=2?$)").Replace(name, "#", 1);
         static string Shape(Alignment a) => string.Join("; ", a.Entities.Select(e => $"{e.EntityType} ({e.StartPoint.X:0.#},{e.StartPoint.Y:0.#})-({e.EndPoint.X:0.#},{e.EndPoint.Y:0.#})" + (e is AlignmentArc c ? $" R={c.Radius:0.#}" : "")));
-        static string[] Built(Session s, Alignment a) => new[] { s.Get<ProfileView>(v => v.AlignmentId == a.ObjectId).Name, s.Get<Profile>(p => p.AlignmentId == a.ObjectId).ProfileType.ToString(),
+        static string[] Built(Session s, Alignment a) => new[] { Unique(s.Get<ProfileView>(v => v.AlignmentId == a.ObjectId).Name), s.Get<Profile>(p => p.AlignmentId == a.ObjectId).ProfileType.ToString(),
             s.Db.Objects.OfType<StationElevationLabel>().Count(l => ((ProfileView)l.FeatureId.GetObject(0)).AlignmentId == a.ObjectId).ToString() };
 
         /// <summary>Builds both diagonals from the form, with the curve group and the fields' values.</summary>
@@ -126,8 +128,8 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
                 var second = s.Get<Alignment>(a => a.Name.StartsWith("SecondDiagonal"));
                 Assert.Equal("Line (128.5,-3.5)-(103.5,-3.5); Arc (103.5,-3.5)-(3.5,-103.5) R=100; Line (3.5,-103.5)-(3.5,-128.5)", Shape(first));
                 Assert.Equal("Line (-128.5,3.5)-(-103.5,3.5); Arc (-103.5,3.5)-(-3.5,103.5) R=100; Line (-3.5,103.5)-(-3.5,128.5)", Shape(second));
-                Assert.Equal(new[] { "ProfileViewDiagonal", "EG", "4" }, Built(s, first));
-                Assert.Equal(new[] { "ProfileViewDiagonal2", "EG", "4" }, Built(s, second));
+                Assert.Equal(new[] { "ProfileViewDiagonal#", "EG", "4" }, Built(s, first));
+                Assert.Equal(new[] { "ProfileViewDiagonal#2", "EG", "4" }, Built(s, second));
                 Assert.Equal(-1000, s.Get<ProfileView>(v => v.AlignmentId == second.ObjectId).Location.Y);
                 Assert.Equal(3, Inputs.SelectedTab);
             }
@@ -190,7 +192,7 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
 
                 var loop = s.Get<Alignment>(a => a.Name.StartsWith("LoopClov"));
                 Assert.Equal("Line (43.5,-3.5)-(53.5,-3.5); Arc (53.5,-3.5)-(3.5,46.5) R=50; Line (3.5,46.5)-(3.5,36.5)", Shape(loop));
-                Assert.Equal(new[] { "ProfileViewClov", "EG", "4" }, Built(s, loop));
+                Assert.Equal(new[] { "ProfileViewClov#", "EG", "4" }, Built(s, loop));
                 Assert.Equal(false, firstLoopEnabled);
                 Assert.Equal(true, formOpen);
             }

@@ -24,6 +24,7 @@ namespace TrumphetInterchange
         public static string alignName;
         public static string profileviewName;
         public static string CriteriaFileLoop;
+        public static string CriteriaFileDiagonal;
         public static ObjectId siteId;
         public static ObjectId layerId;
         public static ObjectId styleId;

@@ -503,7 +503,7 @@ namespace TrumphetInterchange
                         Inputs.layerId = firstAlign.LayerId;
                         Inputs.styleId = firstAlign.StyleId;
                         Autodesk.AutoCAD.DatabaseServices.ObjectId loopalignId = Alignment.CreateConnectedAlignment(Inputs.alignName, Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, Inputs.connectedAlignmentParams);
-                        alignmentloop = tr.GetObject(loopalignId, OpenMode.ForRead) as Alignment;
+                        alignmentloop = tr.GetObject(loopalignId, OpenMode.ForWrite) as Alignment;
                         if (ClovCBDCF.Checked != true)
                         {
                             double speed = System.Convert.ToDouble(ExtractNumericValue(ClovSDS.Text));
@@ -524,12 +524,14 @@ namespace TrumphetInterchange
                     {
                         try
                         {
+                            firstAlign = tr.GetObject(firstAlign.ObjectId, OpenMode.ForRead) as Alignment;
+                            alignmentloop = tr.GetObject(alignmentloop.ObjectId, OpenMode.ForRead) as Alignment;
                             Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection alignProfileIDs = firstAlign.GetProfileViewIds();
                             loopProfileView = tr.GetObject(alignProfileIDs[0], OpenMode.ForRead) as ProfileView;
                             ProfileViewBandSet profileViewBandSet = loopProfileView.Bands;
                             Autodesk.AutoCAD.DatabaseServices.ObjectId bandSetStyleId = profileViewBandSet.SaveAsBandSetStyle("CloverLeefPv" + DateTime.Now.Minute.ToString() + DateTime.Now.Second);
                             Autodesk.AutoCAD.DatabaseServices.ObjectId profilestyleID = loopProfileView.StyleId;
-                            loopprofileviewID = Autodesk.Civil.DatabaseServices.ProfileView.Create(alignmentloop.ObjectId, Inputs.pvp, ClovPVN.Text, bandSetStyleId, profilestyleID);
+                            loopprofileviewID = Autodesk.Civil.DatabaseServices.ProfileView.Create(alignmentloop.ObjectId, Inputs.pvp, Inputs.profileviewName, bandSetStyleId, profilestyleID);
 
                             // get profile
                             Autodesk.AutoCAD.DatabaseServices.ObjectId layerId = alignmentloop.LayerId;
@@ -1020,6 +1022,7 @@ namespace TrumphetInterchange
                             {
                                 // Handle the exception here, such as logging or displaying an error message
                                 MessageBox.Show(ex.Message);
+                                return;
                             }
                         }
                         ProfileView Br_ConProfileView = null;

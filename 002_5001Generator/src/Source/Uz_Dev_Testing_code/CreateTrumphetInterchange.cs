@@ -203,7 +203,7 @@ namespace TrumphetInterchange
                         Inputs.styleId = Inputs.firstAlign.StyleId;
                         // Create the Alignment and get its properties
                         ObjectId aln_id = Autodesk.Civil.DatabaseServices.Alignment.CreateConnectedAlignment(Inputs.alignName, Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, Inputs.connectedAlignmentParams);
-                        first_employee = tr.GetObject(aln_id, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Alignment;
+                        first_employee = tr.GetObject(aln_id, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
                         if (!DiagonalDC.Checked)
                         {
                             var first_diadcvalue = Convert.ToDouble(ExtractNumericValue(designSpeedDiagonal.Text));
@@ -212,7 +212,7 @@ namespace TrumphetInterchange
                         
                         if (DiagonalDC.Checked)
                         {
-                            first_employee.CriteriaFileName = Inputs.CriteriaFileLoop;
+                            first_employee.CriteriaFileName = Inputs.CriteriaFileDiagonal;
                         }
 
                         tr.Commit();
@@ -228,7 +228,7 @@ namespace TrumphetInterchange
                             profileViewdia = tr.GetObject(profileviewIdsdiag[0], OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.ProfileView;
                             ObjectId BandIddia = profileViewdia.Bands.SaveAsBandSetStyle("TrumphetPvD1" + $"{DateTime.Now.ToShortTimeString()}");
                             ObjectId StyleIddia = profileViewdia.StyleId;
-                            profviewidDiag1 = Autodesk.Civil.DatabaseServices.ProfileView.Create(first_employee.ObjectId, Inputs.pvpv, DProfileViewName.Text, BandIddia, StyleIddia);
+                            profviewidDiag1 = Autodesk.Civil.DatabaseServices.ProfileView.Create(first_employee.ObjectId, Inputs.pvpv, Inputs.profileviewName, BandIddia, StyleIddia);
 
                             var aldiaLid = first_employee.LayerId;
                             var prDiaStyId = civildoc.Styles.ProfileStyles[0];
@@ -242,6 +242,7 @@ namespace TrumphetInterchange
                         catch (System.Exception ees)
                         {
                             System.Windows.Forms.MessageBox.Show(ees.Message);
+                            return;
                         }
                     }
 
@@ -401,16 +402,16 @@ namespace TrumphetInterchange
                                                 var EndPtDia = alignmentLine.EndPoint;
                                                 if (Math.Round(locationdia.Y, 0) == Math.Round(StaPtDia.Y, 0))
                                                 {
-                                                    var xy = ExtractNumericValue(DmrSlope.Text);
-                                                    var vrr = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(xy) / 100;
+                                                    var xy = ExtractNumericValue(DcrSlope.Text);
+                                                    var vrr = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(xy) / 100;
                                                     var elev = profile2.ElevationAt(rstt);
                                                     var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l, elev - vrr);
                                                     tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                                 }
                                                 if (Math.Round(locationdia.Y, 0) == Math.Round(EndPtDia.Y, 0))
                                                 {
-                                                    var xy = ExtractNumericValue(DmrSlope.Text);
-                                                    var vrr = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(xy) / 100;
+                                                    var xy = ExtractNumericValue(DcrSlope.Text);
+                                                    var vrr = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(xy) / 100;
                                                     var elev = profile2.ElevationAt(rstt);
                                                     var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l2, elev - vrr);
                                                     tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
@@ -529,7 +530,7 @@ namespace TrumphetInterchange
                         }
                         if (!Inputs.IsArc)
                         {
-                            var tempspiralin = ExtractNumericValue(SpiralOutDiagonal.Text);
+                            var tempspiralin = ExtractNumericValue(SpiralInDiagonal.Text);
                             connectedAlignmentParamsSecond.SpiralInLength = Convert.ToDouble(tempspiralin);
                             var tempspiralout = ExtractNumericValue(SpiralOutDiagonal.Text);
                             connectedAlignmentParamsSecond.SpiralOutLength = Convert.ToDouble(tempspiralout);
@@ -588,7 +589,7 @@ namespace TrumphetInterchange
                             return;
                         }
                         ObjectId aln_idSec = Autodesk.Civil.DatabaseServices.Alignment.CreateConnectedAlignment($"SecondDiagonal{System.DateTime.Now.ToShortTimeString()}", Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, connectedAlignmentParamsSecond);
-                        sec_manager = tr.GetObject(aln_idSec, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Alignment;
+                        sec_manager = tr.GetObject(aln_idSec, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
                         if (!DiagonalDC.Checked)
                         {
                             var first_dcvalue = Convert.ToDouble(ExtractNumericValue(designSpeedDiagonal.Text));
@@ -596,7 +597,7 @@ namespace TrumphetInterchange
                         }
                         if (DiagonalDC.Checked)
                         {
-                            sec_manager.CriteriaFileName = Inputs.CriteriaFileLoop;
+                            sec_manager.CriteriaFileName = Inputs.CriteriaFileDiagonal;
                         }
                         tr.Commit();
                     }
@@ -609,7 +610,7 @@ namespace TrumphetInterchange
                         var profileViewsec1diag = tr.GetObject(profileviewIdssec[0], OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.ProfileView;
                         ObjectId BundId1 = (profileViewsec1diag.Bands as GraphBandSet).SaveAsBandSetStyle("TrumphetPvD2" + $"{DateTime.Now.ToShortTimeString()}");
                         ObjectId profilviIds1 = profileViewdia.StyleId;
-                        profid_second1_diag = Autodesk.Civil.DatabaseServices.ProfileView.Create(sec_manager.ObjectId, Inputs.pvpv2, $"{DProfileViewName.Text}2", BundId1, profilviIds1);
+                        profid_second1_diag = Autodesk.Civil.DatabaseServices.ProfileView.Create(sec_manager.ObjectId, Inputs.pvpv2, $"{Inputs.profileviewName}2", BundId1, profilviIds1);
                         var aldLid1 = sec_manager.LayerId;
                         var prStyId1 = civildoc.Styles.ProfileStyles[0];
                         var prLabsetId1 = civildoc.Styles.LabelSetStyles.ProfileLabelSetStyles[0];
@@ -780,16 +781,16 @@ namespace TrumphetInterchange
                                             var EndPtDia = alignmentLine.EndPoint;
                                             if (Math.Round(locationdia.Y, 0) == Math.Round(StaPtDia.Y, 0))
                                             {
-                                                var xy = ExtractNumericValue(DmrSlope.Text);
-                                                var vrr = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(xy) / 100;
+                                                var xy = ExtractNumericValue(DcrSlope.Text);
+                                                var vrr = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(xy) / 100;
                                                 var elev = profile2.ElevationAt(rstt);
                                                 var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l, elev - vrr);
                                                 tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                             }
                                             if (Math.Round(locationdia.Y, 0) == Math.Round(EndPtDia.Y, 0))
                                             {
-                                                var xy = ExtractNumericValue(DmrSlope.Text);
-                                                var vrr = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(xy) / 100;
+                                                var xy = ExtractNumericValue(DcrSlope.Text);
+                                                var vrr = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(xy) / 100;
                                                 var elev = profile2.ElevationAt(rstt);
                                                 var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l2, elev - vrr);
                                                 tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);

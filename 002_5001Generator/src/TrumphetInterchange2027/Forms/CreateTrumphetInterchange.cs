@@ -32,7 +32,7 @@ namespace TrumphetInterchange
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                Inputs.CriteriaFileLoop = openFileDialog.FileName;
+                Inputs.CriteriaFileDiagonal = openFileDialog.FileName;
             }
 
         }
@@ -49,7 +49,7 @@ namespace TrumphetInterchange
 
             PromptPointOptions promptPointOptions = new PromptPointOptions("Select point for First Digonal profile view");
             Inputs.DPVper = ed.GetPoint(promptPointOptions);
-            Inputs.pvpv = Inputs.DPVper.Value;
+            if (Inputs.DPVper.Status == PromptStatus.OK) Inputs.pvpv = Inputs.DPVper.Value;
 
             if (Inputs.DPVper.Status != PromptStatus.OK)
                 return;
@@ -57,7 +57,7 @@ namespace TrumphetInterchange
             PromptPointOptions promptPointOptions2 = new PromptPointOptions("Select point for Second Digonal profile view");
             Inputs.DPVper2 = ed.GetPoint(promptPointOptions2);
 
-            Inputs.pvpv2 = Inputs.DPVper2.Value;
+            if (Inputs.DPVper2.Status == PromptStatus.OK) Inputs.pvpv2 = Inputs.DPVper2.Value;
 
             if (Inputs.DPVper2.Status != PromptStatus.OK)
                 return;
@@ -243,6 +243,7 @@ namespace TrumphetInterchange
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message);
+                            return;
                         }
 
                         Inputs.isSemiDirectSelected = false;
@@ -301,6 +302,7 @@ namespace TrumphetInterchange
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message);
+                            return;
                         }
                     }
 
@@ -310,6 +312,9 @@ namespace TrumphetInterchange
                     {
                         try
                         {
+                            mainRamp = tr.GetObject(mainRamp.ObjectId, OpenMode.ForRead) as Alignment;
+                            crossRamp = tr.GetObject(crossRamp.ObjectId, OpenMode.ForRead) as Alignment;
+                            profileView = tr.GetObject(profileView.ObjectId, OpenMode.ForRead) as ProfileView;
                             //open the profileView and edit the settings
                             Autodesk.Civil.DatabaseServices.ProfileView oProfileView =
                                     tr.GetObject(profileViewId, OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.ProfileView;
@@ -549,7 +554,7 @@ namespace TrumphetInterchange
         {
             PromptPointOptions promptPointOptions = new PromptPointOptions("Select point for profile view");
             Inputs.SPVper = ed.GetPoint(promptPointOptions);
-            Inputs.SemiPVP = Inputs.SPVper.Value;
+            if (Inputs.SPVper.Status == PromptStatus.OK) Inputs.SemiPVP = Inputs.SPVper.Value;
             if (Inputs.SPVper.Status != PromptStatus.OK)
                 return;
         }
@@ -613,6 +618,7 @@ namespace TrumphetInterchange
                 groupBoxArc.Visible = false;
                 groupBoxSPD.Visible = true;
                 CurveRadiusDiagonal.Enabled = true;
+                groupBoxSPD.Enabled = true;
                 Inputs.IsArc = false;
             }
             else if (DiagonalCurveGroupType.Text == Inputs.SSCS)
@@ -620,6 +626,7 @@ namespace TrumphetInterchange
                 groupBoxArc.Visible = false;
                 groupBoxSPD.Visible = true;
                 CurveRadiusDiagonal.Enabled = true;
+                groupBoxSPD.Enabled = true;
                 Inputs.IsArc = false;
             }
 

@@ -157,7 +157,7 @@ namespace TrumphetInterchange
                         connectedAlignmentId = Alignment.CreateConnectedAlignment(
                         Inputs.alignName, Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, Inputs.connectedAlignmentParams);
                         
-                        alignment = tr.GetObject(connectedAlignmentId, OpenMode.ForRead) as Alignment;
+                        alignment = tr.GetObject(connectedAlignmentId, OpenMode.ForWrite) as Alignment;
 
                         if (LoopDC.Checked == false)
                         {
@@ -189,7 +189,7 @@ namespace TrumphetInterchange
 
                             ObjectId bandStyleId = pV.Bands.SaveAsBandSetStyle("TrumphetPv" + DateTime.Now.ToShortTimeString());
                             ObjectId styleId = pV.StyleId;
-                            profileObjectId = Autodesk.Civil.DatabaseServices.ProfileView.Create(alignment.ObjectId, Inputs.pvp, LProfileViewName.Text, bandStyleId, styleId);
+                            profileObjectId = Autodesk.Civil.DatabaseServices.ProfileView.Create(alignment.ObjectId, Inputs.pvp, Inputs.profileviewName, bandStyleId, styleId);
 
                             ObjectId surfaceLayerId = alignment.LayerId;
                             ObjectId styleId7 = civildoc.Styles.ProfileStyles[0];
@@ -204,6 +204,7 @@ namespace TrumphetInterchange
                         catch (System.Exception ex)
                         {
                             MessageBox.Show(ex.Message);
+                            return;
                         }
                     }
 
@@ -394,16 +395,16 @@ namespace TrumphetInterchange
                                                     Point2d location2 = align1Line1.EndPoint;
                                                     if (Math.Round(location.Y, 0) == Math.Round(location1.Y, 0))
                                                     {
-                                                        var slopleMR = ExtractNumericValue(LmrSlope.Text);
-                                                        var slopelengthMR = Convert.ToDouble(ExtractNumericValue(OffsetIn.Text)) * Convert.ToDouble(slopleMR) / 100;
+                                                        var slopleMR = ExtractNumericValue(LcrSlope.Text);
+                                                        var slopelengthMR = Convert.ToDouble(ExtractNumericValue(OffsetOut.Text)) * Convert.ToDouble(slopleMR) / 100;
                                                         double offsetel = profileQ3.ElevationAt(offsetatstation);
                                                         ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, startStationA, offsetel - slopelengthMR);
                                                     tr.GetObject(statEleId, OpenMode.ForRead);
                                                     }
                                                     if (Math.Round(location.Y, 0) == Math.Round(location2.Y, 0))
                                                     {
-                                                        var slopleMR = ExtractNumericValue(LmrSlope.Text);
-                                                var slopelengthMR = Convert.ToDouble(ExtractNumericValue(OffsetIn.Text)) * Convert.ToDouble(slopleMR) / 100;
+                                                        var slopleMR = ExtractNumericValue(LcrSlope.Text);
+                                                var slopelengthMR = Convert.ToDouble(ExtractNumericValue(OffsetOut.Text)) * Convert.ToDouble(slopleMR) / 100;
                                                double offsetel = profileQ3.ElevationAt(offsetatstation);
                                                 ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, endStationA, offsetel - slopelengthMR);
                                                 tr.GetObject(statEleId, OpenMode.ForRead);
@@ -431,6 +432,7 @@ namespace TrumphetInterchange
                 catch (System.Exception ex)
                 {
                     System.Windows.Forms.MessageBox.Show(ex.Message);
+                    return;
                 }
                 ed.Regen();
                 Inputs.isDiagonalSelected = true;
@@ -455,7 +457,7 @@ namespace TrumphetInterchange
         {
             PromptPointOptions ptOptionsPV = new PromptPointOptions("Select point for profile view");
             Inputs.LPVper = ed.GetPoint(ptOptionsPV);
-            Inputs.pvp = Inputs.LPVper.Value;
+            if (Inputs.LPVper.Status == PromptStatus.OK) Inputs.pvp = Inputs.LPVper.Value;
             PromptStatus stat = Inputs.LPVper.Status;
         }
 
@@ -472,6 +474,7 @@ namespace TrumphetInterchange
 
                 PromptPointOptions ptOptionsper = new PromptPointOptions("Select quadrant for Diagonal");
                 Inputs.Ptper = ed.GetPoint(ptOptionsper);
+                if (Inputs.Ptper.Status != PromptStatus.OK) return;
                 Point3d ptDiagonal = Inputs.Ptper.Value;
 
                 double station = 0;
