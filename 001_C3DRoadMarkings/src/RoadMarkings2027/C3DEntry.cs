@@ -42,7 +42,7 @@ namespace C3DRoadMarkings
                 markings.ShowDialog();
             }
             catch (Exception e)
-            { }
+            { Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog(e.Message); }
         }
 
         [CommandMethod("AddTransversePattern")]
@@ -54,7 +54,7 @@ namespace C3DRoadMarkings
                 markings.ShowDialog();
             }
             catch (Exception e)
-            { }
+            { Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog(e.Message); }
         }
 
         [CommandMethod("AddHazardPattern")]
@@ -66,7 +66,7 @@ namespace C3DRoadMarkings
                 hzrd.ShowDialog();
             }
             catch (Exception e)
-            { }
+            { Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog(e.Message); }
         }
 
         [CommandMethod("AddBlockPattern")]
@@ -78,7 +78,7 @@ namespace C3DRoadMarkings
                 block.ShowDialog();
             }
             catch (Exception e)
-            { }
+            { Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog(e.Message); }
         }
 
         [CommandMethod("AddArrowPattern")]
@@ -90,7 +90,7 @@ namespace C3DRoadMarkings
                 arrows.ShowDialog();
             }
             catch (Exception e)
-            { }
+            { Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog(e.Message); }
         }
 
         [CommandMethod("AddDirectionalPattern")]
@@ -102,7 +102,7 @@ namespace C3DRoadMarkings
                 direction.ShowDialog();
             }
             catch (Exception e)
-            { }
+            { Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog(e.Message); }
         }
 
         [CommandMethod("AddAFacilityPattern")]

@@ -30,7 +30,7 @@ namespace C3DRoadMarkings.ButtonCommands
                 SelectLM selectLM = new SelectLM();
                 selectLM.ShowDialog();
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog(ex.Message); }
         }      
     }
 }
