@@ -95,6 +95,12 @@ surface EG -400,-400,95 400,-400,103 400,400,111 -400,-400,95 400,400,111 -400,4
                 Assert.Equal("MessageBoxForm", message);
                 Assert.Equal(n, s.Db.Objects.Count);
             }
+            using (var other = new Session(Roads))
+            {
+                Session.OnWindows(Then(f => f.Close()));
+                Assert.Contains("Select main road alignment", other.Type("CreateTrumphetInterchange", H<Alignment>(other, a => a.Name == "Main"), H<Alignment>(other, a => a.Name == "Cross"), H<TinSurface>(other, t => true)));
+                Assert.Same(other.Db, Inputs.firstAlign.Database);
+            }
         }
 
         /// <summary>The name with the time the code adds to keep it unique shown as '#'.</summary>
