@@ -715,16 +715,16 @@ namespace TrumphetInterchange
                                                 Point2d endlocation = line.EndPoint;
                                                 if (System.Math.Round(stalocation.Y, 0) == System.Math.Round(startlocation.Y, 0))
                                                 {
-                                                    string mainSlope = ExtractNumericValue(ClovMRS.Text);
-                                                    double slopeDrop = System.Convert.ToDouble(ExtractNumericValue(ClovOI.Text)) * System.Convert.ToDouble(mainSlope) / 100;
+                                                    string mainSlope = ExtractNumericValue(ClovSRS.Text);
+                                                    double slopeDrop = System.Convert.ToDouble(ExtractNumericValue(ClovOU.Text)) * System.Convert.ToDouble(mainSlope) / 100;
                                                     double elevation = slproflopp.ElevationAt(staRaw) - slopeDrop;
                                                     Autodesk.AutoCAD.DatabaseServices.ObjectId staelevam0 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileview.ObjectId, labelStyle.ObjectId, mStyle.ObjectId, st, elevation);
                                                     tr.GetObject(staelevam0, OpenMode.ForRead);
                                                 }
                                                 if (System.Math.Round(stalocation.Y, 0) == System.Math.Round(endlocation.Y, 0))
                                                 {
-                                                    string mainSlope = ExtractNumericValue(ClovMRS.Text);
-                                                    double slopeDrop = System.Convert.ToDouble(ExtractNumericValue(ClovOI.Text)) * System.Convert.ToDouble(mainSlope) / 100;
+                                                    string mainSlope = ExtractNumericValue(ClovSRS.Text);
+                                                    double slopeDrop = System.Convert.ToDouble(ExtractNumericValue(ClovOU.Text)) * System.Convert.ToDouble(mainSlope) / 100;
                                                     double elevation = slproflopp.ElevationAt(staRaw);
                                                     Autodesk.AutoCAD.DatabaseServices.ObjectId staelevam1 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileview.ObjectId, labelStyle.ObjectId, mStyle.ObjectId, en, elevation - slopeDrop);
                                                     tr.GetObject(staelevam1, OpenMode.ForRead);
