@@ -21,7 +21,6 @@ namespace RailTurnoutIndia
         [CommandMethod("TurnoutValues")]
         public void TurnoutValues()
         {
-                var civildoc = CivilApplication.ActiveDocument;
                 Editor ed=Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
             Database db=Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
       
@@ -46,36 +45,36 @@ namespace RailTurnoutIndia
             double exitcurveradius = 0.0;
 
            
-            double jpnething =0.0;
-            double jpbasing =0.0;
+            double jpnorthing =0.0;
+            double jpeasting =0.0;
             double jpelevation =0.0;
 
             double pranorthing = 0.0;
-            double prabasing = 0.0;
+            double praeasting = 0.0;
             double praelevation = 0.0;
 
-            double cmnothing = 0.0;
-            double cmbasing = 0.0;
+            double cmnorthing = 0.0;
+            double cmeasting = 0.0;
             double cmelevation = 0.0;
 
             double jtmainnorthing=0.0;
-            double jtmainbasing=0.0;
+            double jtmaineasting=0.0;
             double jtmainelevation=0.0;
 
             double jtdnorthing = 0.0;
-            double jtdbasing = 0.0;
+            double jtdeasting = 0.0;
             double jtdelevation = 0.0;
             if (pr.Status == PromptStatus.OK)
             {
                 try
                 {
-                    string filePath1 = @"C:\ProgramData\Autodesk\C3D 2027\enu\Data\Reports\Rail Turnout Report Template.xlsx";
-                    XLWorkbook workbook11 = null;
-                    IXLWorksheet worksheet11 = null;
+                    string templatePath = @"C:\ProgramData\Autodesk\C3D 2027\enu\Data\Reports\Rail Turnout Report Template.xlsx";
+                    XLWorkbook workbook = null;
+                    IXLWorksheet worksheet = null;
                     try
                     {
 
-                        workbook11 = new XLWorkbook(filePath1);
+                        workbook = new XLWorkbook(templatePath);
 
                     }
                     catch (System.Exception ex)
@@ -83,14 +82,13 @@ namespace RailTurnoutIndia
                         MessageBox.Show(ex.Message);
                         return;
                     }
-                    worksheet11 = workbook11.Worksheet("Turnout Report ");
+                    worksheet = workbook.Worksheet("Turnout Report ");
                     using (Transaction tr=db.TransactionManager.StartTransaction()) 
                     {
                         int sno = 1;
                         Turnout turnout = tr.GetObject(id,OpenMode.ForWrite) as Turnout;
                         string turnoutmodel = turnout.TurnoutModelName;
                         string turnoutsize=turnoutmodel.Substring(turnoutmodel.IndexOf('-') + 1).Split('-')[0];
-                        var tos=turnout.TurnoutSide.ToString();
                         var mainaid=turnout.MainAlignmentId;
                         string mainalignmentname = ((Alignment)tr.GetObject(mainaid, OpenMode.ForWrite)).Name;
                         
@@ -110,8 +108,6 @@ namespace RailTurnoutIndia
                                 exitcurveradius = (entity as AlignmentArc).Radius;
                             }
                         }
-                        var test = divergencealign.StartingStation;
-                        var test1 = divergencealign.ReferencePointStation;
                         foreach (string sp in turnout.GetCriticalPoints("default")) 
                         {
                             if (sp == "JP")
@@ -124,8 +120,7 @@ namespace RailTurnoutIndia
                                         firstjpstation = station.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
-                                firstjpstationStep = string.Empty;
-                                firstjpstationStep=firstjpstation.ToString();
+                                firstjpstationStep=firstjpstation;
                                 for (int i = 0; i < firstjpstationStep.Length; i++)
                                 {
                                     if (firstjpstationStep[i] == '.')
@@ -135,21 +130,20 @@ namespace RailTurnoutIndia
 
                                 }
                                 Point2d pt=turnout.GetCriticalPointLocation("default","JP");
-                                jpnething = pt.X;
-                                jpbasing = pt.Y;
+                                jpnorthing = pt.X;
+                                jpeasting = pt.Y;
                             }
                             else if (sp == "PRA")
                             {
-                                var summa = Math.Round(turnout.GetCriticalPointStation("default", "PRA"), 3).ToString("0.000");
-                                for (int i = 0; i < summa.Length; i++)
+                                var station = Math.Round(turnout.GetCriticalPointStation("default", "PRA"), 3).ToString("0.000");
+                                for (int i = 0; i < station.Length; i++)
                                 {
-                                    if (summa[i] == '.')
+                                    if (station[i] == '.')
                                     {
-                                        npraheadstation = summa.Insert(Math.Max(i - 3, 0), "+");
+                                        npraheadstation = station.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
-                                npraheadstationStep = string.Empty;
-                                npraheadstationStep = summa.ToString();
+                                npraheadstationStep = station;
                                 for (int i = 0; i < npraheadstationStep.Length; i++)
                                 {
                                     if (npraheadstationStep[i] == '.')
@@ -160,20 +154,19 @@ namespace RailTurnoutIndia
                                 }
                                 Point2d pt = turnout.GetCriticalPointLocation("default", "PRA");
                                 pranorthing = pt.X;
-                                prabasing = pt.Y;
+                                praeasting = pt.Y;
                             }
                             else if (sp == "CM")
                             {
-                                var a = Math.Round(turnout.GetCriticalPointStation("default", "CM"), 3).ToString("0.000");
-                                for (int i = 0; i < a.Length; i++)
+                                var station = Math.Round(turnout.GetCriticalPointStation("default", "CM"), 3).ToString("0.000");
+                                for (int i = 0; i < station.Length; i++)
                                 {
-                                    if (a[i] == '.')
+                                    if (station[i] == '.')
                                     {
-                                        cmstation = a.Insert(Math.Max(i - 3, 0), "+");
+                                        cmstation = station.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
-                                cmstationStep = string.Empty;
-                                cmstationStep = a.ToString();
+                                cmstationStep = station;
                                 for (int i = 0; i < cmstationStep.Length; i++)
                                 {
                                     if (cmstationStep[i] == '.')
@@ -183,22 +176,21 @@ namespace RailTurnoutIndia
 
                                 }
                                 Point2d pts = turnout.GetCriticalPointLocation("default","CM");
-                                cmnothing = pts.X;
-                                cmbasing = pts.Y;
+                                cmnorthing = pts.X;
+                                cmeasting = pts.Y;
 
                             }
                             else if (sp == "JT_Main")
                             {
-                                var a = Math.Round(turnout.GetCriticalPointStation("default", "JT_Main"), 3).ToString("0.000");
-                                for (int i = 0; i < a.Length; i++)
+                                var station = Math.Round(turnout.GetCriticalPointStation("default", "JT_Main"), 3).ToString("0.000");
+                                for (int i = 0; i < station.Length; i++)
                                 {
-                                    if (a[i] == '.')
+                                    if (station[i] == '.')
                                     {
-                                        jtstation = a.Insert(Math.Max(i - 3, 0), "+");
+                                        jtstation = station.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
-                                jtstationStep = string.Empty;
-                                jtstationStep = a.ToString();
+                                jtstationStep = station;
                                 for (int i = 0; i < jtstationStep.Length; i++)
                                 {
                                     if (jtstationStep[i] == '.')
@@ -209,22 +201,21 @@ namespace RailTurnoutIndia
                                 }
                                 Point2d pa = turnout.GetCriticalPointLocation("default", "JT_Main");
                                 jtmainnorthing =pa.X;
-                                jtmainbasing=pa.Y;
+                                jtmaineasting=pa.Y;
 
 
                             }
                             else if (sp == "JT_Diverted")
                             {
-                                var a = Math.Round(turnout.GetCriticalPointStation("default", "JT_Diverted"), 3).ToString("0.000");
-                                for (int i = 0; i < a.Length; i++)
+                                var station = Math.Round(turnout.GetCriticalPointStation("default", "JT_Diverted"), 3).ToString("0.000");
+                                for (int i = 0; i < station.Length; i++)
                                 {
-                                    if (a[i] == '.')
+                                    if (station[i] == '.')
                                     {
-                                        jtdstation = a.Insert(Math.Max(i - 3, 0), "+");
+                                        jtdstation = station.Insert(Math.Max(i - 3, 0), "+");
                                     }
                                 }
-                                jtdstationStep = string.Empty;
-                                jtdstationStep = a.ToString();
+                                jtdstationStep = station;
                                 for (int i = 0; i < jtdstationStep.Length; i++)
                                 {
                                     if (jtdstationStep[i] == '.')
@@ -235,48 +226,48 @@ namespace RailTurnoutIndia
                                 }
                                 Point2d pal = turnout.GetCriticalPointLocation("default", "JT_Diverted");
                                 jtdnorthing = pal.X;
-                                jtdbasing = pal.Y;
+                                jtdeasting = pal.Y;
                                 
                             }
                             turnoutside= turnout.TurnoutSide;
-                            worksheet11.Cell("F" + 1).Value = sno;
-                            worksheet11.Cell("B" + (sno + 1)).Value = turnoutsize.ToString();
-                            worksheet11.Cell("B" + (sno + 2)).Value = turnoutmodel.ToString();
-                            worksheet11.Cell("B" + (sno + 3)).Value = turnoutside.ToString();
-                            worksheet11.Cell("G" + (sno + 1)).Value = mainalignmentname.ToString();
-                            worksheet11.Cell("G" + (sno + 2)).Value = Convert.ToString(exitcurvetype);
-                            worksheet11.Cell("G" + (sno + 3)).Value = Math.Round((double)exitcurveradius, 3);
-                            worksheet11.Cell("G" + (sno + 3)).Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Left);
+                            worksheet.Cell("F" + 1).Value = sno;
+                            worksheet.Cell("B" + (sno + 1)).Value = turnoutsize;
+                            worksheet.Cell("B" + (sno + 2)).Value = turnoutmodel;
+                            worksheet.Cell("B" + (sno + 3)).Value = turnoutside.ToString();
+                            worksheet.Cell("G" + (sno + 1)).Value = mainalignmentname;
+                            worksheet.Cell("G" + (sno + 2)).Value = Convert.ToString(exitcurvetype);
+                            worksheet.Cell("G" + (sno + 3)).Value = Math.Round(exitcurveradius, 3);
+                            worksheet.Cell("G" + (sno + 3)).Style.Alignment.SetHorizontal(XLAlignmentHorizontalValues.Left);
                             //JP
-                            worksheet11.Cell("C" + (sno + 10)).Value = firstjpstation;
-                            worksheet11.Cell("D" + (sno + 10)).Value = firstjpstationStep;
-                            worksheet11.Cell("E" + (sno + 10)).Value = Math.Round((double)jpnething, 3);
-                            worksheet11.Cell("F" + (sno + 10)).Value = Math.Round((double)jpbasing, 3);
-                            worksheet11.Cell("G" + (sno + 10)).Value = jpelevation;
+                            worksheet.Cell("C" + (sno + 10)).Value = firstjpstation;
+                            worksheet.Cell("D" + (sno + 10)).Value = firstjpstationStep;
+                            worksheet.Cell("E" + (sno + 10)).Value = Math.Round(jpnorthing, 3);
+                            worksheet.Cell("F" + (sno + 10)).Value = Math.Round(jpeasting, 3);
+                            worksheet.Cell("G" + (sno + 10)).Value = jpelevation;
                             //PRA
-                            worksheet11.Cell("C" + (sno + 11)).Value = npraheadstation;
-                            worksheet11.Cell("D" + (sno + 11)).Value = npraheadstationStep;
-                            worksheet11.Cell("E" + (sno + 11)).Value = Math.Round((double)pranorthing, 3);
-                            worksheet11.Cell("F" + (sno + 11)).Value = Math.Round((double)prabasing, 3);
-                            worksheet11.Cell("G" + (sno + 11)).Value = praelevation;
+                            worksheet.Cell("C" + (sno + 11)).Value = npraheadstation;
+                            worksheet.Cell("D" + (sno + 11)).Value = npraheadstationStep;
+                            worksheet.Cell("E" + (sno + 11)).Value = Math.Round(pranorthing, 3);
+                            worksheet.Cell("F" + (sno + 11)).Value = Math.Round(praeasting, 3);
+                            worksheet.Cell("G" + (sno + 11)).Value = praelevation;
                             //CM
-                            worksheet11.Cell("C" + (sno + 9)).Value = cmstation;
-                            worksheet11.Cell("D" + (sno + 9)).Value = cmstationStep;
-                            worksheet11.Cell("E" + (sno + 9)).Value = Math.Round((double)cmnothing, 3);
-                            worksheet11.Cell("F" + (sno + 9)).Value = Math.Round((double)cmbasing, 3);
-                            worksheet11.Cell("G" + (sno + 9)).Value = cmelevation;
+                            worksheet.Cell("C" + (sno + 9)).Value = cmstation;
+                            worksheet.Cell("D" + (sno + 9)).Value = cmstationStep;
+                            worksheet.Cell("E" + (sno + 9)).Value = Math.Round(cmnorthing, 3);
+                            worksheet.Cell("F" + (sno + 9)).Value = Math.Round(cmeasting, 3);
+                            worksheet.Cell("G" + (sno + 9)).Value = cmelevation;
                             //JT_Main
-                            worksheet11.Cell("C" + (sno + 12)).Value = jtstation;
-                            worksheet11.Cell("D" + (sno + 12)).Value = jtstationStep;
-                            worksheet11.Cell("E" + (sno + 12)).Value = Math.Round((double)jtmainnorthing, 3);
-                            worksheet11.Cell("F" + (sno + 12)).Value = Math.Round((double)jtmainbasing, 3);
-                            worksheet11.Cell("G" + (sno + 12)).Value = jtmainelevation;
+                            worksheet.Cell("C" + (sno + 12)).Value = jtstation;
+                            worksheet.Cell("D" + (sno + 12)).Value = jtstationStep;
+                            worksheet.Cell("E" + (sno + 12)).Value = Math.Round(jtmainnorthing, 3);
+                            worksheet.Cell("F" + (sno + 12)).Value = Math.Round(jtmaineasting, 3);
+                            worksheet.Cell("G" + (sno + 12)).Value = jtmainelevation;
                             //JT_Diverted
-                            worksheet11.Cell("C" + (sno + 13)).Value = jtdstation;
-                            worksheet11.Cell("D" + (sno + 13)).Value = jtdstationStep;
-                            worksheet11.Cell("E" + (sno + 13)).Value = Math.Round((double)jtdnorthing, 3);
-                            worksheet11.Cell("F" + (sno + 13)).Value = Math.Round((double)jtdbasing, 3);
-                            worksheet11.Cell("G" + (sno + 13)).Value = jtdelevation;
+                            worksheet.Cell("C" + (sno + 13)).Value = jtdstation;
+                            worksheet.Cell("D" + (sno + 13)).Value = jtdstationStep;
+                            worksheet.Cell("E" + (sno + 13)).Value = Math.Round(jtdnorthing, 3);
+                            worksheet.Cell("F" + (sno + 13)).Value = Math.Round(jtdeasting, 3);
+                            worksheet.Cell("G" + (sno + 13)).Value = jtdelevation;
                         }
                         
 
@@ -285,19 +276,18 @@ namespace RailTurnoutIndia
                     }
                     try
                     {
-                        SaveFileDialog saveDialog1 = new SaveFileDialog();
-                        saveDialog1.FileName = "Rail Turnout Report";
-                        saveDialog1.DefaultExt = "xlsx";
-                        saveDialog1.Filter = "Excel files(*.xlsx)|*.xlsx";
+                        SaveFileDialog saveDialog = new SaveFileDialog();
+                        saveDialog.FileName = "Rail Turnout Report";
+                        saveDialog.DefaultExt = "xlsx";
+                        saveDialog.Filter = "Excel files(*.xlsx)|*.xlsx";
 
 
-                        string path1 = string.Empty;
-                        if (saveDialog1.ShowDialog() == DialogResult.OK)
+                        string path = string.Empty;
+                        if (saveDialog.ShowDialog() == DialogResult.OK)
                         {
-                            path1 = saveDialog1.FileName;
+                            path = saveDialog.FileName;
 
-                            workbook11.SaveAs(path1);
-                            workbook11.Dispose();
+                            workbook.SaveAs(path);
                         }
                     }
                     catch (System.Exception ex)
@@ -306,7 +296,7 @@ namespace RailTurnoutIndia
                     }
                     finally
                     {
-                        workbook11.Dispose();
+                        workbook.Dispose();
                     }
                 }
 
