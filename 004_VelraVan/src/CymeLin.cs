@@ -24,7 +24,7 @@ namespace VelraVan
 {
     public class CymeLin
     {
-        private class NewExcel
+        private class AlignmentExcelRow
         {
             public string Type { get; set; }
             public double Length { get; set; }
@@ -54,7 +54,7 @@ namespace VelraVan
                 if (pfr.Status != PromptStatus.OK)
                     return;
 
-                List<NewExcel> excelData = ReadExcel(pfr.StringResult);
+                List<AlignmentExcelRow> excelData = ReadExcel(pfr.StringResult);
 
                 if (excelData.Count == 0)
                 {
@@ -79,7 +79,7 @@ namespace VelraVan
 
                     for (int i = 0; i < excelData.Count; i++)
                     {
-                        NewExcel data = excelData[i];
+                        AlignmentExcelRow data = excelData[i];
 
                         Point3d startPt = ParsePoint(data.StartPoint);
                         Point3d endPt = ParsePoint(data.EndPoint);
@@ -118,8 +118,6 @@ namespace VelraVan
                                 break;
 
                             case "CURVE":
-
-                                bool isRight = (data.Direction == "RIGHT");
 
                                 if (data.Direction == "RIGHT")
                                 {
@@ -176,9 +174,9 @@ namespace VelraVan
             }
         }
 
-        private List<NewExcel> ReadExcel(string path)
+        private List<AlignmentExcelRow> ReadExcel(string path)
         {
-            List<NewExcel> list = new List<NewExcel>();
+            List<AlignmentExcelRow> list = new List<AlignmentExcelRow>();
 
             Microsoft.Office.Interop.Excel.Application app =
                 new Microsoft.Office.Interop.Excel.Application();
@@ -196,7 +194,7 @@ namespace VelraVan
                 if (cellVal == null)
                     break;
 
-                var data = new NewExcel
+                var data = new AlignmentExcelRow
                 {
                     Type = cellVal.ToString().Trim().ToUpper(),
                     Length = Convert.ToDouble((ws.Cells[row, 3] as Range)?.Value2 ?? 0),
@@ -570,7 +568,7 @@ namespace VelraVan
 
                 Microsoft.Office.Interop.Excel.Range dataRange =
                 ws.Range[ws.Cells[3, 1],
-                ws.Cells[headerRow - 1, 5]];
+                ws.Cells[headerRow - 1, headers.Length]];
 
                 dataRange.HorizontalAlignment =
                 Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
@@ -1137,7 +1135,7 @@ namespace VelraVan
                 // TABLE STYLE
 
                 Microsoft.Office.Interop.Excel.Range dataRange =
-                ws.Range[ws.Cells[3, 1],ws.Cells[headerRow - 1, 17]];
+                ws.Range[ws.Cells[3, 1],ws.Cells[headerRow - 1, headers.Length]];
 
                 dataRange.HorizontalAlignment =
                 Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;
