@@ -274,19 +274,19 @@ namespace TrumphetInterchange
                     ClovCGT.SelectedItem = Inputs.SCS;
 
                     // set default offset in and out values
-                    ClovOI.Text = 3.5.ToString() + " m".ToString();
-                    ClovOU.Text = 3.5.ToString() + " m".ToString();
+                    ClovOI.Text = 3.5.ToString() + " m";
+                    ClovOU.Text = 3.5.ToString() + " m";
 
                     // set default spiral in and out values
-                    CovSI.Text = 75.ToString() + " m".ToString();
-                    ClovSO.Text = 75.ToString() + " m".ToString();
+                    CovSI.Text = 75.ToString() + " m";
+                    ClovSO.Text = 75.ToString() + " m";
 
                     // set default overlap in and out values
-                    ClovCOI.Text = 10.ToString() + " m".ToString();
-                    ClovCOU.Text = 10.ToString() + " m".ToString();
+                    ClovCOI.Text = 10.ToString() + " m";
+                    ClovCOU.Text = 10.ToString() + " m";
 
                     // set default design criteria speed
-                    ClovSDS.SelectedText = 100.ToString() + " Km/hr".ToString();
+                    ClovSDS.SelectedText = 100.ToString() + " Km/hr";
 
                     // add offset direction items to the comboboxes
                     ClovOIDir.Items.Add("Right");
@@ -299,14 +299,14 @@ namespace TrumphetInterchange
                     ClovOODir.SelectedItem = "Right";
 
                     // set the default values for the road slopes
-                    ClovMRS.Text = 2.5.ToString() + " %".ToString();
-                    ClovSRS.Text = 2.5.ToString() + " %".ToString();
+                    ClovMRS.Text = 2.5.ToString() + " %";
+                    ClovSRS.Text = 2.5.ToString() + " %";
 
                     // ste the default values for the Profile name and loop alignment name
                     ClovLAN.Text = "LoopClov";
                     ClovPVN.Text = "ProfileViewClov";
-                    MRSSemiOC.Text = 2.5.ToString() + " %".ToString();
-                    SRSSemiOC.Text = 2.5.ToString() + " %".ToString();
+                    MRSSemiOC.Text = 2.5.ToString() + " %";
+                    SRSSemiOC.Text = 2.5.ToString() + " %";
                     NoOfCurvesOC.Text = 2.ToString();
                 }
             }
@@ -482,8 +482,8 @@ namespace TrumphetInterchange
                         Inputs.connectedAlignmentParams.SpiralOutLength = System.Convert.ToDouble(subspiout);
                         string subOffsetIn = ExtractNumericValue(ClovOI.Text);
                         Inputs.connectedAlignmentParams.OffsetIn = System.Convert.ToDouble(subOffsetIn);
-                        string subousoffout = ExtractNumericValue(ClovOU.Text);
-                        Inputs.connectedAlignmentParams.OffsetOut = System.Convert.ToDouble(subousoffout);
+                        string subOffsetOut = ExtractNumericValue(ClovOU.Text);
+                        Inputs.connectedAlignmentParams.OffsetOut = System.Convert.ToDouble(subOffsetOut);
                         Inputs.connectedAlignmentParams.IncomingParentAlignmentId = firstAlign.ObjectId;
                         Inputs.connectedAlignmentParams.OutgoingParentAlignmentId = Sec.ObjectId;
                         if (ClovOIDir.Text.ToLower() == "right" && ClovOODir.Text.ToLower() == "left")
@@ -535,9 +535,9 @@ namespace TrumphetInterchange
 
                             // get profile
                             Autodesk.AutoCAD.DatabaseServices.ObjectId layerId = alignmentloop.LayerId;
-                            Autodesk.AutoCAD.DatabaseServices.ObjectId profilestylesxs = civildoc.Styles.ProfileStyles[0];
+                            Autodesk.AutoCAD.DatabaseServices.ObjectId profileStyleId = civildoc.Styles.ProfileStyles[0];
                             Autodesk.AutoCAD.DatabaseServices.ObjectId profilelabelset = civildoc.Styles.LabelSetStyles.ProfileLabelSetStyles[0];
-                            Autodesk.AutoCAD.DatabaseServices.ObjectId groundprofileId = Profile.CreateFromSurface("Ground Profile" + DateTime.Now.Minute + DateTime.Now.Second, alignmentloop.ObjectId, Inputs.tinSurface, layerId, profilestylesxs, profilelabelset);
+                            Autodesk.AutoCAD.DatabaseServices.ObjectId groundprofileId = Profile.CreateFromSurface("Ground Profile" + DateTime.Now.Minute + DateTime.Now.Second, alignmentloop.ObjectId, Inputs.tinSurface, layerId, profileStyleId, profilelabelset);
                             tr.GetObject(groundprofileId, OpenMode.ForRead);
                             tr.Commit();
                         }
@@ -569,7 +569,6 @@ namespace TrumphetInterchange
                                 if (entity.GetType().Name == "AlignmentLine")
                                 {
                                     crfirst = entity as AlignmentLine;
-                                    Point2d interpt = crfirst.PassThroughPoint1;
                                     double stat = crfirst.StartStation;
                                     double enstat = crfirst.EndStation;
                                     if (stat < station1 && station1 < enstat)
@@ -606,7 +605,6 @@ namespace TrumphetInterchange
                                 if (entity.GetType().Name == "AlignmentLine")
                                 {
                                     secondliner = entity as AlignmentLine;
-                                    Point2d interpt = secondliner.PassThroughPoint1;
                                     double stat = secondliner.StartStation;
                                     double enstat = secondliner.EndStation;
                                     if (stat < station2 && station2 < enstat)
@@ -617,13 +615,13 @@ namespace TrumphetInterchange
                                 }
                             }
                             Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection secondPRofIds = Sec.GetProfileIds();
-                            Profile slproflopp = null;
+                            Profile secondProfile = null;
                             foreach (Autodesk.AutoCAD.DatabaseServices.ObjectId id in secondPRofIds)
                             {
                                 Profile profile = tr.GetObject(id, OpenMode.ForRead) as Profile;
                                 if (profile.ProfileType != ProfileType.FG)
                                 {
-                                    slproflopp = tr.GetObject(id, OpenMode.ForRead) as Profile;
+                                    secondProfile = tr.GetObject(id, OpenMode.ForRead) as Profile;
                                 }
                             }
                             Station[] sndstation = Sec.GetStationSet(StationTypes.All, 1);
@@ -717,7 +715,7 @@ namespace TrumphetInterchange
                                                 {
                                                     string mainSlope = ExtractNumericValue(ClovSRS.Text);
                                                     double slopeDrop = System.Convert.ToDouble(ExtractNumericValue(ClovOU.Text)) * System.Convert.ToDouble(mainSlope) / 100;
-                                                    double elevation = slproflopp.ElevationAt(staRaw) - slopeDrop;
+                                                    double elevation = secondProfile.ElevationAt(staRaw) - slopeDrop;
                                                     Autodesk.AutoCAD.DatabaseServices.ObjectId staelevam0 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileview.ObjectId, labelStyle.ObjectId, mStyle.ObjectId, st, elevation);
                                                     tr.GetObject(staelevam0, OpenMode.ForRead);
                                                 }
@@ -725,7 +723,7 @@ namespace TrumphetInterchange
                                                 {
                                                     string mainSlope = ExtractNumericValue(ClovSRS.Text);
                                                     double slopeDrop = System.Convert.ToDouble(ExtractNumericValue(ClovOU.Text)) * System.Convert.ToDouble(mainSlope) / 100;
-                                                    double elevation = slproflopp.ElevationAt(staRaw);
+                                                    double elevation = secondProfile.ElevationAt(staRaw);
                                                     Autodesk.AutoCAD.DatabaseServices.ObjectId staelevam1 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileview.ObjectId, labelStyle.ObjectId, mStyle.ObjectId, en, elevation - slopeDrop);
                                                     tr.GetObject(staelevam1, OpenMode.ForRead);
                                                 }
@@ -930,9 +928,9 @@ namespace TrumphetInterchange
                                 string stylealignment = Inputs.firstAlign.StyleName;
                                 string site = Inputs.firstAlign.SiteName;
                                 string layer = Inputs.firstAlign.Layer;
-                                string acsttyleid = (tr.GetObject(Inputs.labelsetId, OpenMode.ForRead) as AlignmentLabelSetStyle).Name;
+                                string labelSetStyleName = (tr.GetObject(Inputs.labelsetId, OpenMode.ForRead) as AlignmentLabelSetStyle).Name;
                                 // create the alignment
-                                Autodesk.AutoCAD.DatabaseServices.ObjectId consAlignID = Autodesk.Civil.DatabaseServices.Alignment.Create(civildoc, polylineOptions, namealign, site, layer, stylealignment, acsttyleid);
+                                Autodesk.AutoCAD.DatabaseServices.ObjectId consAlignID = Autodesk.Civil.DatabaseServices.Alignment.Create(civildoc, polylineOptions, namealign, site, layer, stylealignment, labelSetStyleName);
                                 Inputs.alignment_1 = tr.GetObject(consAlignID, OpenMode.ForRead) as Alignment;
                                 AlignmentEntityCollection sm = Inputs.alignment_1.Entities;
                                 // the number of curves created depends on the value of noofcurves
@@ -1040,9 +1038,9 @@ namespace TrumphetInterchange
 
                             // get profile
                             Autodesk.AutoCAD.DatabaseServices.ObjectId layerId = Inputs.alignment_1.LayerId;
-                            Autodesk.AutoCAD.DatabaseServices.ObjectId profilestylesxs = civildoc.Styles.ProfileStyles[0];
+                            Autodesk.AutoCAD.DatabaseServices.ObjectId profileStyleId = civildoc.Styles.ProfileStyles[0];
                             Autodesk.AutoCAD.DatabaseServices.ObjectId profilelabelset = civildoc.Styles.LabelSetStyles.ProfileLabelSetStyles[0];
-                            Autodesk.AutoCAD.DatabaseServices.ObjectId groundprofileId = Profile.CreateFromSurface("Ground Profile" + DateTime.Now.Minute + DateTime.Now.Second, Inputs.alignment_1.ObjectId, Inputs.tinSurface, layerId, profilestylesxs, profilelabelset);
+                            Autodesk.AutoCAD.DatabaseServices.ObjectId groundprofileId = Profile.CreateFromSurface("Ground Profile" + DateTime.Now.Minute + DateTime.Now.Second, Inputs.alignment_1.ObjectId, Inputs.tinSurface, layerId, profileStyleId, profilelabelset);
                             tr.GetObject(groundprofileId, OpenMode.ForRead);
                             tr.Commit();
                         }
@@ -1071,7 +1069,6 @@ namespace TrumphetInterchange
                                 if (entity.GetType().Name == "AlignmentLine")
                                 {
                                     crfirst = entity as AlignmentLine;
-                                    Point2d interpt = crfirst.PassThroughPoint1;
                                     double stat = crfirst.StartStation;
                                     double enstat = crfirst.EndStation;
                                     if (stat < station1 && station1 < enstat)
@@ -1081,13 +1078,13 @@ namespace TrumphetInterchange
                                     }
                                 }
                             }
-                            Profile proflopp = null;
+                            Profile firstProfile = null;
                             foreach (Autodesk.AutoCAD.DatabaseServices.ObjectId id in alignProfileIDs)
                             {
                                 Profile profile = trans.GetObject(id, OpenMode.ForRead) as Profile;
                                 if (profile.ProfileType != ProfileType.FG)
                                 {
-                                    proflopp = trans.GetObject(id, OpenMode.ForRead) as Profile;
+                                    firstProfile = trans.GetObject(id, OpenMode.ForRead) as Profile;
                                 }
                             }
                             // Create labels of P.V along the second align
@@ -1107,7 +1104,6 @@ namespace TrumphetInterchange
                                 if (entity.GetType().Name == "AlignmentLine")
                                 {
                                     secondliner = entity as AlignmentLine;
-                                    Point2d interpt = secondliner.PassThroughPoint1;
                                     double stat = secondliner.StartStation;
                                     double enstat = secondliner.EndStation;
                                     if (stat < station2 && station2 < enstat)
@@ -1117,13 +1113,13 @@ namespace TrumphetInterchange
                                     }
                                 }
                             }
-                            Profile slproflopp = null;
+                            Profile secondProfile = null;
                             foreach (Autodesk.AutoCAD.DatabaseServices.ObjectId id in SecondalignProfileIDs)
                             {
                                 Profile profile = trans.GetObject(id, OpenMode.ForRead) as Profile;
                                 if (profile.ProfileType != ProfileType.FG)
                                 {
-                                    slproflopp = trans.GetObject(id, OpenMode.ForRead) as Profile;
+                                    secondProfile = trans.GetObject(id, OpenMode.ForRead) as Profile;
                                 }
                             }
                             // loop through the label styles and get the standard one
@@ -1186,13 +1182,13 @@ namespace TrumphetInterchange
                                                 Point2d endlocation = line.EndPoint;
                                                 if (System.Math.Round(stalocation.X, 0) == System.Math.Round(startlocation.X, 0))
                                                 {
-                                                    double startElevation = proflopp.ElevationAt(staRaw);
+                                                    double startElevation = firstProfile.ElevationAt(staRaw);
                                                     Autodesk.AutoCAD.DatabaseServices.ObjectId staeleva0 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileview.ObjectId, labelStyle.ObjectId, mStyle.ObjectId, st, startElevation);
                                                     trans.GetObject(staeleva0, OpenMode.ForRead);
                                                 }
                                                 if (System.Math.Round(stalocation.X, 0) == System.Math.Round(endlocation.X, 0))
                                                 {
-                                                    double endElevation = proflopp.ElevationAt(staRaw);
+                                                    double endElevation = firstProfile.ElevationAt(staRaw);
                                                     Autodesk.AutoCAD.DatabaseServices.ObjectId staeleva1 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileview.ObjectId, labelStyle.ObjectId, mStyle.ObjectId, end, endElevation);
                                                     trans.GetObject(staeleva1, OpenMode.ForRead);
                                                 }
@@ -1210,13 +1206,13 @@ namespace TrumphetInterchange
                                                 Point2d endlocation = line.EndPoint;
                                                 if (System.Math.Round(stalocation.Y, 0) == System.Math.Round(startlocation.Y, 0))
                                                 {
-                                                    double startElevation = slproflopp.ElevationAt(staRaw);
+                                                    double startElevation = secondProfile.ElevationAt(staRaw);
                                                     Autodesk.AutoCAD.DatabaseServices.ObjectId staeleva0 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileview.ObjectId, labelStyle.ObjectId, mStyle.ObjectId, st, startElevation);
                                                     trans.GetObject(staeleva0, OpenMode.ForRead);
                                                 }
                                                 if (System.Math.Round(stalocation.Y, 0) == System.Math.Round(endlocation.Y, 0))
                                                 {
-                                                    double endElevation = slproflopp.ElevationAt(staRaw);
+                                                    double endElevation = secondProfile.ElevationAt(staRaw);
                                                     Autodesk.AutoCAD.DatabaseServices.ObjectId staeleva1 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileview.ObjectId, labelStyle.ObjectId, mStyle.ObjectId, end, endElevation);
                                                     trans.GetObject(staeleva1, OpenMode.ForRead);
                                                 }

@@ -48,8 +48,8 @@ namespace TrumphetInterchange
             {
                 Autodesk.Civil.DatabaseServices.Alignment alignment1 = null;
                 Autodesk.Civil.DatabaseServices.Alignment alignment2 = null;
-                Autodesk.Civil.DatabaseServices.Alignment first_employee = null;
-                Autodesk.Civil.DatabaseServices.Alignment sec_manager = null;
+                Autodesk.Civil.DatabaseServices.Alignment firstDiagonal = null;
+                Autodesk.Civil.DatabaseServices.Alignment secondDiagonal = null;
                 try
                 {
                     using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = db.TransactionManager.StartTransaction())
@@ -203,16 +203,16 @@ namespace TrumphetInterchange
                         Inputs.styleId = Inputs.firstAlign.StyleId;
                         // Create the Alignment and get its properties
                         ObjectId aln_id = Autodesk.Civil.DatabaseServices.Alignment.CreateConnectedAlignment(Inputs.alignName, Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, Inputs.connectedAlignmentParams);
-                        first_employee = tr.GetObject(aln_id, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
+                        firstDiagonal = tr.GetObject(aln_id, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
                         if (!DiagonalDC.Checked)
                         {
-                            var first_diadcvalue = Convert.ToDouble(ExtractNumericValue(designSpeedDiagonal.Text));
-                            first_employee.DesignSpeeds.Add(0, first_diadcvalue);
+                            var designSpeed = Convert.ToDouble(ExtractNumericValue(designSpeedDiagonal.Text));
+                            firstDiagonal.DesignSpeeds.Add(0, designSpeed);
                         }
                         
                         if (DiagonalDC.Checked)
                         {
-                            first_employee.CriteriaFileName = Inputs.CriteriaFileDiagonal;
+                            firstDiagonal.CriteriaFileName = Inputs.CriteriaFileDiagonal;
                         }
 
                         tr.Commit();
@@ -228,12 +228,12 @@ namespace TrumphetInterchange
                             profileViewdia = tr.GetObject(profileviewIdsdiag[0], OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.ProfileView;
                             ObjectId BandIddia = profileViewdia.Bands.SaveAsBandSetStyle("TrumphetPvD1" + $"{DateTime.Now.ToShortTimeString()}");
                             ObjectId StyleIddia = profileViewdia.StyleId;
-                            profviewidDiag1 = Autodesk.Civil.DatabaseServices.ProfileView.Create(first_employee.ObjectId, Inputs.pvpv, Inputs.profileviewName, BandIddia, StyleIddia);
+                            profviewidDiag1 = Autodesk.Civil.DatabaseServices.ProfileView.Create(firstDiagonal.ObjectId, Inputs.pvpv, Inputs.profileviewName, BandIddia, StyleIddia);
 
-                            var aldiaLid = first_employee.LayerId;
+                            var aldiaLid = firstDiagonal.LayerId;
                             var prDiaStyId = civildoc.Styles.ProfileStyles[0];
                             var prLabsetDiaId = civildoc.Styles.LabelSetStyles.ProfileLabelSetStyles[0];
-                            var profileidDiag1 = Autodesk.Civil.DatabaseServices.Profile.CreateFromSurface("Ground Profile" + $"{DateTime.Now.ToShortTimeString()}", first_employee.ObjectId, Inputs.tinSurface, aldiaLid, prDiaStyId, prLabsetDiaId);
+                            var profileidDiag1 = Autodesk.Civil.DatabaseServices.Profile.CreateFromSurface("Ground Profile" + $"{DateTime.Now.ToShortTimeString()}", firstDiagonal.ObjectId, Inputs.tinSurface, aldiaLid, prDiaStyId, prLabsetDiaId);
 
                             tr.GetObject(profileidDiag1, OpenMode.ForRead);
 
@@ -270,7 +270,6 @@ namespace TrumphetInterchange
                                 if (type == "AlignmentLine")
                                 {
                                     firstAlignmentLine = alEn1 as Autodesk.Civil.DatabaseServices.AlignmentLine;
-                                    var ck = firstAlignmentLine.PassThroughPoint1;
                                     if (firstAlignmentLine.StartStation < StaFirstDiag && StaFirstDiag < firstAlignmentLine.EndStation)
                                     {
                                         firstAlignSlope = firstAlignmentLine.StartPoint.GetVectorTo(firstAlignmentLine.EndPoint);
@@ -302,7 +301,6 @@ namespace TrumphetInterchange
                                 if (type == "AlignmentLine")
                                 {
                                     secondAlignmentLine = alEn1 as Autodesk.Civil.DatabaseServices.AlignmentLine;
-                                    var ck = secondAlignmentLine.PassThroughPoint1;
                                     if (secondAlignmentLine.StartStation < StaSecDiag && StaSecDiag < secondAlignmentLine.EndStation)
                                     {
                                         secondAlignSlope = secondAlignmentLine.StartPoint.GetVectorTo(secondAlignmentLine.EndPoint);
@@ -352,10 +350,10 @@ namespace TrumphetInterchange
                                 }
                             }
 
-                            first_employee.GetStationSet(StationTypes.Superelevation);
+                            firstDiagonal.GetStationSet(StationTypes.Superelevation);
                             try
                             {
-                                foreach (var entityfirstAlignment in first_employee.Entities)
+                                foreach (var entityfirstAlignment in firstDiagonal.Entities)
                                 {
                                     var type = entityfirstAlignment.GetType().Name;
                                     if (type == "AlignmentLine")
@@ -364,57 +362,57 @@ namespace TrumphetInterchange
                                         Autodesk.AutoCAD.Geometry.Vector2d slopedir = alignmentLine.StartPoint.GetVectorTo(alignmentLine.EndPoint);
                                         if (slopedir.IsParallelTo(firstAlignSlope))
                                         {
-                                            double l = alignmentLine.StartStation;
-                                            double l2 = alignmentLine.EndStation;
+                                            double startStation = alignmentLine.StartStation;
+                                            double endStation = alignmentLine.EndStation;
                                             foreach (var stn in stns1)
                                             {
-                                                var rstt = stn.RawStation;
+                                                var rawStation = stn.RawStation;
                                                 var locationdia = stn.Location;
                                                 var StaPtDia = alignmentLine.StartPoint;
                                                 var EndPtDia = alignmentLine.EndPoint;
                                                 if (Math.Round(locationdia.X, 0) == Math.Round(StaPtDia.X, 0))
                                                 {
-                                                    var xy = ExtractNumericValue(DmrSlope.Text);
-                                                    var vrr = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(xy) / 100;
-                                                    var elev = profile1.ElevationAt(rstt);
-                                                    var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l, elev - vrr);
-                                                    tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                                                    var slope = ExtractNumericValue(DmrSlope.Text);
+                                                    var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(slope) / 100;
+                                                    var elev = profile1.ElevationAt(rawStation);
+                                                    var labelId = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, startStation, elev - slopeDrop);
+                                                    tr.GetObject(labelId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                                 }
                                                 if (Math.Round(locationdia.X, 0) == Math.Round(EndPtDia.X, 0))
                                                 {
-                                                    var xy = ExtractNumericValue(DmrSlope.Text);
-                                                    var vrr = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(xy) / 100;
-                                                    var elev = profile1.ElevationAt(rstt);
-                                                    var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l2, elev - vrr);
-                                                    tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                                                    var slope = ExtractNumericValue(DmrSlope.Text);
+                                                    var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(slope) / 100;
+                                                    var elev = profile1.ElevationAt(rawStation);
+                                                    var labelId = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, endStation, elev - slopeDrop);
+                                                    tr.GetObject(labelId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                                 }
                                             }
                                         }
                                         if (slopedir.IsParallelTo(secondAlignSlope))
                                         {
-                                            double l = alignmentLine.StartStation;
-                                            double l2 = alignmentLine.EndStation;
+                                            double startStation = alignmentLine.StartStation;
+                                            double endStation = alignmentLine.EndStation;
                                             foreach (var stn in stnsSecond)
                                             {
-                                                var rstt = stn.RawStation;
+                                                var rawStation = stn.RawStation;
                                                 var locationdia = stn.Location;
                                                 var StaPtDia = alignmentLine.StartPoint;
                                                 var EndPtDia = alignmentLine.EndPoint;
                                                 if (Math.Round(locationdia.Y, 0) == Math.Round(StaPtDia.Y, 0))
                                                 {
-                                                    var xy = ExtractNumericValue(DcrSlope.Text);
-                                                    var vrr = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(xy) / 100;
-                                                    var elev = profile2.ElevationAt(rstt);
-                                                    var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l, elev - vrr);
-                                                    tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                                                    var slope = ExtractNumericValue(DcrSlope.Text);
+                                                    var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(slope) / 100;
+                                                    var elev = profile2.ElevationAt(rawStation);
+                                                    var labelId = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, startStation, elev - slopeDrop);
+                                                    tr.GetObject(labelId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                                 }
                                                 if (Math.Round(locationdia.Y, 0) == Math.Round(EndPtDia.Y, 0))
                                                 {
-                                                    var xy = ExtractNumericValue(DcrSlope.Text);
-                                                    var vrr = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(xy) / 100;
-                                                    var elev = profile2.ElevationAt(rstt);
-                                                    var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l2, elev - vrr);
-                                                    tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                                                    var slope = ExtractNumericValue(DcrSlope.Text);
+                                                    var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(slope) / 100;
+                                                    var elev = profile2.ElevationAt(rawStation);
+                                                    var labelId = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView1.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, endStation, elev - slopeDrop);
+                                                    tr.GetObject(labelId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                                 }
                                             }
                                         }
@@ -589,15 +587,15 @@ namespace TrumphetInterchange
                             return;
                         }
                         ObjectId aln_idSec = Autodesk.Civil.DatabaseServices.Alignment.CreateConnectedAlignment($"SecondDiagonal{System.DateTime.Now.ToShortTimeString()}", Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, connectedAlignmentParamsSecond);
-                        sec_manager = tr.GetObject(aln_idSec, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
+                        secondDiagonal = tr.GetObject(aln_idSec, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
                         if (!DiagonalDC.Checked)
                         {
-                            var first_dcvalue = Convert.ToDouble(ExtractNumericValue(designSpeedDiagonal.Text));
-                            sec_manager.DesignSpeeds.Add(0, first_dcvalue);
+                            var designSpeed = Convert.ToDouble(ExtractNumericValue(designSpeedDiagonal.Text));
+                            secondDiagonal.DesignSpeeds.Add(0, designSpeed);
                         }
                         if (DiagonalDC.Checked)
                         {
-                            sec_manager.CriteriaFileName = Inputs.CriteriaFileDiagonal;
+                            secondDiagonal.CriteriaFileName = Inputs.CriteriaFileDiagonal;
                         }
                         tr.Commit();
                     }
@@ -610,11 +608,11 @@ namespace TrumphetInterchange
                         var profileViewsec1diag = tr.GetObject(profileviewIdssec[0], OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.ProfileView;
                         ObjectId BundId1 = (profileViewsec1diag.Bands as GraphBandSet).SaveAsBandSetStyle("TrumphetPvD2" + $"{DateTime.Now.ToShortTimeString()}");
                         ObjectId profilviIds1 = profileViewdia.StyleId;
-                        profid_second1_diag = Autodesk.Civil.DatabaseServices.ProfileView.Create(sec_manager.ObjectId, Inputs.pvpv2, $"{Inputs.profileviewName}2", BundId1, profilviIds1);
-                        var aldLid1 = sec_manager.LayerId;
+                        profid_second1_diag = Autodesk.Civil.DatabaseServices.ProfileView.Create(secondDiagonal.ObjectId, Inputs.pvpv2, $"{Inputs.profileviewName}2", BundId1, profilviIds1);
+                        var aldLid1 = secondDiagonal.LayerId;
                         var prStyId1 = civildoc.Styles.ProfileStyles[0];
                         var prLabsetId1 = civildoc.Styles.LabelSetStyles.ProfileLabelSetStyles[0];
-                        var profileId1 = Autodesk.Civil.DatabaseServices.Profile.CreateFromSurface("Ground Profile" + $"{DateTime.Now.ToShortTimeString()}", sec_manager.ObjectId, Inputs.tinSurface, aldLid1, prStyId1, prLabsetId1);
+                        var profileId1 = Autodesk.Civil.DatabaseServices.Profile.CreateFromSurface("Ground Profile" + $"{DateTime.Now.ToShortTimeString()}", secondDiagonal.ObjectId, Inputs.tinSurface, aldLid1, prStyId1, prLabsetId1);
                         tr.GetObject(profileId1, OpenMode.ForRead);
 
                         tr.Commit();
@@ -645,7 +643,6 @@ namespace TrumphetInterchange
                             if (type == "AlignmentLine")
                             {
                                 firstAlignmentLine = alEn as Autodesk.Civil.DatabaseServices.AlignmentLine;
-                                var ck = firstAlignmentLine.PassThroughPoint1;
                                 if (firstAlignmentLine.StartStation < StaFirstDiag && StaFirstDiag < firstAlignmentLine.EndStation)
                                 {
                                     firstAlignSlope = firstAlignmentLine.StartPoint.GetVectorTo(firstAlignmentLine.EndPoint);
@@ -681,7 +678,6 @@ namespace TrumphetInterchange
                             if (type == "AlignmentLine")
                             {
                                 secondAlignmentLine = alEn as Autodesk.Civil.DatabaseServices.AlignmentLine;
-                                var ck = secondAlignmentLine.PassThroughPoint1;
                                 if (secondAlignmentLine.StartStation < StaSecDiag && StaSecDiag < secondAlignmentLine.EndStation)
                                 {
                                     secondAlignSlope = secondAlignmentLine.StartPoint.GetVectorTo(secondAlignmentLine.EndPoint);
@@ -731,10 +727,10 @@ namespace TrumphetInterchange
 
                         }
 
-                        sec_manager.GetStationSet(StationTypes.Superelevation);
+                        secondDiagonal.GetStationSet(StationTypes.Superelevation);
                         try
                         {
-                            foreach (var entitySecondDiagonal in sec_manager.Entities)
+                            foreach (var entitySecondDiagonal in secondDiagonal.Entities)
                             {
                                 var type = entitySecondDiagonal.GetType().Name;
                                 if (type == "AlignmentLine")
@@ -743,57 +739,57 @@ namespace TrumphetInterchange
                                     Autodesk.AutoCAD.Geometry.Vector2d slopedir = alignmentLine.StartPoint.GetVectorTo(alignmentLine.EndPoint);
                                     if (slopedir.IsParallelTo(firstAlignSlope))
                                     {
-                                        double l = alignmentLine.StartStation;
-                                        double l2 = alignmentLine.EndStation;
+                                        double startStation = alignmentLine.StartStation;
+                                        double endStation = alignmentLine.EndStation;
                                         foreach (var stn in stnsSecond)
                                         {
-                                            var rstt = stn.RawStation;
+                                            var rawStation = stn.RawStation;
                                             var locationdia = stn.Location;
                                             var StaPtDia = alignmentLine.StartPoint;
                                             var EndPtDia = alignmentLine.EndPoint;
                                             if (Math.Round(locationdia.X, 0) == Math.Round(StaPtDia.X, 0))
                                             {
-                                                var xy = ExtractNumericValue(DmrSlope.Text);
-                                                var vrr = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(xy) / 100;
-                                                var elev = profile1.ElevationAt(rstt);
-                                                var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l, elev - vrr);
-                                                tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                                                var slope = ExtractNumericValue(DmrSlope.Text);
+                                                var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(slope) / 100;
+                                                var elev = profile1.ElevationAt(rawStation);
+                                                var labelId = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, startStation, elev - slopeDrop);
+                                                tr.GetObject(labelId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                             }
                                             if (Math.Round(locationdia.X, 0) == Math.Round(EndPtDia.X, 0))
                                             {
-                                                var xy = ExtractNumericValue(DmrSlope.Text);
-                                                var vrr = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(xy) / 100;
-                                                var elev = profile1.ElevationAt(rstt);
-                                                var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l2, elev - vrr);
-                                                tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                                                var slope = ExtractNumericValue(DmrSlope.Text);
+                                                var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetInDiiagonal.Text)) * Convert.ToDouble(slope) / 100;
+                                                var elev = profile1.ElevationAt(rawStation);
+                                                var labelId = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, endStation, elev - slopeDrop);
+                                                tr.GetObject(labelId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                             }
                                         }
                                     }
                                     if (slopedir.IsParallelTo(secondAlignSlope))
                                     {
-                                        double l = alignmentLine.StartStation;
-                                        double l2 = alignmentLine.EndStation;
+                                        double startStation = alignmentLine.StartStation;
+                                        double endStation = alignmentLine.EndStation;
                                         foreach (var stn in secondAlignStns)
                                         {
-                                            var rstt = stn.RawStation;
+                                            var rawStation = stn.RawStation;
                                             var locationdia = stn.Location;
                                             var StaPtDia = alignmentLine.StartPoint;
                                             var EndPtDia = alignmentLine.EndPoint;
                                             if (Math.Round(locationdia.Y, 0) == Math.Round(StaPtDia.Y, 0))
                                             {
-                                                var xy = ExtractNumericValue(DcrSlope.Text);
-                                                var vrr = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(xy) / 100;
-                                                var elev = profile2.ElevationAt(rstt);
-                                                var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l, elev - vrr);
-                                                tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                                                var slope = ExtractNumericValue(DcrSlope.Text);
+                                                var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(slope) / 100;
+                                                var elev = profile2.ElevationAt(rawStation);
+                                                var labelId = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, startStation, elev - slopeDrop);
+                                                tr.GetObject(labelId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                             }
                                             if (Math.Round(locationdia.Y, 0) == Math.Round(EndPtDia.Y, 0))
                                             {
-                                                var xy = ExtractNumericValue(DcrSlope.Text);
-                                                var vrr = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(xy) / 100;
-                                                var elev = profile2.ElevationAt(rstt);
-                                                var labelId15 = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, l2, elev - vrr);
-                                                tr.GetObject(labelId15, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
+                                                var slope = ExtractNumericValue(DcrSlope.Text);
+                                                var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetOutDiagonal.Text)) * Convert.ToDouble(slope) / 100;
+                                                var elev = profile2.ElevationAt(rawStation);
+                                                var labelId = Autodesk.Civil.DatabaseServices.StationElevationLabel.Create(profileView2.ObjectId, labelStyle1a.ObjectId, markerStyle1.ObjectId, endStation, elev - slopeDrop);
+                                                tr.GetObject(labelId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead);
                                             }
                                         }
                                     }

@@ -58,8 +58,7 @@ namespace TrumphetInterchange
 
                         if (LoopCurveRadius.Text != string.Empty)
                         {
-                            String clearedtext9 = ExtractNumericValue(LoopCurveRadius.Text);
-                            Inputs.connectedAlignmentParams.CurveRadius = System.Convert.ToDouble(clearedtext9);
+                            Inputs.connectedAlignmentParams.CurveRadius = System.Convert.ToDouble(ExtractNumericValue(LoopCurveRadius.Text));
                         }
                         else
                         {
@@ -119,19 +118,13 @@ namespace TrumphetInterchange
                         if (SpiralTypeLoop.Text == "Sinusoidal")
                         { Inputs.connectedAlignmentParams.SpiralDefinition = Autodesk.Civil.SpiralType.Sinusoidal; }
 
-                        String clearedtext13 = ExtractNumericValue(ConnOverlapInLoop.Text);
-                        Inputs.connectedAlignmentParams.ConnectionOverlapLengthIn = System.Convert.ToDouble(clearedtext13);
-                        String clearedtext12 = ExtractNumericValue(ConnOverlapOutLoop.Text);
-                        Inputs.connectedAlignmentParams.ConnectionOverlapLengthOut = System.Convert.ToDouble(clearedtext12);
-                        String clearedtext11 = ExtractNumericValue(SpiralInLoop.Text);
-                        Inputs.connectedAlignmentParams.SpiralInLength = System.Convert.ToDouble(clearedtext11);
-                        String clearedtext10 = ExtractNumericValue(SpiralOutLoop.Text);
-                        Inputs.connectedAlignmentParams.SpiralOutLength = System.Convert.ToDouble(clearedtext10);
+                        Inputs.connectedAlignmentParams.ConnectionOverlapLengthIn = System.Convert.ToDouble(ExtractNumericValue(ConnOverlapInLoop.Text));
+                        Inputs.connectedAlignmentParams.ConnectionOverlapLengthOut = System.Convert.ToDouble(ExtractNumericValue(ConnOverlapOutLoop.Text));
+                        Inputs.connectedAlignmentParams.SpiralInLength = System.Convert.ToDouble(ExtractNumericValue(SpiralInLoop.Text));
+                        Inputs.connectedAlignmentParams.SpiralOutLength = System.Convert.ToDouble(ExtractNumericValue(SpiralOutLoop.Text));
 
-                        String clearedtext8 = ExtractNumericValue(OffsetIn.Text);
-                        Inputs.connectedAlignmentParams.OffsetIn = System.Convert.ToDouble(clearedtext8);
-                        String clearedtext7 = ExtractNumericValue(OffsetOut.Text);
-                        Inputs.connectedAlignmentParams.OffsetOut = System.Convert.ToDouble(clearedtext7);
+                        Inputs.connectedAlignmentParams.OffsetIn = System.Convert.ToDouble(ExtractNumericValue(OffsetIn.Text));
+                        Inputs.connectedAlignmentParams.OffsetOut = System.Convert.ToDouble(ExtractNumericValue(OffsetOut.Text));
 
                         Inputs.connectedAlignmentParams.IncomingParentAlignmentId = align.ObjectId;
                         Inputs.connectedAlignmentParams.OutgoingParentAlignmentId = align1.ObjectId;
@@ -192,11 +185,11 @@ namespace TrumphetInterchange
                             profileObjectId = Autodesk.Civil.DatabaseServices.ProfileView.Create(alignment.ObjectId, Inputs.pvp, Inputs.profileviewName, bandStyleId, styleId);
 
                             ObjectId surfaceLayerId = alignment.LayerId;
-                            ObjectId styleId7 = civildoc.Styles.ProfileStyles[0];
-                            ObjectId labelSetStyleId4 = civildoc.Styles.LabelSetStyles.ProfileLabelSetStyles[0];
+                            ObjectId profileStyleId = civildoc.Styles.ProfileStyles[0];
+                            ObjectId profileLabelSetStyleId = civildoc.Styles.LabelSetStyles.ProfileLabelSetStyles[0];
 
                             ObjectId profileId
-                            = Autodesk.Civil.DatabaseServices.Profile.CreateFromSurface("Ground Profile" + DateTime.Now.ToShortTimeString(), alignment.ObjectId, Inputs.tinSurface, surfaceLayerId, styleId7, labelSetStyleId4);
+                            = Autodesk.Civil.DatabaseServices.Profile.CreateFromSurface("Ground Profile" + DateTime.Now.ToShortTimeString(), alignment.ObjectId, Inputs.tinSurface, surfaceLayerId, profileStyleId, profileLabelSetStyleId);
                             Profile profile = tr.GetObject(profileId, OpenMode.ForRead) as Profile;
                             
                             tr.Commit();
@@ -217,7 +210,7 @@ namespace TrumphetInterchange
 
                                 pV1.ElevationRangeMode = ElevationRangeType.UserSpecified;
                                 pV1.ElevationMin = -2;
-                                pV1.ElevationMax = pV.ElevationMax + 0;
+                                pV1.ElevationMax = pV.ElevationMax;
 
 
                             Vector2d directionVector=new Vector2d();
@@ -237,7 +230,6 @@ namespace TrumphetInterchange
                                     if (entity.GetType().Name == "AlignmentLine")
                                     {
                                         align1Line = entity as AlignmentLine;
-                                        var point = align1Line.PassThroughPoint1;
                                         double start = align1Line.StartStation;
                                         double end = align1Line.EndStation;
                                       
@@ -282,7 +274,6 @@ namespace TrumphetInterchange
                                 if (enti.GetType().Name == "AlignmentLine")
                                 {
                                      align1LineQ3 = enti as AlignmentLine;
-                                    var point = align1LineQ3.PassThroughPoint1;
                                     double start = align1LineQ3.StartStation;
                                     double end = align1LineQ3.EndStation;
 
@@ -366,19 +357,19 @@ namespace TrumphetInterchange
                                                     Point2d location2 = align1Line1.EndPoint;
                                                     if (Math.Round(location.X, 0) == Math.Round(location1.X, 0))
                                                     {
-                                                        var slopleMR = ExtractNumericValue(LmrSlope.Text);
-                                                        var slopelengthMR = Convert.ToDouble(ExtractNumericValue(OffsetIn.Text)) * Convert.ToDouble(slopleMR) / 100;
+                                                        var slope = ExtractNumericValue(LmrSlope.Text);
+                                                        var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetIn.Text)) * Convert.ToDouble(slope) / 100;
                                                         double offsetel = profile.ElevationAt(offsetatstation);
-                                                        ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, startStationA, offsetel - slopelengthMR);
+                                                        ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, startStationA, offsetel - slopeDrop);
                                                     tr.GetObject(statEleId, OpenMode.ForRead);
                                                     }
                                                     if (Math.Round(location.X, 0) == Math.Round(location2.X, 0))
                                                     {
 
-                                                        var slopleMR = ExtractNumericValue(LmrSlope.Text);
-                                                var slopelengthMR = Convert.ToDouble(ExtractNumericValue(OffsetIn.Text)) * Convert.ToDouble(slopleMR) / 100;
+                                                        var slope = ExtractNumericValue(LmrSlope.Text);
+                                                var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetIn.Text)) * Convert.ToDouble(slope) / 100;
                                                 double offsetel = profile.ElevationAt(offsetatstation);
-                                                ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, endStationA, offsetel - slopelengthMR);
+                                                ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, endStationA, offsetel - slopeDrop);
                                                 tr.GetObject(statEleId, OpenMode.ForRead);
                                             }
                                                 }
@@ -395,18 +386,18 @@ namespace TrumphetInterchange
                                                     Point2d location2 = align1Line1.EndPoint;
                                                     if (Math.Round(location.Y, 0) == Math.Round(location1.Y, 0))
                                                     {
-                                                        var slopleMR = ExtractNumericValue(LcrSlope.Text);
-                                                        var slopelengthMR = Convert.ToDouble(ExtractNumericValue(OffsetOut.Text)) * Convert.ToDouble(slopleMR) / 100;
+                                                        var slope = ExtractNumericValue(LcrSlope.Text);
+                                                        var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetOut.Text)) * Convert.ToDouble(slope) / 100;
                                                         double offsetel = profileQ3.ElevationAt(offsetatstation);
-                                                        ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, startStationA, offsetel - slopelengthMR);
+                                                        ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, startStationA, offsetel - slopeDrop);
                                                     tr.GetObject(statEleId, OpenMode.ForRead);
                                                     }
                                                     if (Math.Round(location.Y, 0) == Math.Round(location2.Y, 0))
                                                     {
-                                                        var slopleMR = ExtractNumericValue(LcrSlope.Text);
-                                                var slopelengthMR = Convert.ToDouble(ExtractNumericValue(OffsetOut.Text)) * Convert.ToDouble(slopleMR) / 100;
+                                                        var slope = ExtractNumericValue(LcrSlope.Text);
+                                                var slopeDrop = Convert.ToDouble(ExtractNumericValue(OffsetOut.Text)) * Convert.ToDouble(slope) / 100;
                                                double offsetel = profileQ3.ElevationAt(offsetatstation);
-                                                ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, endStationA, offsetel - slopelengthMR);
+                                                ObjectId statEleId = StationElevationLabel.Create(pV1.ObjectId, staElevlbl.ObjectId, markerStyle.ObjectId, endStationA, offsetel - slopeDrop);
                                                 tr.GetObject(statEleId, OpenMode.ForRead);
                                             }
                                                 }
@@ -458,7 +449,6 @@ namespace TrumphetInterchange
             PromptPointOptions ptOptionsPV = new PromptPointOptions("Select point for profile view");
             Inputs.LPVper = ed.GetPoint(ptOptionsPV);
             if (Inputs.LPVper.Status == PromptStatus.OK) Inputs.pvp = Inputs.LPVper.Value;
-            PromptStatus stat = Inputs.LPVper.Status;
         }
 
         private void button2_Click(object sender, EventArgs e)

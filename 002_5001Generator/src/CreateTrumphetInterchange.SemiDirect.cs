@@ -350,7 +350,6 @@ namespace TrumphetInterchange
                                 {
                                     alignmentLine = item as AlignmentLine;
 
-                                    var passthrupoint = alignmentLine.PassThroughPoint1;
 
                                     var startStation = alignmentLine.StartStation;
                                     var endStation = alignmentLine.EndStation;
@@ -393,7 +392,6 @@ namespace TrumphetInterchange
                                 {
                                     alignmentLineCr = item as AlignmentLine;
 
-                                    var passthrupoint = alignmentLineCr.PassThroughPoint1;
 
                                     var startStation = alignmentLineCr.StartStation;
                                     var endStation = alignmentLineCr.EndStation;

@@ -300,32 +300,32 @@ namespace TrumphetInterchange
                     DiagonalCurveGroupType.SelectedItem = Inputs.SCS;
 
                     //setting default values for the various user input design diagonal
-                    LoopCurveRadius.Text = 50.ToString() + " m".ToString();
-                    CurveRadiusDiagonal.Text = 100.ToString() + " m".ToString();
-                    OffsetIn.Text = 3.5.ToString() + " m".ToString();
-                    OffsetOut.Text = 3.5.ToString() + " m".ToString();
-                    SpiralInLoop.Text = 75.ToString() + " m".ToString();
-                    SpiralOutLoop.Text = 75.ToString() + " m".ToString();
-                    ConnOverlapInLoop.Text = 25.ToString() + " m".ToString();
-                    ConnOverlapOutLoop.Text = 25.ToString() + " m".ToString();
-                    OffsetInDiiagonal.Text = 3.5.ToString() + " m".ToString();
-                    OffsetOutDiagonal.Text = 3.5.ToString() + " m".ToString();
-                    SpiralInDiagonal.Text = 75.ToString() + " m".ToString();
-                    SpiralOutDiagonal.Text = 75.ToString() + " m".ToString();
-                    ConnOverlapInDiagonal.Text = 25.ToString() + " m".ToString();
-                    ConnOverlapOutDiagonal.Text = 25.ToString() + " m".ToString();
-                    AIR.Text = 20.ToString() + " m".ToString();
-                    AIL.Text = 5.ToString() + " m".ToString();
-                    MAR.Text = 7.5.ToString() + " m".ToString();
-                    AOR.Text = 20.ToString() + " m".ToString();
-                    AOL.Text = 5.ToString() + " m".ToString();
-                    designSpeedDiagonal.SelectedText = 100.ToString() + " Km/hr".ToString();
-                    designSpeedLoop.SelectedText = 100.ToString() + " Km/hr".ToString();
+                    LoopCurveRadius.Text = 50.ToString() + " m";
+                    CurveRadiusDiagonal.Text = 100.ToString() + " m";
+                    OffsetIn.Text = 3.5.ToString() + " m";
+                    OffsetOut.Text = 3.5.ToString() + " m";
+                    SpiralInLoop.Text = 75.ToString() + " m";
+                    SpiralOutLoop.Text = 75.ToString() + " m";
+                    ConnOverlapInLoop.Text = 25.ToString() + " m";
+                    ConnOverlapOutLoop.Text = 25.ToString() + " m";
+                    OffsetInDiiagonal.Text = 3.5.ToString() + " m";
+                    OffsetOutDiagonal.Text = 3.5.ToString() + " m";
+                    SpiralInDiagonal.Text = 75.ToString() + " m";
+                    SpiralOutDiagonal.Text = 75.ToString() + " m";
+                    ConnOverlapInDiagonal.Text = 25.ToString() + " m";
+                    ConnOverlapOutDiagonal.Text = 25.ToString() + " m";
+                    AIR.Text = 20.ToString() + " m";
+                    AIL.Text = 5.ToString() + " m";
+                    MAR.Text = 7.5.ToString() + " m";
+                    AOR.Text = 20.ToString() + " m";
+                    AOL.Text = 5.ToString() + " m";
+                    designSpeedDiagonal.SelectedText = 100.ToString() + " Km/hr";
+                    designSpeedLoop.SelectedText = 100.ToString() + " Km/hr";
 
                     //setting default names for the various user input names
-                    LoopAlignmentName.Text = ("Loop").ToString();
+                    LoopAlignmentName.Text = "Loop";
                     LProfileViewName.Text = "ProfileViewLoop";
-                    DiagonalAignmentName.Text = ("Diagonal").ToString();
+                    DiagonalAignmentName.Text = "Diagonal";
                     DProfileViewName.Text = "ProfileViewDiagonal";
                     SemiDirectAlignmentName.Text = "SemiDirectAlignment";
                     ProfileViewNameSD.Text = "ProfileViewSemiDirect";
@@ -351,12 +351,12 @@ namespace TrumphetInterchange
                     OffInDirDiagonal.SelectedItem = ("Right");
                     OffOutDirDiagonal.SelectedItem = ("Right");
 
-                    LmrSlope.Text = 2.5.ToString() + " %".ToString();
-                    LcrSlope.Text = 2.5.ToString() + " %".ToString();
-                    DmrSlope.Text = 2.5.ToString() + " %".ToString();
-                    DcrSlope.Text = 2.5.ToString() + " %".ToString();
-                    SRSSemi.Text = 2.5.ToString() + " %".ToString();
-                    MRSSemi.Text = 2.5.ToString() + " %".ToString();
+                    LmrSlope.Text = 2.5.ToString() + " %";
+                    LcrSlope.Text = 2.5.ToString() + " %";
+                    DmrSlope.Text = 2.5.ToString() + " %";
+                    DcrSlope.Text = 2.5.ToString() + " %";
+                    SRSSemi.Text = 2.5.ToString() + " %";
+                    MRSSemi.Text = 2.5.ToString() + " %";
 
                     tr.Commit();
                 }
@@ -375,16 +375,16 @@ namespace TrumphetInterchange
         {
             PromptPointOptions ppr = new PromptPointOptions("Select quadrant for Loop");
             Inputs.Ptper = ed.GetPoint(ppr);
-            Point3d PtSelectedForDia = Inputs.Ptper.Value;
+            Point3d ptSelected = Inputs.Ptper.Value;
             if (Inputs.Ptper.Status != PromptStatus.OK)
                 return;
-            double su = 0;
-            double offa = 10;
-            Inputs.firstAlign.StationOffset(PtSelectedForDia.X, PtSelectedForDia.Y, ref su, ref offa);
-            Inputs.connectedAlignmentParams.IncomingParentAlignmentStation = su;
+            double station = 0;
+            double offset = 10;
+            Inputs.firstAlign.StationOffset(ptSelected.X, ptSelected.Y, ref station, ref offset);
+            Inputs.connectedAlignmentParams.IncomingParentAlignmentStation = station;
 
-            Inputs.SecdAlign.StationOffset(PtSelectedForDia.X, PtSelectedForDia.Y, ref su, ref offa);
-            Inputs.connectedAlignmentParams.OutgoingParentAlignmentStation = su;
+            Inputs.SecdAlign.StationOffset(ptSelected.X, ptSelected.Y, ref station, ref offset);
+            Inputs.connectedAlignmentParams.OutgoingParentAlignmentStation = station;
         }
         #endregion
     }
