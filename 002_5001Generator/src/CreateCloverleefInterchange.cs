@@ -899,8 +899,6 @@ namespace TrumphetInterchange
 
                                         polylines.Add(plineuser);
 
-                                        Point3d stapnt =  plineuser.StartPoint;
-                                        Point3d endpnt =  plineuser.EndPoint;
                                         polylineOptions.PlineId = plineuser.Id;
                                     }
                                 }

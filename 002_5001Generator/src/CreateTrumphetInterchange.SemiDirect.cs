@@ -113,8 +113,6 @@ namespace TrumphetInterchange
                                 {
                                     polyline = tr.GetObject(dbObject.Id, OpenMode.ForRead) as Autodesk.AutoCAD.DatabaseServices.Polyline;
                                     polylines.Add(polyline);
-                                    Point3d startPoint = polyline.StartPoint;
-                                    Point3d endPoint = polyline.EndPoint;
                                     polylineOptions.PlineId = polyline.Id;
                                 }
                             }
@@ -139,13 +137,13 @@ namespace TrumphetInterchange
                                 return;
                             }
 
-                            string descname = Inputs.firstAlign.StyleName;
+                            string styleName = Inputs.firstAlign.StyleName;
                             string SiteName = Inputs.firstAlign.SiteName;
                             string Layer = Inputs.firstAlign.Layer;
                             string LabelName = (tr.GetObject(Inputs.labelsetId, OpenMode.ForRead) as AlignmentLabelSetStyle).Name;
 
 
-                            ObjectId objectId = Alignment.Create(civildoc, polylineOptions, alignmentName, SiteName, Layer, descname, LabelName);
+                            ObjectId objectId = Alignment.Create(civildoc, polylineOptions, alignmentName, SiteName, Layer, styleName, LabelName);
                             Inputs.alignment_1 = tr.GetObject(objectId, OpenMode.ForRead) as Alignment;
                             var alignEntities = Inputs.alignment_1.Entities;
 
