@@ -130,8 +130,8 @@ namespace C3DRoadMarkings.Commands
             Matrix3d Displacement = Matrix3d.Displacement(vector3D);
             Point3d workPointOnPolyLine = pointOnPolyLine.TransformBy(Displacement);
 
-            Vector3d asr = pointOnPolyLine.GetVectorTo(pt);
-            asr = asr.DivideBy(asr.Length);
+            Vector3d sideVector = pointOnPolyLine.GetVectorTo(pt);
+            sideVector = sideVector.DivideBy(sideVector.Length);
 
             var blockref = BlockRefUtils.InsertBlockByPoint(acDoc, blockName, workPointOnPolyLine, scale: 1.0);
 
@@ -141,7 +141,7 @@ namespace C3DRoadMarkings.Commands
                 double angle = BlockRefUtils.GetAngleInBlockAndPolyLine(blockref, pline, pointOnPolyLine);
                 angle = GetAngleInBlockAndPolyLine(blockref, pline, pointOnPolyLine);
                 BlockRefUtils.RotateBlock(acDoc, blockref, workPointOnPolyLine, -angle);
-                BlockRefUtils.FlipBlockExactOppsite(acDoc, blockref, workPointOnPolyLine, asr);
+                BlockRefUtils.FlipBlockExactOppsite(acDoc, blockref, workPointOnPolyLine, sideVector);
 
                 if (!blockref.IsDisposed)
                 {

@@ -187,12 +187,12 @@ namespace C3DRoadMarkings.Commands
             dist2 = dist / tanVal;
 
 
-            Vector3d v222 = nearestPtOnp2.GetVectorTo(startPt3Plines);
-            var uniV2 = v222.DivideBy(v222.Length);
-            var matrix222 = Matrix3d.Displacement(uniV2.MultiplyBy(dist2));
-            Point3d ptIntersect = nearestPtOnp2.TransformBy(matrix222);
-            var isValid3 = LineUtils.IsPointOnPolyline(pLine2, ptIntersect);
-            if (isValid3)
+            Vector3d vectToStart = nearestPtOnp2.GetVectorTo(startPt3Plines);
+            var uniV2 = vectToStart.DivideBy(vectToStart.Length);
+            var displacement = Matrix3d.Displacement(uniV2.MultiplyBy(dist2));
+            Point3d ptIntersect = nearestPtOnp2.TransformBy(displacement);
+            var isOnPline2 = LineUtils.IsPointOnPolyline(pLine2, ptIntersect);
+            if (isOnPline2)
             {
                 ptCollection = new Point3dCollection();
                 ptCollection.Add(startLinePt);
@@ -305,7 +305,7 @@ namespace C3DRoadMarkings.Commands
 
             Point3d ptOnBisect = startBiSectPt.TransformBy(mat);
             Point3dCollection ptCollectionForFIrstLinebyBis = GetPointsOnHalf(ptOnBisect, anangleForBlockRad);
-            var limitCondition = Convert.ToDouble(Abb.Width/2);
+            var limitCondition = Abb.Width/2;
             if (ptCollectionForFIrstLine != null && ptCollectionForFIrstLinebyBis != null)
             {
                 ptCollection = new Point3dCollection();
@@ -354,7 +354,7 @@ namespace C3DRoadMarkings.Commands
                 ColorType colorType = Abb.HatchColor;
 
                 var space = Abb.Spacing;
-                space = Convert.ToDouble(space + width);
+                space = space + width;
                 bool isNotLastPt = true;
                 Point3d? prePoint = null;
                 int count = 1;
@@ -492,7 +492,7 @@ namespace C3DRoadMarkings.Commands
                 var pline1Length = pLine1.Length;
                 double lengthOfCreation = 0;
                 double box;
-                box = Convert.ToDouble(width / Math.Sin(Abb.AngleInRad));
+                box = width / Math.Sin(Abb.AngleInRad);
                 int boxCount = 0;
                 while (lengthOfCreation < pline1Length)
                 {

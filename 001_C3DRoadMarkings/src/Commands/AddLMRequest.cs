@@ -107,16 +107,16 @@ namespace C3DRoadMarkings.Commands
             pLines = GetAcadUserInputs.GetPolyline();
             if (pLines != null)
             {
-                string abc = this.Abb.AbbrevationName;
-                if (abc.Equals("LM-23"))
+                string abbrevationName = this.Abb.AbbrevationName;
+                if (abbrevationName.Equals("LM-23"))
                 {
                     AddLMForContinuousLM23();
                 }
-                else if (abc.Equals("LM-24"))
+                else if (abbrevationName.Equals("LM-24"))
                 {
                     AddLMForContinuousLM24();
                 }
-                else if (abc.Equals("LM-25"))
+                else if (abbrevationName.Equals("LM-25"))
                 {
                     AddLMForContinuousLM25();
                 }
@@ -210,18 +210,18 @@ namespace C3DRoadMarkings.Commands
 
                 double spacing = this.Abb.Spacing;
                 
-                double wi = UnitConversion.GetValInMM(acDoc, 100);                
-                double _avg = Convert.ToDouble((wi + this.Abb.Width) / 2);
+                double gap = UnitConversion.GetValInMM(acDoc, 100);                
+                double offset = (gap + this.Abb.Width) / 2;
                 
                 List<Point3d> point3ds;
 
-                double off1 = -_avg;
-                double off2 = _avg;
+                double off1 = -offset;
+                double off2 = offset;
 
                 if (blockName == "LM29")
                 {
-                    off1 = _avg;
-                    off2 = -_avg;
+                    off1 = offset;
+                    off2 = -offset;
 
                 }
                     foreach (Polyline pLine in pLines)
@@ -242,8 +242,8 @@ namespace C3DRoadMarkings.Commands
 
                     int len2 = Convert.ToInt32(Math.Floor(pLine.Length / spacing));
 
-                    double av_150 = UnitConversion.GetValInMM(acDoc, 1000);
-                    if (pLine.Length - (len2 * spacing) >= av_150)
+                    double minRemainder = UnitConversion.GetValInMM(acDoc, 1000);
+                    if (pLine.Length - (len2 * spacing) >= minRemainder)
                     {
                         len2 = len2 + 1;
                     }

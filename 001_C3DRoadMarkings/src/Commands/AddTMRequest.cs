@@ -244,8 +244,8 @@ namespace C3DRoadMarkings.Commands
                 {
                     double spacing = this.Abb.Spacing;
 
-                    double wi = UnitConversion.GetValInMM(acDoc, 300);
-                    double _avg = Convert.ToDouble((wi + this.Abb.Width) / 2);
+                    double gap = UnitConversion.GetValInMM(acDoc, 300);
+                    double offset = (gap + this.Abb.Width) / 2;
 
                     List<Point3d> point3ds;
                     foreach (Polyline pLine in pLines)
@@ -256,8 +256,8 @@ namespace C3DRoadMarkings.Commands
 
                         int len2 = Convert.ToInt32(Math.Floor(pLine.Length / spacing));
 
-                        double av_600 = UnitConversion.GetValInMM(acDoc, 600);
-                        if (pLine.Length - (len2 * spacing) >= av_600)
+                        double minRemainder = UnitConversion.GetValInMM(acDoc, 600);
+                        if (pLine.Length - (len2 * spacing) >= minRemainder)
                         {
                             len2 = len2 + 1;
                         }
@@ -279,12 +279,12 @@ namespace C3DRoadMarkings.Commands
 
                                 if (BlockRefUtils.InsertBlockInActiveDoc(blockName, this.Abb.FileFullName))
                                 {
-                                    BlockRefUtils.InsertBlockAlongPolyline(acDoc, blockName, 1, p3d, pLine, -_avg, null);
+                                    BlockRefUtils.InsertBlockAlongPolyline(acDoc, blockName, 1, p3d, pLine, -offset, null);
                                 }
 
                                 if (BlockRefUtils.InsertBlockInActiveDoc(blockName, this.Abb.FileFullName))
                                 {
-                                    BlockRefUtils.InsertBlockAlongPolyline(acDoc, blockName, 1, p3d, pLine, _avg, null);
+                                    BlockRefUtils.InsertBlockAlongPolyline(acDoc, blockName, 1, p3d, pLine, offset, null);
                                 }
                             }
                         }

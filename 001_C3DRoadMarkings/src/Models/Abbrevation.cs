@@ -25,7 +25,7 @@ namespace C3DRoadMarkings.Models
             }
             else if (value == UnitsValue.Meters)
             {
-               unitMultiFactor = Convert.ToDouble(0.001);
+               unitMultiFactor = 0.001;
             }
         }
         private double unitMultiFactor = 1.0;

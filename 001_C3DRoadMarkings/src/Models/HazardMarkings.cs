@@ -145,39 +145,39 @@ namespace C3DRoadMarkings.Models
             var markingTyp2 = new MarkingType("Continuous", EnumMarkingTypes.Continuous);
             markingTyp2.Abbrevations = new List<Abbrevation>();
 
-            var abbCross = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp2, "HM-14", false)
+            var HM14 = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp2, "HM-14", false)
             {
                 Width = 100.0,
                 HatchColor = ColorType.Yellow,
             };
-            var abbCross0 = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp2, "HM-15", false)
+            var HM15 = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp2, "HM-15", false)
             {
                 Width = 150.0,
                 HatchColor = ColorType.Yellow,
             };
-            markingTyp2.Abbrevations.Add(abbCross);
-            markingTyp2.Abbrevations.Add(abbCross0);
+            markingTyp2.Abbrevations.Add(HM14);
+            markingTyp2.Abbrevations.Add(HM15);
             MarkingTypes.Add(markingTyp2);
             var markingTyp3 = new MarkingType("Continuous (Two Lines) ", EnumMarkingTypes.ContinuousTwoLines);
             markingTyp3.Abbrevations = new List<Abbrevation>();
-            var abbCross3 = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp3, "HM-16", false)
+            var HM16 = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp3, "HM-16", false)
             {
                 Width = 100.0,
                 HatchColor = ColorType.Yellow,
             };
-            var abbCross5 = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp3, "HM-17", false)
+            var HM17 = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp3, "HM-17", false)
             {
                 Width = 150.0,
                 HatchColor = ColorType.Yellow,
             };
-            var abbCross6 = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp3, "HM-18", false)
+            var HM18 = new Abbrevation(EnumRoadMarkingCategroy.Hazard, markingTyp3, "HM-18", false)
             {
                 Width = 200.0,
                 HatchColor = ColorType.Yellow,
             };
-            markingTyp3.Abbrevations.Add(abbCross3);
-            markingTyp3.Abbrevations.Add(abbCross5);
-            markingTyp3.Abbrevations.Add(abbCross6);
+            markingTyp3.Abbrevations.Add(HM16);
+            markingTyp3.Abbrevations.Add(HM17);
+            markingTyp3.Abbrevations.Add(HM18);
             MarkingTypes.Add(markingTyp3);
         }
         private void SetDictMarkingTypeAndAbb()

@@ -12,7 +12,7 @@ namespace C3DRoadMarkings.Utils
             var unitsVal = acDoc.Database.Insunits;
             
             if (unitsVal == UnitsValue.Meters)
-                outVal = Convert.ToDouble(0.001);
+                outVal = 0.001;
             Val *= outVal;
             return Val;
         }
