@@ -2,19 +2,19 @@ namespace C3DRoadMarkings
 {
     public class Constants
     {
-        public static string TabC3DtoolKit = $"Civil 3D ToolKit";
+        public static string TabC3DtoolKit = "Civil 3D ToolKit";
 
-        public static string PanelRoadMarkings = $"Road Markings";
-        public static string BtnLogitudinalMarkings = $"Longitudinal";
-        public static string BtnTransverseMarking = $"Transverse";
-        public static string BtnHazardlMarkings = $"Hazard";
-        public static string BtnBlockMarkings = $"Block";
-        public static string BtnArrowMarkings = $"Arrow";
-        public static string BtnDireactionalMarkings = $"Directional";
-        public static string BtnFacilityMarkings = $"Facility";
-        public static string Btn3DDrape = $"3D Drape";
+        public static string PanelRoadMarkings = "Road Markings";
+        public static string BtnLogitudinalMarkings = "Longitudinal";
+        public static string BtnTransverseMarking = "Transverse";
+        public static string BtnHazardlMarkings = "Hazard";
+        public static string BtnBlockMarkings = "Block";
+        public static string BtnArrowMarkings = "Arrow";
+        public static string BtnDireactionalMarkings = "Directional";
+        public static string BtnFacilityMarkings = "Facility";
+        public static string Btn3DDrape = "3D Drape";
 
-        public static string BtnSettings = $"Civil 3D ToolKit";
+        public static string BtnSettings = "Civil 3D ToolKit";
 
         public static string LongitudinalCategory = "Longitudinal";
         public static string TransverseCategory = "Transverse";

@@ -227,14 +227,14 @@ namespace C3DRoadMarkings.Commands
                     foreach (Polyline pLine in pLines)
                 {
 
-                    Dictionary<string, double> D_MyProps = new Dictionary<string, double> {
+                    Dictionary<string, double> dynamicProps = new Dictionary<string, double> {
                         { "LM_LEN", pLine.Length }
                     };
 
                     if (BlockRefUtils.InsertBlockInActiveDoc(blockName + "A", this.Abb.FileFullName))
                     {                        
                         Point3d p = BlockRefUtils.GetPointOnPolyLine(pLine, pLine.GetPointAtDist(0));
-                        BlockRefUtils.InsertBlockAlongPolyline(acDoc, blockName + "A", 1, p, pLine, off1, D_MyProps);                        
+                        BlockRefUtils.InsertBlockAlongPolyline(acDoc, blockName + "A", 1, p, pLine, off1, dynamicProps);                        
                     }
 
 
@@ -300,12 +300,12 @@ namespace C3DRoadMarkings.Commands
                     Point3d point3d = BlockRefUtils.GetPointOnPolyLine(pLine, p1);
 
                     double len3 = p1.DistanceTo(p2);
-                    Dictionary<string, double> D_MyProps = new Dictionary<string, double> {
+                    Dictionary<string, double> dynamicProps = new Dictionary<string, double> {
                         { "LM_LEN", len3 }
                     };
                     if (BlockRefUtils.InsertBlockInActiveDoc(blockName, this.Abb.FileFullName))
                     {
-                        using (BlockReference bR = BlockRefUtils.InsertBlockByPoint(acDoc, blockName, point3d, 1, D_MyProps))
+                        using (BlockReference bR = BlockRefUtils.InsertBlockByPoint(acDoc, blockName, point3d, 1, dynamicProps))
                         {
                             if (bR != null)
                             {

@@ -70,41 +70,41 @@ namespace C3DRoadMarkings.Models
             }
             {
                 const string Type = "BarMarking";
-                var markingType8 = new MarkingType(Type, EnumMarkingTypes.BarMarking);
-                markingType8.Abbrevations = new List<Abbrevation>();
-                var TM08 = new Abbrevation(EnumRoadMarkingCategroy.Transverse, markingType8, "TM-08", true)
+                var barMarking = new MarkingType(Type, EnumMarkingTypes.BarMarking);
+                barMarking.Abbrevations = new List<Abbrevation>();
+                var TM08 = new Abbrevation(EnumRoadMarkingCategroy.Transverse, barMarking, "TM-08", true)
                 {
                     GetType = "TM08",
                     Spacing = 24584.9,
                 };
-                markingType8.Abbrevations.Add(TM08);
-                MarkingTypes.Add(markingType8);
+                barMarking.Abbrevations.Add(TM08);
+                MarkingTypes.Add(barMarking);
             }
 
             {
                 const string Type = "Broken(Two Lines Separated By 300mm Apart)";
-                var markingType5 = new MarkingType(Type, EnumMarkingTypes.BrokenTwoLines);
-                markingType5.Abbrevations = new List<Abbrevation>();
-                var TM07 = new Abbrevation(EnumRoadMarkingCategroy.Transverse, markingType5, "TM-07", true)
+                var brokenTwoLines = new MarkingType(Type, EnumMarkingTypes.BrokenTwoLines);
+                brokenTwoLines.Abbrevations = new List<Abbrevation>();
+                var TM07 = new Abbrevation(EnumRoadMarkingCategroy.Transverse, brokenTwoLines, "TM-07", true)
                 {
                     GetType = "TM07",
                     Spacing = 900.0,
                     Width = 200.0,
                 };
-                markingType5.Abbrevations.Add(TM07);
-                MarkingTypes.Add(markingType5);
+                brokenTwoLines.Abbrevations.Add(TM07);
+                MarkingTypes.Add(brokenTwoLines);
             }
             {
                 const string Type = "Continuous(Two Lines Separated By 300mm Apart)";
-                var markingTyp = new MarkingType(Type, EnumMarkingTypes.ContinuousTwoLines);
-                markingTyp.Abbrevations = new List<Abbrevation>();
-                var TM03 = new Abbrevation(EnumRoadMarkingCategroy.Transverse, markingTyp, "TM-03", true)
+                var continuousTwoLines = new MarkingType(Type, EnumMarkingTypes.ContinuousTwoLines);
+                continuousTwoLines.Abbrevations = new List<Abbrevation>();
+                var TM03 = new Abbrevation(EnumRoadMarkingCategroy.Transverse, continuousTwoLines, "TM-03", true)
                 {
                     GetType = "TM03",
                     Spacing = 24500.00,
                 };
-                markingTyp.Abbrevations.Add(TM03);
-                MarkingTypes.Add(markingTyp);
+                continuousTwoLines.Abbrevations.Add(TM03);
+                MarkingTypes.Add(continuousTwoLines);
             }
             
         }
