@@ -18,7 +18,7 @@ namespace C3DRoadMarkings.UI.Forms
         {
             // Handle any initialization or loading actions here
 
-            this.Title = $"Add Arrow Pattern";
+            this.Title = "Add Arrow Pattern";
             lCategoryName.Content = "Select Pattern";
             cbMarkingTypes.ItemsSource = VmAddAM.ListOfTypes; 
             if(cbMarkingTypes.ItemsSource != null)

@@ -18,7 +18,7 @@ namespace C3DRoadMarkings.UI.Forms
         {
             // Handle any initialization or loading actions here
 
-            Title = $"Add Arrow Pattern";
+            Title = "Add Arrow Pattern";
             lCategoryName.Content = "Select Pattern";
             cbMarkingTypes.ItemsSource = VmAddBM.ListOfTypes;       
             if(cbMarkingTypes.ItemsSource != null)
@@ -29,12 +29,12 @@ namespace C3DRoadMarkings.UI.Forms
 
         private void CbMarkingTypes_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            var arrowName = cbMarkingTypes.SelectedValue.ToString();
-            var subTypes = VmAddBM.GetSubTypes(arrowName);
+            var typeName = cbMarkingTypes.SelectedValue.ToString();
+            var subTypes = VmAddBM.GetSubTypes(typeName);
             var FinalGridData = new ObservableCollection<AbbreviationContent>();
             foreach (var st in subTypes)
             {
-                var a = new AbbreviationContent(st, arrowName);
+                var a = new AbbreviationContent(st, typeName);
                 FinalGridData.Add(a);
             }
             AbbreviationGrid.ItemsSource = FinalGridData;

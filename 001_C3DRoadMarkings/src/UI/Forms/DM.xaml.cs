@@ -18,7 +18,7 @@ namespace C3DRoadMarkings.UI.Forms
         {
             // Handle any initialization or loading actions here
 
-            Title = $"Add Directional Pattern";
+            Title = "Add Directional Pattern";
             lCategoryName.Content = "Select Pattern";
             cbMarkingTypes.ItemsSource = VmAddDM.ListOfTypes;
             if(cbMarkingTypes.ItemsSource != null)
@@ -29,12 +29,12 @@ namespace C3DRoadMarkings.UI.Forms
 
         private void CbMarkingTypes_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            var arrowName = cbMarkingTypes.SelectedValue.ToString();
-            var subTypes = VmAddDM.GetSubTypes(arrowName);
+            var typeName = cbMarkingTypes.SelectedValue.ToString();
+            var subTypes = VmAddDM.GetSubTypes(typeName);
             var ac = new ObservableCollection<AbbreviationContent>();
             foreach (var st in subTypes)
             {
-                var a = new AbbreviationContent(st, arrowName);
+                var a = new AbbreviationContent(st, typeName);
                 ac.Add(a);
             }
             AbbreviationGrid.ItemsSource = ac;
