@@ -472,18 +472,12 @@ namespace TrumphetInterchange
                         {
                             Inputs.connectedAlignmentParams.SpiralDefinition = SpiralType.Sinusoidal;
                         }
-                        string subinover = ExtractNumericValue(ClovCOI.Text);
-                        Inputs.connectedAlignmentParams.ConnectionOverlapLengthIn = System.Convert.ToDouble(subinover);
-                        string subout = ExtractNumericValue(ClovCOU.Text);
-                        Inputs.connectedAlignmentParams.ConnectionOverlapLengthOut = System.Convert.ToDouble(subout);
-                        string subspin = ExtractNumericValue(CovSI.Text);
-                        Inputs.connectedAlignmentParams.SpiralInLength = System.Convert.ToDouble(subspin);
-                        string subspiout = ExtractNumericValue(ClovSO.Text);
-                        Inputs.connectedAlignmentParams.SpiralOutLength = System.Convert.ToDouble(subspiout);
-                        string subOffsetIn = ExtractNumericValue(ClovOI.Text);
-                        Inputs.connectedAlignmentParams.OffsetIn = System.Convert.ToDouble(subOffsetIn);
-                        string subOffsetOut = ExtractNumericValue(ClovOU.Text);
-                        Inputs.connectedAlignmentParams.OffsetOut = System.Convert.ToDouble(subOffsetOut);
+                        Inputs.connectedAlignmentParams.ConnectionOverlapLengthIn = System.Convert.ToDouble(ExtractNumericValue(ClovCOI.Text));
+                        Inputs.connectedAlignmentParams.ConnectionOverlapLengthOut = System.Convert.ToDouble(ExtractNumericValue(ClovCOU.Text));
+                        Inputs.connectedAlignmentParams.SpiralInLength = System.Convert.ToDouble(ExtractNumericValue(CovSI.Text));
+                        Inputs.connectedAlignmentParams.SpiralOutLength = System.Convert.ToDouble(ExtractNumericValue(ClovSO.Text));
+                        Inputs.connectedAlignmentParams.OffsetIn = System.Convert.ToDouble(ExtractNumericValue(ClovOI.Text));
+                        Inputs.connectedAlignmentParams.OffsetOut = System.Convert.ToDouble(ExtractNumericValue(ClovOU.Text));
                         Inputs.connectedAlignmentParams.IncomingParentAlignmentId = firstAlign.ObjectId;
                         Inputs.connectedAlignmentParams.OutgoingParentAlignmentId = Sec.ObjectId;
                         if (ClovOIDir.Text.ToLower() == "right" && ClovOODir.Text.ToLower() == "left")
@@ -526,12 +520,12 @@ namespace TrumphetInterchange
                         {
                             firstAlign = tr.GetObject(firstAlign.ObjectId, OpenMode.ForRead) as Alignment;
                             alignmentloop = tr.GetObject(alignmentloop.ObjectId, OpenMode.ForRead) as Alignment;
-                            Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection alignProfileIDs = firstAlign.GetProfileViewIds();
-                            loopProfileView = tr.GetObject(alignProfileIDs[0], OpenMode.ForRead) as ProfileView;
+                            Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection profileViewIds = firstAlign.GetProfileViewIds();
+                            loopProfileView = tr.GetObject(profileViewIds[0], OpenMode.ForRead) as ProfileView;
                             ProfileViewBandSet profileViewBandSet = loopProfileView.Bands;
                             Autodesk.AutoCAD.DatabaseServices.ObjectId bandSetStyleId = profileViewBandSet.SaveAsBandSetStyle("CloverLeefPv" + DateTime.Now.Minute.ToString() + DateTime.Now.Second);
-                            Autodesk.AutoCAD.DatabaseServices.ObjectId profilestyleID = loopProfileView.StyleId;
-                            loopprofileviewID = Autodesk.Civil.DatabaseServices.ProfileView.Create(alignmentloop.ObjectId, Inputs.pvp, Inputs.profileviewName, bandSetStyleId, profilestyleID);
+                            Autodesk.AutoCAD.DatabaseServices.ObjectId profileViewStyleId = loopProfileView.StyleId;
+                            loopprofileviewID = Autodesk.Civil.DatabaseServices.ProfileView.Create(alignmentloop.ObjectId, Inputs.pvp, Inputs.profileviewName, bandSetStyleId, profileViewStyleId);
 
                             // get profile
                             Autodesk.AutoCAD.DatabaseServices.ObjectId layerId = alignmentloop.LayerId;
@@ -1026,13 +1020,13 @@ namespace TrumphetInterchange
                         // create profile
                         using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = db.TransactionManager.StartTransaction())
                         {
-                            Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection alignProfileIDs = Inputs.firstAlign.GetProfileViewIds();
-                            Br_ConProfileView = tr.GetObject(alignProfileIDs[0], OpenMode.ForRead) as ProfileView;
+                            Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection profileViewIds = Inputs.firstAlign.GetProfileViewIds();
+                            Br_ConProfileView = tr.GetObject(profileViewIds[0], OpenMode.ForRead) as ProfileView;
                             ProfileViewBandSet profileViewBandSet = Br_ConProfileView.Bands;
                             Autodesk.AutoCAD.DatabaseServices.ObjectId bandSetStyleId = profileViewBandSet.SaveAsBandSetStyle("TrumphetPvSD" + DateTime.Now.Minute + DateTime.Now.Second);
                             string profileName = ProfileViewNameOC.Text + DateTime.Now.Minute + DateTime.Now.Second;
-                            Autodesk.AutoCAD.DatabaseServices.ObjectId profilestyleID = Br_ConProfileView.StyleId;
-                            Br_profileviewID = Autodesk.Civil.DatabaseServices.ProfileView.Create(Inputs.alignment_1.ObjectId, Inputs.OCPVP, profileName, bandSetStyleId, profilestyleID);
+                            Autodesk.AutoCAD.DatabaseServices.ObjectId profileViewStyleId = Br_ConProfileView.StyleId;
+                            Br_profileviewID = Autodesk.Civil.DatabaseServices.ProfileView.Create(Inputs.alignment_1.ObjectId, Inputs.OCPVP, profileName, bandSetStyleId, profileViewStyleId);
 
                             // get profile
                             Autodesk.AutoCAD.DatabaseServices.ObjectId layerId = Inputs.alignment_1.LayerId;

@@ -202,8 +202,8 @@ namespace TrumphetInterchange
                         Inputs.layerId = Inputs.firstAlign.LayerId;
                         Inputs.styleId = Inputs.firstAlign.StyleId;
                         // Create the Alignment and get its properties
-                        ObjectId aln_id = Autodesk.Civil.DatabaseServices.Alignment.CreateConnectedAlignment(Inputs.alignName, Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, Inputs.connectedAlignmentParams);
-                        firstDiagonal = tr.GetObject(aln_id, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
+                        ObjectId firstDiagonalId = Autodesk.Civil.DatabaseServices.Alignment.CreateConnectedAlignment(Inputs.alignName, Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, Inputs.connectedAlignmentParams);
+                        firstDiagonal = tr.GetObject(firstDiagonalId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
                         if (!DiagonalDC.Checked)
                         {
                             var designSpeed = Convert.ToDouble(ExtractNumericValue(designSpeedDiagonal.Text));
@@ -219,7 +219,7 @@ namespace TrumphetInterchange
                     }
 
                     Autodesk.Civil.DatabaseServices.ProfileView profileViewdia = null;
-                    Autodesk.AutoCAD.DatabaseServices.ObjectId profviewidDiag1 = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
+                    Autodesk.AutoCAD.DatabaseServices.ObjectId firstProfileViewId = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
                     using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = db.TransactionManager.StartTransaction())
                     {
                         try
@@ -228,7 +228,7 @@ namespace TrumphetInterchange
                             profileViewdia = tr.GetObject(profileviewIdsdiag[0], OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.ProfileView;
                             ObjectId BandIddia = profileViewdia.Bands.SaveAsBandSetStyle("TrumphetPvD1" + $"{DateTime.Now.ToShortTimeString()}");
                             ObjectId StyleIddia = profileViewdia.StyleId;
-                            profviewidDiag1 = Autodesk.Civil.DatabaseServices.ProfileView.Create(firstDiagonal.ObjectId, Inputs.pvpv, Inputs.profileviewName, BandIddia, StyleIddia);
+                            firstProfileViewId = Autodesk.Civil.DatabaseServices.ProfileView.Create(firstDiagonal.ObjectId, Inputs.pvpv, Inputs.profileviewName, BandIddia, StyleIddia);
 
                             var aldiaLid = firstDiagonal.LayerId;
                             var prDiaStyId = civildoc.Styles.ProfileStyles[0];
@@ -250,7 +250,7 @@ namespace TrumphetInterchange
                     {
                         try
                         {
-                            Autodesk.Civil.DatabaseServices.ProfileView profileView1 = tr.GetObject(profviewidDiag1, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.ProfileView;
+                            Autodesk.Civil.DatabaseServices.ProfileView profileView1 = tr.GetObject(firstProfileViewId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.ProfileView;
                             profileView1.ElevationRangeMode = Autodesk.Civil.DatabaseServices.ElevationRangeType.UserSpecified;
                             profileView1.ElevationMin = -2;
                             profileView1.ElevationMax = profileViewdia.ElevationMax;
@@ -586,8 +586,8 @@ namespace TrumphetInterchange
                             System.Windows.Forms.MessageBox.Show("Please select quadrant for Diagonal!");
                             return;
                         }
-                        ObjectId aln_idSec = Autodesk.Civil.DatabaseServices.Alignment.CreateConnectedAlignment($"SecondDiagonal{System.DateTime.Now.ToShortTimeString()}", Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, connectedAlignmentParamsSecond);
-                        secondDiagonal = tr.GetObject(aln_idSec, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
+                        ObjectId secondDiagonalId = Autodesk.Civil.DatabaseServices.Alignment.CreateConnectedAlignment($"SecondDiagonal{System.DateTime.Now.ToShortTimeString()}", Inputs.siteId, Inputs.layerId, Inputs.styleId, Inputs.labelsetId, connectedAlignmentParamsSecond);
+                        secondDiagonal = tr.GetObject(secondDiagonalId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.Alignment;
                         if (!DiagonalDC.Checked)
                         {
                             var designSpeed = Convert.ToDouble(ExtractNumericValue(designSpeedDiagonal.Text));
@@ -600,15 +600,15 @@ namespace TrumphetInterchange
                         tr.Commit();
                     }
 
-                    Autodesk.AutoCAD.DatabaseServices.ObjectId profid_second1_diag = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
+                    Autodesk.AutoCAD.DatabaseServices.ObjectId secondProfileViewId = Autodesk.AutoCAD.DatabaseServices.ObjectId.Null;
                     // Start a transaction
                     using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = db.TransactionManager.StartTransaction())
                     {
                         ObjectIdCollection profileviewIdssec = Inputs.firstAlign.GetProfileViewIds();
                         var profileViewsec1diag = tr.GetObject(profileviewIdssec[0], OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.ProfileView;
-                        ObjectId BundId1 = (profileViewsec1diag.Bands as GraphBandSet).SaveAsBandSetStyle("TrumphetPvD2" + $"{DateTime.Now.ToShortTimeString()}");
-                        ObjectId profilviIds1 = profileViewdia.StyleId;
-                        profid_second1_diag = Autodesk.Civil.DatabaseServices.ProfileView.Create(secondDiagonal.ObjectId, Inputs.pvpv2, $"{Inputs.profileviewName}2", BundId1, profilviIds1);
+                        ObjectId bandSetStyleId = (profileViewsec1diag.Bands as GraphBandSet).SaveAsBandSetStyle("TrumphetPvD2" + $"{DateTime.Now.ToShortTimeString()}");
+                        ObjectId profileViewStyleId = profileViewdia.StyleId;
+                        secondProfileViewId = Autodesk.Civil.DatabaseServices.ProfileView.Create(secondDiagonal.ObjectId, Inputs.pvpv2, $"{Inputs.profileviewName}2", bandSetStyleId, profileViewStyleId);
                         var aldLid1 = secondDiagonal.LayerId;
                         var prStyId1 = civildoc.Styles.ProfileStyles[0];
                         var prLabsetId1 = civildoc.Styles.LabelSetStyles.ProfileLabelSetStyles[0];
@@ -620,7 +620,7 @@ namespace TrumphetInterchange
 
                     using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = db.TransactionManager.StartTransaction())
                     {
-                        Autodesk.Civil.DatabaseServices.ProfileView profileView2 = tr.GetObject(profid_second1_diag, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.ProfileView;
+                        Autodesk.Civil.DatabaseServices.ProfileView profileView2 = tr.GetObject(secondProfileViewId, Autodesk.AutoCAD.DatabaseServices.OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.ProfileView;
                         profileView2.ElevationRangeMode = Autodesk.Civil.DatabaseServices.ElevationRangeType.UserSpecified;
                         profileView2.ElevationMin = -2;
                         profileView2.ElevationMax = profileViewdia.ElevationMax;
