@@ -25,9 +25,9 @@ namespace TrumphetInterchange
         /// <summary>On the first run, asks for the main road, the cross road and the surface; later runs keep them.</summary>
         static bool PickRoadsAndSurface()
         {
-            if (Inputs.mrper != null && Inputs.firstAlign.Database == Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database)
-                return true;
             Document doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
+            if (Inputs.mrper != null && Inputs.firstAlign.Database == doc.Database)
+                return true;
             PromptEntityOptions peo = new PromptEntityOptions("\nSelect main road alignment: ");
             peo.SetRejectMessage("\nSelect an alignment.");
             peo.AddAllowedClass(typeof(Alignment), true);
